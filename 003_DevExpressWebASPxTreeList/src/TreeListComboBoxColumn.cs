@@ -1,0 +1,28 @@
+using System.Windows.Forms;
+using System.Drawing.Design;
+using System.ComponentModel;
+using System.Web.UI;
+
+using DevExpress.Data;
+using DevExpress.Utils;
+using DevExpress.Utils.Design;
+using DevExpress.Web.ASPxClasses;
+using DevExpress.Web.ASPxEditors;
+
+namespace DevExpress.Web.ASPxTreeList {
+	/// <summary>
+	/// Column that edits its values with a combo box.
+	/// </summary>
+	public class TreeListComboBoxColumn : TreeListEditDataColumn {
+		protected override EditPropertiesBase CreateEditProperties() {
+			return new ComboBoxProperties(this);
+		}
+		[
+		NotifyParentProperty(true), PersistenceMode(PersistenceMode.InnerProperty), DesignerSerializationVisibility(DesignerSerializationVisibility.Content), Category("Behavior"), DescriptionAttribute("Gets the column editor's settings.")]
+		public ComboBoxProperties PropertiesComboBox { 
+			// Uses "as", so this yields null instead of throwing if PropertiesEdit holds another
+			// type.
+			get { return PropertiesEdit as ComboBoxProperties; } 
+		}
+	}
+}

@@ -1,0 +1,5 @@
+namespace DevExpress.ExpressApp.Win.Editors {
+    public interface IFocusedElementCaptionProvider {
+		object FocusedElementCaption { get; }
+    }
+}

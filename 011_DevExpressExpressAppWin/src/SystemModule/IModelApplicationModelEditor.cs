@@ -1,0 +1,9 @@
+using System.ComponentModel;
+using DevExpress.ExpressApp.Model;
+
+namespace DevExpress.ExpressApp.Win.SystemModule {
+    public interface IModelApplicationModelEditor {
+        [Browsable(false)]
+        IModelModelEditorSettings ModelEditorSettings { get; }
+    }
+}

@@ -1,0 +1,5 @@
+namespace DevExpress.ExpressApp.Win.SystemModule {
+    public enum VersionsCompatibilitySeverity {
+        None, ShowWarning
+    }
+}

@@ -1,0 +1,5 @@
+namespace DevExpress.ExpressApp.Win.Templates {
+    public enum BarActionItemsFactoryMode {
+        Default, Menu
+    }
+}

@@ -1,0 +1,3 @@
+namespace DevExpress.ExpressApp.Win.Templates.Controls {
+    public enum TargetRibbonElement { Page, PageGroup }
+}

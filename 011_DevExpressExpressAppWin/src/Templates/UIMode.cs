@@ -1,0 +1,6 @@
+namespace DevExpress.ExpressApp.Win.Templates {
+    public enum UIMode {
+        Sdi,
+        Mdi
+    }
+}
