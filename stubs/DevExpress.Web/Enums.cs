@@ -1,0 +1,8 @@
+// Stand-in for the shared enums the web controls use: a three-state boolean whose Default leaves
+// the choice to the control, and a column's sort order.
+namespace DevExpress.Utils {
+	public enum DefaultBoolean { True, False, Default }
+}
+namespace DevExpress.Data {
+	public enum ColumnSortOrder { None, Ascending, Descending }
+}
