@@ -6,6 +6,7 @@ namespace DevExpress.Xpf.Printing.Service {
     using System.ServiceModel;
     using System.ServiceModel.Configuration;
     using EnvDTE;
+    using Configuration = System.Configuration.Configuration;
     using DevExpress.Xpf.Printing.Service.ConfigSections;
     using DevExpress.Xpf.Printing.Service.ConfigSections.Native;
 

@@ -4,6 +4,8 @@ namespace DevExpress.Xpf.Printing.Service {
     using System.Collections.Generic;
     using System.Configuration;
     using EnvDTE;
+    using Configuration = System.Configuration.Configuration;
+    using ConfigurationManager = System.Configuration.ConfigurationManager;
     using Microsoft.VisualStudio.TemplateWizard;
 
     using DevExpress.Xpf.Printing.Service.ConfigSections.Native;
