@@ -1,5 +1,5 @@
 using System;
-using Solrora.Brirobex.DAL;
+using ArquivoImportacaoExportacaoProjeto = Solrora.Brirobex.DAL.ArquivoImportacaoExportacaoProjeto;
 using Solrora.Brirobex.DTL;
 using System.Xml;
 using System.Linq;

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Solrora.Brirobex.DAL;
+using ArquivoTexto = Solrora.Brirobex.DAL.ArquivoTexto;
 using Solrora.Brirobex.DTL;
 
 namespace Solrora.Brirobex.BLL

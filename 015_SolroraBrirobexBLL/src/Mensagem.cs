@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Solrora.Brirobex.DAL;
 using Solrora.Brirobex.DTL;
 
 namespace Solrora.Brirobex.BLL

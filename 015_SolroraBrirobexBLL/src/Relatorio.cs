@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using Solrora.Brirobex.DAL;
 using Solrora.Brirobex.DTL;
 using System.Xml;
 

@@ -5,6 +5,7 @@ using System.Data.SqlClient;
 
 namespace Solrora.Brirobex.DAL
 {
+    using System = global::System; // else Solrora.System (DALException) takes this name
     public class AdPainel :
         DALSQLServerPadrao<Solrora.Brirobex.DTL.AdPainel, AdPainelLista>,
         IAdPainel

@@ -5,6 +5,7 @@ using System.Data.OleDb;
 
 namespace Solrora.Brirobex.DAL
 {
+    using System = global::System; // else Solrora.System (DALException) takes this name
     public class AdPainelAccess : DALAccessPadrao<Solrora.Brirobex.DTL.AdPainel, AdPainelLista>, IAdPainel
     {
         protected override AdPainelLista ObterListaDTL()

@@ -5,6 +5,7 @@ using System.Data.OleDb;
 
 namespace Solrora.Brirobex.DAL
 {
+    using System = global::System; // else Solrora.System (DALException) takes this name
     public class AdRotuloAccess : DALAccessPadrao<Solrora.Brirobex.DTL.AdRotulo, AdRotuloLista>, IAdRotulo
     {
         protected override AdRotuloLista ObterListaDTL()

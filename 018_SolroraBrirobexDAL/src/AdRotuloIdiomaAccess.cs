@@ -5,6 +5,7 @@ using System.Data.OleDb;
 
 namespace Solrora.Brirobex.DAL
 {
+    using System = global::System; // else Solrora.System (DALException) takes this name
     public class AdRotuloIdiomaAccess : DALAccessPadrao<Solrora.Brirobex.DTL.AdRotuloIdioma, AdRotuloIdiomaLista>, IAdRotuloIdioma
     {
         protected override AdRotuloIdiomaLista ObterListaDTL()

@@ -5,6 +5,7 @@ using System.Data.SqlClient;
 
 namespace Solrora.Brirobex.DAL
 {
+    using System = global::System; // else Solrora.System (DALException) takes this name
     public class AdUsuario : 
         DALSQLServerPadrao<Solrora.Brirobex.DTL.AdUsuario, AdUsuarioLista>, 
         IAdUsuario

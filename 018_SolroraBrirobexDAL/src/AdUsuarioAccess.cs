@@ -5,6 +5,7 @@ using System.Data.OleDb;
 
 namespace Solrora.Brirobex.DAL
 {
+    using System = global::System; // else Solrora.System (DALException) takes this name
     public class AdUsuarioAccess : DALAccessPadrao<Solrora.Brirobex.DTL.AdUsuario, AdUsuarioLista>, IAdUsuario
     {
         protected override AdUsuarioLista ObterListaDTL()

@@ -4,6 +4,7 @@ using System.Data;
 
 namespace Solrora.Brirobex.DAL
 {
+    using System = global::System; // else Solrora.System (DALException) takes this name
     public class ConexaoAccess : IConexao
     {
         private int transacoesAbertas = 0;

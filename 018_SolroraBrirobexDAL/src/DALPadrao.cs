@@ -255,9 +255,9 @@ namespace Solrora.Brirobex.DAL
                                                   InfoTabela.CampoChave.Nome);
             // For ItMensagem, the ids are inserted into the text as literals instead of
             // parameters, so the positional parameter list stays unchanged.
-            if (registro is ItMensagem)
+            if (registro is DTL.ItMensagem)
             {
-                var itmensagem = (ItMensagem) ((object) registro);
+                var itmensagem = (DTL.ItMensagem) ((object) registro);
                 scComando.CommandText += " AND idRoteiro = [idRoteiro] AND idConfiguracao = [idConfiguracao];";
                 scComando.CommandText = scComando.CommandText.Replace("[idRoteiro]", itmensagem.IdRoteiro.ToString());
                 scComando.CommandText = scComando.CommandText.Replace("[idConfiguracao]", itmensagem.IdConfiguracao.ToString());

@@ -31,7 +31,9 @@ namespace Solrora.Brirobex.DAL
             Requerido = 1,
             ChavePrimaria = 2,
             ChaveEstrangeira = 4,
-            Unico = 8
+            Unico = 8,
+            // A key whose value the database generates; it still counts as the key.
+            Autoincremento = ChavePrimaria | 16
         }
 
         #endregion

@@ -21,7 +21,7 @@ namespace Solrora.Brirobex.DAL
 			infoTabela.Tabela = "itConfiguracao";
 			infoTabela.StoredProcedure = "spManutencaoItConfiguracao";
 
-			infoTabela.NovoCampo("idConfiguracao", "Identificador de configuracao", InfoTabela.TipoCampo.ChavePrimaria);
+			infoTabela.NovoCampo("idConfiguracao", "Identificador de configuracao", InfoTabela.TipoCampo.ChavePrimaria | InfoTabela.TipoCampo.Requerido);
 			infoTabela.NovoCampo("idProjeto", "Identificador do projeto", InfoTabela.TipoCampo.Requerido);
 			infoTabela.NovoCampo("idPainel", "Identificador do painel", InfoTabela.TipoCampo.Requerido);
 			infoTabela.NovoCampo("nmLocalizacao", "Localizacao do painel", InfoTabela.TipoCampo.Requerido);

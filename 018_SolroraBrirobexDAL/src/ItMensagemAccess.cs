@@ -26,7 +26,7 @@ namespace Solrora.Brirobex.DAL
             infoTabela.Tabela = "itMensagem";
             infoTabela.StoredProcedure = "spManutencaoItMensagem";
 
-            infoTabela.NovoCampo("idMensagem", "Identificador da mensagem", InfoTabela.TipoCampo.ChavePrimaria);
+            infoTabela.NovoCampo("idMensagem", "Identificador da mensagem", InfoTabela.TipoCampo.ChavePrimaria | InfoTabela.TipoCampo.Requerido);
             infoTabela.NovoCampo("idRoteiro", "Identificador do roteiro", InfoTabela.TipoCampo.Requerido);
             infoTabela.NovoCampo("idConfiguracao", "Identificador da configuracao", InfoTabela.TipoCampo.Requerido);
             infoTabela.NovoCampo("nrEfeito", "Identificador do efeito", InfoTabela.TipoCampo.Requerido);

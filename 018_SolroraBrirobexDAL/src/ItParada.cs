@@ -81,7 +81,7 @@ namespace Solrora.Brirobex.DAL
             ((SqlParameterCollection)spcParametros).Add("@dsDirecao", SqlDbType.Image);
             ((SqlParameterCollection)spcParametros)["@dsDirecao"].Value = registro.DsDirecao;
 
-            ((SqlParameterCollection)spcParametros)["@dsIdioma"].Value = registro.DsIdioma;
+            ((SqlParameterCollection)spcParametros).AddWithValue("@dsIdioma", registro.DsIdioma);
         }
         
         /// <see cref="DALBasicoPadrao"/>

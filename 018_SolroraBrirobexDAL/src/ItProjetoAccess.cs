@@ -9,7 +9,7 @@ namespace Solrora.Brirobex.DAL
     /// Access variant for the itProjeto table. Writes go through generated SQL, so the order of the
     /// parameters added in MontarParametro has to match the order of the generated column lists.
     /// </summary>
-    public class ItProjetoAccess : DALAccessPadrao<ItProjeto, ItProjetoLista>, IItProjeto
+    public class ItProjetoAccess : DALAccessPadrao<DTL.ItProjeto, ItProjetoLista>, IItProjeto
     {
         #region Implementação do DALPadrao<ClasseDTL,ClasseListaDTL>
 
@@ -22,14 +22,14 @@ namespace Solrora.Brirobex.DAL
         {
             infoTabela.Tabela = "itProjeto";
             infoTabela.StoredProcedure = "spManutencaoItProjeto";
-            infoTabela.NovoCampo("idProjeto", "Identificador do projeto", InfoTabela.TipoCampo.ChavePrimaria);
+            infoTabela.NovoCampo("idProjeto", "Identificador do projeto", InfoTabela.TipoCampo.ChavePrimaria | InfoTabela.TipoCampo.Requerido);
             infoTabela.NovoCampo("nmProjeto", "Nome do projeto", InfoTabela.TipoCampo.Requerido);
             infoTabela.NovoCampo("vlIdentificador", "Identificador sequencial do projeto", InfoTabela.TipoCampo.Requerido);
         }
 
-        protected override ItProjeto MontarDTL(IDataReader sdrRegistro)
+        protected override DTL.ItProjeto MontarDTL(IDataReader sdrRegistro)
         {
-            var item = new ItProjeto
+            var item = new DTL.ItProjeto
                            {
                                IdProjeto = Convert.ToInt32(sdrRegistro["idProjeto"]),
                                NmProjeto = sdrRegistro["nmProjeto"].ToString(),
@@ -40,7 +40,7 @@ namespace Solrora.Brirobex.DAL
 
         }
 
-        protected override void MontarParametro(ItProjeto registro, IDataParameterCollection spcParametros)
+        protected override void MontarParametro(DTL.ItProjeto registro, IDataParameterCollection spcParametros)
         {
             // On delete, only the key is bound, because the generated DELETE has a single
             // placeholder for the key.
@@ -62,7 +62,7 @@ namespace Solrora.Brirobex.DAL
             }
         }
 
-        protected override void AposIncluir(ItProjeto registro, IDataParameterCollection spcParametros)
+        protected override void AposIncluir(DTL.ItProjeto registro, IDataParameterCollection spcParametros)
         {
             // Reads the key back from the "@idProjeto" parameter. This parameter is always added
             // by MontarParametro, so it is present after an insert.
