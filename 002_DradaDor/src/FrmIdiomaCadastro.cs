@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using DevExpress.XtraEditors.DXErrorProvider;
 using Solrora.Brirobex.BLL;
 using Solrora.Brirobex.DTL;
 

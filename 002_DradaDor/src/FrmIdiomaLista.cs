@@ -11,7 +11,6 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
-using DevExpress.XtraGrid.Views.Layout;
 
 using Solrora.Brirobex.DTL;
 using Solrora.Brirobex.BLL;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Registrator;
 using DevExpress.XtraBars;
 
 using DevExpress.Utils;

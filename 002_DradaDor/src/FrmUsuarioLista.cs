@@ -2,7 +2,6 @@ using System;
 using System.Data.OleDb;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 namespace DradaDor
 {

@@ -11,7 +11,6 @@ using DradaDor.Mensagem.Painel.Objeto;
 using DradaDor.Mensagem.Painel.Animacao;
 using DevExpress.XtraEditors.Controls;
 using System.Collections.Generic;
-using DevExpress.XtraGrid.Views.Layout.ViewInfo;
 using System.Drawing.Drawing2D;
 using DevExpress.XtraBars.Ribbon;
 using System.Windows.Forms;
