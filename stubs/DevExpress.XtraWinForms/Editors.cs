@@ -494,6 +494,11 @@ namespace DevExpress.XtraEditors
     {
         private int splitterPosition;
 
+        public SplitContainerControl()
+        {
+            SplitterMoved += (s, e) => splitterPosition = SplitterDistance;
+        }
+
         public int SplitterPosition
         {
             get { return splitterPosition; }
