@@ -16,7 +16,7 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraBars
 {
-    public enum BarDockStyle { None, Left, Top, Right, Bottom, Standalone }
+    public enum BarDockStyle { None, Top, Bottom, Standalone }
     [Flags] public enum BarCanDockStyle { Top = 4, Right = 8, Bottom = 16 }
     public enum BarItemVisibility { Always, Never }
     public enum BarItemLinkAlignment { Default, Left, Right }
@@ -46,7 +46,6 @@ namespace DevExpress.XtraBars
     {
         internal event Action<LinkPersistInfo> Added;
         public void Add(BarItem item) { Add(new LinkPersistInfo(item)); }
-        public void Add(BarItem item, bool beginGroup) { Add(new LinkPersistInfo(item, beginGroup)); }
         public void AddRange(LinkPersistInfo[] links) { foreach (var link in links) Add(link); }
         protected override void InsertItem(int index, LinkPersistInfo link) { base.InsertItem(index, link); Added?.Invoke(link); }
 
@@ -77,7 +76,6 @@ namespace DevExpress.XtraBars
     public class BarDockControls : Collection<BarDockControl> { }
 
     /// <summary>An item of bars and ribbons. Its look lives here and is copied to every tool-strip item made for it.</summary>
-    [DesignTimeVisible(false)]
     public class BarItem : Component
     {
         private readonly List<ToolStripItem> links = new List<ToolStripItem>();
@@ -312,11 +310,10 @@ namespace DevExpress.XtraBars
 
     /// <summary>
     /// Holds the bars of a form. At EndInit each bar becomes a ToolStrip placed, by DockRow, in the
-    /// dock control of its DockStyle (or its standalone dock control).
+    /// dock control of its DockStyle (or its standalone dock control) that the form holds.
     /// </summary>
     public class BarManager : Component, ISupportInitialize
     {
-        public BarManager() { }
         public BarManager(IContainer container) { container?.Add(this); }
 
         public Bars Bars { get; } = new Bars();
@@ -349,19 +346,8 @@ namespace DevExpress.XtraBars
                     bar.StandaloneBarDockControl.AddStrip(strip);
                     continue;
                 }
-                DockStyle dock = bar.DockStyle == BarDockStyle.Bottom ? DockStyle.Bottom
-                    : bar.DockStyle == BarDockStyle.Left ? DockStyle.Left
-                    : bar.DockStyle == BarDockStyle.Right ? DockStyle.Right : DockStyle.Top;
-                var dockControl = DockControls.FirstOrDefault(d => !(d is StandaloneBarDockControl) && d.Dock == dock);
-                if (dockControl != null)
-                {
-                    dockControl.AddStrip(strip);
-                }
-                else if (Form != null)
-                {
-                    strip.Dock = dock;
-                    Form.Controls.Add(strip);
-                }
+                DockStyle dock = bar.DockStyle == BarDockStyle.Bottom ? DockStyle.Bottom : DockStyle.Top;
+                DockControls.FirstOrDefault(d => !(d is StandaloneBarDockControl) && d.Dock == dock)?.AddStrip(strip);
             }
         }
     }

@@ -191,7 +191,6 @@ namespace DevExpress.XtraEditors
             showing = true;
             DropDownStyle = properties.TextEditStyle == TextEditStyles.Standard ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
             MaxDropDownItems = Math.Max(1, properties.DropDownRows);
-            Enabled = !properties.ReadOnly;
             Items.Clear();
             Items.AddRange(properties.Items.ToArray());
             showing = false;
@@ -262,7 +261,6 @@ namespace DevExpress.XtraEditors
             showing = true;
             Items.Clear();
             Items.AddRange(rows.Select(row => (object)Convert.ToString(FieldValue(row, properties.DisplayMember))).ToArray());
-            Enabled = !properties.ReadOnly;
             showing = false;
             ShowValue();
         }
@@ -298,7 +296,7 @@ namespace DevExpress.XtraEditors
 
         public CheckEdit()
         {
-            properties.PropertiesChanged += (s, e) => { base.Text = properties.Caption; Enabled = !properties.ReadOnly; };
+            properties.PropertiesChanged += (s, e) => base.Text = properties.Caption;
         }
 
         public RepositoryItemCheckEdit Properties { get { return properties; } }
