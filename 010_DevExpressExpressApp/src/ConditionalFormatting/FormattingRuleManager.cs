@@ -9,6 +9,20 @@ namespace DevExpress.ExpressApp.ConditionalFormatting {
 	public class FormattingRuleManager {
 		protected List<FormattingRule> rules;
 		protected Dictionary<string, List<FormattingRule>> propertiesRules;
+		public FormattingRuleManager(View view) {
+			Type objectsType = ((ListView)view).ObjectTypeInfo.Type;
+			EvaluatorContextDescriptor descriptor = new EvaluatorContextDescriptorDefault(objectsType);
+			rules = new List<FormattingRule>();
+			propertiesRules = new Dictionary<string, List<FormattingRule>>();
+			FillRules(rules, ((ListView)view).Model as IModelConditionalFormatting, objectsType, descriptor);
+			foreach(IModelColumn column in ((ListView)view).Model.Columns) {
+				List<FormattingRule> columnRules = new List<FormattingRule>();
+				FillRules(columnRules, column as IModelConditionalFormatting, objectsType, descriptor);
+				if(columnRules.Count > 0) {
+					propertiesRules[column.PropertyName] = columnRules;
+				}
+			}
+		}
 		private void ApplyRules(List<FormattingRule> colorRules, object obj, ColorSet colorSet) {
 			// Walks from the end so higher-priority rules fill targets first; lower-priority rules
 			// can only add targets that are still unset.

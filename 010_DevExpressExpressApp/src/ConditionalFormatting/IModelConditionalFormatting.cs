@@ -10,6 +10,8 @@ namespace DevExpress.ExpressApp.ConditionalFormatting {
 		[Description("Provides access to the ConditionalFormatting node.")]
 		IModelConditionalFormattingRules ConditionalFormatting { get; }
 	}
+	public interface IModelConditionalFormattingRules : IModelNode, IModelList<IModelConditionalFormattingRule> {
+	}
 	[ModelPersistentName("Rule")]
 	[Description("The Rule node specifies a Rule for formatting the current List View or column data.")]
 	public interface IModelConditionalFormattingRule : IModelNode, IModelList<IModelConditionalFormattingTarget> {
