@@ -10,12 +10,13 @@ namespace DevExpress.ExpressApp.ConditionalFormatting {
 		protected List<FormattingRule> rules;
 		protected Dictionary<string, List<FormattingRule>> propertiesRules;
 		public FormattingRuleManager(View view) {
-			Type objectsType = ((ListView)view).ObjectTypeInfo.Type;
+			ListView listView = (ListView)view;
+			Type objectsType = listView.ObjectTypeInfo.Type;
 			EvaluatorContextDescriptor descriptor = new EvaluatorContextDescriptorDefault(objectsType);
 			rules = new List<FormattingRule>();
 			propertiesRules = new Dictionary<string, List<FormattingRule>>();
-			FillRules(rules, ((ListView)view).Model as IModelConditionalFormatting, objectsType, descriptor);
-			foreach(IModelColumn column in ((ListView)view).Model.Columns) {
+			FillRules(rules, listView.Model as IModelConditionalFormatting, objectsType, descriptor);
+			foreach(IModelColumn column in listView.Model.Columns) {
 				List<FormattingRule> columnRules = new List<FormattingRule>();
 				FillRules(columnRules, column as IModelConditionalFormatting, objectsType, descriptor);
 				if(columnRules.Count > 0) {
