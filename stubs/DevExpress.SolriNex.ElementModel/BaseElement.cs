@@ -6,6 +6,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Reflection;
 using DevExpress.ZenmeRix.Parser;
 
 namespace DevExpress.SolriNex.StructuralParser {
@@ -80,18 +81,30 @@ namespace DevExpress.SolriNex.StructuralParser {
 					return current;
 			return null;
 		}
-		/// <summary>Copies the name, ranges and flags, and a clone of every child node.</summary>
+		/// <summary>Copies the element's own data (name, ranges, flags, values) from source, and a
+		/// clone of every child node.</summary>
 		protected void CopyDataFrom(BaseElement source, ElementCloneOptions options) {
-			_Name = source._Name;
-			_Range = source._Range;
-			_NameRange = source._NameRange;
-			Visibility = source.Visibility;
-			IsStatic = source.IsStatic;
-			IsConst = source.IsConst;
+			for (Type type = GetType(); type != typeof(object); type = type.BaseType)
+				foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					if (!field.IsInitOnly && field.Name != "_Parent" && field.Name != "_Part" && field.DeclaringType.IsInstanceOfType(source))
+						field.SetValue(this, field.GetValue(source));
 			foreach (BaseElement node in source._Nodes)
 				AddPart(node._Part, node.Clone());
 		}
 		protected abstract BaseElement CloneElement();
+		/// <summary>Gives this element and every element beneath it a range in tree order, one
+		/// line each, as a parser would from source; hand-built trees have none.</summary>
+		public void LayOut() {
+			int line = 1;
+			LayOut(ref line);
+		}
+		void LayOut(ref int line) {
+			int start = line++;
+			foreach (BaseElement node in _Nodes)
+				node.LayOut(ref line);
+			_Range = new SourceRange(start, 1, line - 1, 2);
+			_NameRange = new SourceRange(start, 1, start, 2);
+		}
 		#endregion
 
 		#region IElement

@@ -199,10 +199,6 @@ namespace DevExpress.SolriNex.StructuralParser {
 		public object Value { get { return _Value; } }
 		public PrimitiveType PrimitiveType { get { return _Value == null ? PrimitiveType.@null : PrimitiveTypeUtils.ToPrimitiveType(_Value.GetType().FullName); } }
 		public override bool IsNullLiteral { get { return _Value == null; } }
-		protected override void CloneDataFrom(BaseElement source, ElementCloneOptions options) {
-			base.CloneDataFrom(source, options);
-			_Value = ((PrimitiveExpression)source)._Value;
-		}
 		public override LanguageElementType ElementType { get { return LanguageElementType.PrimitiveExpression; } }
 		public override string ToString() { return _Value is string ? "\"" + _Value + "\"" : _Value == null ? "null" : Name; }
 	}
@@ -229,11 +225,6 @@ namespace DevExpress.SolriNex.StructuralParser {
 			IsPostfix = postfix;
 		}
 		public bool IsPostfix { get; set; }
-		protected override void CloneDataFrom(BaseElement source, ElementCloneOptions options) {
-			base.CloneDataFrom(source, options);
-			UnaryOperator = ((UnaryOperatorExpression)source).UnaryOperator;
-			IsPostfix = ((UnaryOperatorExpression)source).IsPostfix;
-		}
 		public override LanguageElementType ElementType {
 			get {
 				if (UnaryOperator != UnaryOperatorType.Increment && UnaryOperator != UnaryOperatorType.Decrement)
@@ -314,10 +305,6 @@ namespace DevExpress.SolriNex.StructuralParser {
 		public HtmlAttribute() { }
 		public HtmlAttribute(string name, string value) : base(name) { Value = value; }
 		public string Value { get; set; }
-		protected override void CloneDataFrom(BaseElement source, ElementCloneOptions options) {
-			base.CloneDataFrom(source, options);
-			Value = ((HtmlAttribute)source).Value;
-		}
 		public override LanguageElementType ElementType { get { return LanguageElementType.HtmlAttribute; } }
 	}
 	/// <summary>An ASP.NET page directive (&lt;%@ Page ... %&gt;) with its attributes.</summary>

@@ -145,10 +145,6 @@ namespace DevExpress.SolriNex.StructuralParser {
 		public object Value { get { return _Value; } }
 		public PrimitiveType PrimitiveType { get { return _Value == null ? PrimitiveType.@null : PrimitiveTypeUtils.ToPrimitiveType(_Value.GetType().FullName); } }
 		public override bool IsNullLiteral { get { return _Value == null; } }
-		protected override void CloneDataFrom(LiteElement source, ElementCloneOptions options) {
-			base.CloneDataFrom(source, options);
-			_Value = ((LitePrimitiveExpression)source)._Value;
-		}
 		public override LanguageElementType ElementType { get { return LanguageElementType.PrimitiveExpression; } }
 	}
 	public class LiteThisReferenceExpression : LiteElement, IThisReferenceExpression {
