@@ -68,6 +68,25 @@ namespace StructuralParserExample {
 			IElement result = new SourceTreeNormalizer(rules, resolver).Normalize(method);
 			Console.Write(Printer.Print(result));
 		}
+		/// <summary>
+		/// void Scopes(int x) { int a = 1; { int b = a; { int c = b + x; } } }
+		/// </summary>
+		static BinaryOperatorExpression Sum;
+		static Method BuildScopes() {
+			Method method = NewMethod("Scopes", "x");
+			method.AddNode(new InitializedVariable("a", Int(), new PrimitiveExpression(1)));
+			ParentingStatement middle = new ParentingStatement();
+			method.AddNode(middle);
+			middle.AddNode(new InitializedVariable("b", Int(), Ref("a")));
+			ParentingStatement inner = new ParentingStatement();
+			middle.AddNode(inner);
+			Sum = Op(Ref("b"), BinaryOperatorType.Add, Ref("x"));
+			inner.AddNode(new InitializedVariable("c", Int(), Sum));
+			return method;
+		}
+		static string Describe(IElement element) {
+			return element == null ? "(none)" : element.ElementType + " " + element.FullName + (element.Parent == null ? string.Empty : " in " + element.Parent.ElementType + " " + element.Parent.Name).TrimEnd();
+		}
 		static void Main() {
 			SolutionElement solution = new SolutionElement("Demo");
 			ProjectElement project = new ProjectElement("Demo");
@@ -80,17 +99,83 @@ namespace StructuralParserExample {
 			ns.AddNode(calculator);
 			calculator.AddNode(new Field("rate", Int()));
 			Method total = BuildTotal(), clamp = BuildClamp(), copy = BuildTotal();
+			copy.Name = "TotalCopy";
 			calculator.AddNode(total);
 			calculator.AddNode(clamp);
 			calculator.AddNode(copy);
 			calculator.AddNode(NewMethod("Send", "value"));
-			file.LayOut();
+			Method scopes = BuildScopes();
+			calculator.AddNode(scopes);
+			// A second file: controls in their own namespace, mapped to an XML namespace.
+			SourceFile controls = new SourceFile("Controls.cs");
+			project.AddFile(controls);
+			AttributeElement xmlns = new AttributeElement("XmlnsDefinition");
+			xmlns.AddArgument(new PrimitiveExpression("http://demo/controls"));
+			xmlns.AddArgument(new PrimitiveExpression("Demo.Controls"));
+			controls.AddNode(xmlns);
+			Namespace controlsNamespace = new Namespace("Demo");
+			controls.AddNode(controlsNamespace);
+			Namespace controlsInner = new Namespace("Controls");
+			controlsNamespace.AddNode(controlsInner);
+			controlsInner.AddNode(new Class("Gauge"));
+			controlsInner.AddNode(new Class("Dial"));
+			// An interface, a class that implements it and one derived from that.
+			Interface control = new Interface("IControl");
+			Method draw = NewMethod("Draw");
+			control.AddNode(draw);
+			controlsInner.AddNode(control);
+			Class button = new Class("Button");
+			button.AddSecondaryAncestor(new TypeReferenceExpression("IControl"));
+			button.AddNode(new Method("Draw", Int()) { IsVirtual = true });
+			controlsInner.AddNode(button);
+			Class toggle = new Class("Toggle");
+			toggle.PrimaryAncestor = new TypeReferenceExpression("Button");
+			toggle.AddNode(new Method("Draw", Int()) { IsOverride = true });
+			controlsInner.AddNode(toggle);
+			// A XAML file using them through a clr-namespace prefix and an XML namespace prefix.
+			SourceFile xaml = new SourceFile("MainWindow.xaml");
+			project.AddFile(xaml);
+			HtmlElement window = new HtmlElement("Window");
+			xaml.AddNode(window);
+			window.AddNode(new HtmlAttribute("xmlns:local", "clr-namespace:Demo.Controls"));
+			window.AddNode(new HtmlAttribute("xmlns:ctl", "http://demo/controls"));
+			HtmlElement gauge = new HtmlElement("local:Gauge"), dial = new HtmlElement("ctl:Dial");
+			window.AddNode(gauge);
+			window.AddNode(dial);
+			// A file that imports Demo.Controls with a using directive.
+			SourceFile panel = new SourceFile("Panel.cs");
+			project.AddFile(panel);
+			panel.AddNode(new NamespaceReference(new ElementReferenceExpression("Controls") { Source = Ref("Demo") }));
+			Class panelClass = new Class("Panel");
+			panel.AddNode(panelClass);
+			ElementReferenceExpression gaugeReference = Ref("Gauge");
+			panelClass.AddNode(new Field("main", new TypeReferenceExpression("Gauge")));
+			foreach (SourceFile each in new SourceFile[] { file, controls, xaml, panel })
+				each.LayOut();
 			ParserServices.SourceModelService = new SourceModelService(solution);
 			ParserServices.SourceTreeResolver = new SourceTreeResolver();
 
 			Normalize("default rules", total, new DefaultNormalizationRulesProvider(), new CachingNormalizationResolverProvider());
 			Normalize("block rules", clamp, new BlockNormalizationRulesProvider(), new BlockNormalizationResolverProvider());
 			Normalize("consolidation rules", copy, new ConsolidationNormalizationRulesProvider(), new CachingNormalizationResolverProvider());
+
+			SourceTreeResolver resolver = (SourceTreeResolver)ParserServices.SourceTreeResolver;
+			Console.WriteLine("== locals in nested scopes");
+			Console.WriteLine("b + x: b is " + Describe(resolver.FindLocalDeclaration(Sum.LeftSide)) + ", x is " + Describe(resolver.FindFirstDeclaration(Sum.RightSide)));
+			Console.WriteLine("== XAML tags through their namespace prefixes");
+			Console.WriteLine("local:Gauge is " + Describe(resolver.FindTypeOrNamespace(gauge)));
+			Console.WriteLine("ctl:Dial is " + Describe(resolver.FindTypeOrNamespace(dial)));
+			Console.WriteLine("== using directives");
+			Console.WriteLine("Gauge in Panel.cs is " + Describe(new UsingDeclarationResolver { ResolveUsingNamespace = true }.Resolve(panelClass, null, "Gauge")));
+			Console.WriteLine("== members that a rename of IControl.Draw cascades to");
+			foreach (IMemberElement member in new CascadeMemberSearcher().FindMembers(draw))
+				Console.WriteLine(Describe(member));
+			Console.WriteLine("== dependencies");
+			System.Collections.Generic.List<string> namespaces;
+			foreach (IElement member in DevExpress.SolriNex.StructuralParser.CodeAnalysis.DependencyResolver.GetReferencedMembers(total, out namespaces))
+				Console.WriteLine("referenced by Total: " + Describe(member));
+			foreach (IElement member in DevExpress.SolriNex.StructuralParser.CodeAnalysis.DependencyResolver.GetDependentMembers((IMemberElement)calculator.Nodes[0], out namespaces))
+				Console.WriteLine("dependent on rate: " + Describe(member));
 		}
 	}
 }

@@ -259,10 +259,9 @@ namespace DevExpress.SolriNex.StructuralParser {
 		#endregion
 
 		#region expressions and statements
-		public virtual IElement Resolve(ISourceTreeResolver resolver) {
-			IExpression expression = this as IExpression;
-			return resolver == null || expression == null ? null : resolver.ResolveExpression(expression);
-		}
+		/// <summary>The type or declaration the expression stands for; each kind of expression asks
+		/// the resolver's own overload for it.</summary>
+		public virtual IElement Resolve(ISourceTreeResolver resolver) { return null; }
 		public IExpression Source { get { return GetPart("Source") as IExpression; } set { SetPart("Source", value); } }
 		public IExpression Qualifier { get { return Source; } set { Source = value; } }
 		public IExpression Expression { get { return GetPart("Expression") as IExpression; } set { SetPart("Expression", value); } }

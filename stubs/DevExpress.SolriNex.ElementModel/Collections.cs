@@ -24,9 +24,10 @@ namespace DevExpress.SolriNex.StructuralParser {
 				result.SetValue(this[i], i);
 			return result;
 		}
+		/// <summary>The element of that full name, or of that name relative to the collection's parent.</summary>
 		public IElement FindElementByFullName(string fullName, bool caseSensitive) {
 			foreach (IElement element in this)
-				if (string.Compare(element.FullName, fullName, !caseSensitive) == 0)
+				if (string.Compare(element.FullName, fullName, !caseSensitive) == 0 || string.Compare(element.Name, fullName, !caseSensitive) == 0)
 					return element;
 			return null;
 		}

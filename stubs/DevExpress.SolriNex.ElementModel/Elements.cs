@@ -12,6 +12,7 @@ namespace DevExpress.SolriNex.StructuralParser.LanguageElements {
 		protected LanguageElement(string name) : base(name) { }
 	}
 	public class ThisReferenceExpression : StructuralParser.Expression, IThisReferenceExpression {
+		public override IElement Resolve(ISourceTreeResolver resolver) { return resolver.Resolve(this); }
 		public override LanguageElementType ElementType { get { return LanguageElementType.ThisReferenceExpression; } }
 		public override string ToString() { return "this"; }
 	}
@@ -133,10 +134,27 @@ namespace DevExpress.SolriNex.StructuralParser {
 		public Class(string name) : base(name) { }
 		public override LanguageElementType ElementType { get { return LanguageElementType.Class; } }
 	}
+	public class Interface : TypeDeclaration, IInterfaceElement {
+		public Interface() { }
+		public Interface(string name) : base(name) { }
+		public override LanguageElementType ElementType { get { return LanguageElementType.Interface; } }
+	}
 	public class Namespace : LanguageElement, INamespaceElement {
 		public Namespace() { }
 		public Namespace(string name) : base(name) { }
 		public override LanguageElementType ElementType { get { return LanguageElementType.Namespace; } }
+	}
+	/// <summary>A using directive: the namespace it imports, or an alias for a namespace or type.</summary>
+	public class NamespaceReference : LanguageElement, INamespaceReference {
+		public NamespaceReference() { }
+		public NamespaceReference(Expression expression) : base(expression.FullSignature) { Expression = expression; }
+		public NamespaceReference(string alias, Expression expression) : this(expression) {
+			Name = alias;
+			SetPart("NameExpression", new ElementReferenceExpression(alias));
+		}
+		public bool IsAlias { get { return NameExpression != null; } }
+		public IExpression NameExpression { get { return GetPart("NameExpression") as IExpression; } }
+		public override LanguageElementType ElementType { get { return LanguageElementType.NamespaceReference; } }
 	}
 	public class AliasDeclaration : LanguageElement {
 		public AliasDeclaration() { }
@@ -164,6 +182,7 @@ namespace DevExpress.SolriNex.StructuralParser {
 		public override string FullSignature { get { return Source == null ? Name : Source.Name + "." + Name; } }
 	}
 	public class ElementReferenceExpression : ReferenceExpressionBase, IElementReferenceExpression {
+		public override IElement Resolve(ISourceTreeResolver resolver) { return resolver.Resolve(this); }
 		public ElementReferenceExpression() { }
 		public ElementReferenceExpression(string name) : base(name) { }
 		public ElementReferenceExpression(string name, SourceRange range) : base(name, range) { }
@@ -175,12 +194,14 @@ namespace DevExpress.SolriNex.StructuralParser {
 		public override LanguageElementType ElementType { get { return LanguageElementType.QualifiedElementReference; } }
 	}
 	public class MethodReferenceExpression : ReferenceExpressionBase, IMethodReferenceExpression {
+		public override IElement Resolve(ISourceTreeResolver resolver) { return resolver.Resolve(this); }
 		public MethodReferenceExpression() { }
 		public MethodReferenceExpression(string name) : base(name) { }
 		public MethodReferenceExpression(string name, SourceRange range) : base(name, range) { }
 		public override LanguageElementType ElementType { get { return LanguageElementType.MethodReferenceExpression; } }
 	}
 	public class TypeReferenceExpression : ReferenceExpressionBase, ITypeReferenceExpression {
+		public override IElement Resolve(ISourceTreeResolver resolver) { return resolver.Resolve(this); }
 		public TypeReferenceExpression() { }
 		public TypeReferenceExpression(string name) : base(name) { }
 		/// <summary>An array of typeRef with the given rank.</summary>
@@ -193,6 +214,7 @@ namespace DevExpress.SolriNex.StructuralParser {
 	}
 	public class ThisReferenceExpression : LanguageElements.ThisReferenceExpression { }
 	public class PrimitiveExpression : Expression, IPrimitiveExpression {
+		public override IElement Resolve(ISourceTreeResolver resolver) { return resolver.Resolve(this); }
 		object _Value;
 		public PrimitiveExpression() { }
 		public PrimitiveExpression(object value) : base(Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture)) { _Value = value; }
@@ -203,11 +225,13 @@ namespace DevExpress.SolriNex.StructuralParser {
 		public override string ToString() { return _Value is string ? "\"" + _Value + "\"" : _Value == null ? "null" : Name; }
 	}
 	public class MethodCallExpression : Expression, IMethodCallExpression {
+		public override IElement Resolve(ISourceTreeResolver resolver) { return resolver.Resolve(this); }
 		public MethodCallExpression() { }
 		public MethodCallExpression(Expression source) { Source = source; }
 		public override LanguageElementType ElementType { get { return LanguageElementType.MethodCallExpression; } }
 	}
 	public class BinaryOperatorExpression : Expression, IBinaryOperatorExpression {
+		public override IElement Resolve(ISourceTreeResolver resolver) { return resolver.Resolve(this); }
 		public BinaryOperatorExpression() { }
 		public BinaryOperatorExpression(Expression left, BinaryOperatorType op, Expression right) {
 			LeftSide = left;
@@ -218,6 +242,7 @@ namespace DevExpress.SolriNex.StructuralParser {
 	}
 	/// <summary>An increment or decrement (prefix or postfix) or a sign applied to its Expression.</summary>
 	public class UnaryOperatorExpression : Expression, IUnaryOperatorExpression {
+		public override IElement Resolve(ISourceTreeResolver resolver) { return resolver.Resolve(this); }
 		public UnaryOperatorExpression() { }
 		public UnaryOperatorExpression(Expression expression, UnaryOperatorType op, bool postfix) {
 			Expression = expression;
@@ -234,6 +259,7 @@ namespace DevExpress.SolriNex.StructuralParser {
 		}
 	}
 	public class ObjectCreationExpression : Expression, IObjectCreationExpression {
+		public override IElement Resolve(ISourceTreeResolver resolver) { return resolver.Resolve(this); }
 		public ObjectCreationExpression() { }
 		public ObjectCreationExpression(TypeReferenceExpression type) { ObjectType = type; }
 		public override LanguageElementType ElementType { get { return LanguageElementType.ObjectCreationExpression; } }

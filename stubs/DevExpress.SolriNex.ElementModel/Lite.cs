@@ -114,6 +114,7 @@ namespace DevExpress.SolriNex.StructuralParser {
 	public class LiteTypeParameterConstraintElement : LiteElement, ITypeParameterConstraint { }
 
 	public class LiteTypeReferenceExpression : LiteElement, ITypeReferenceExpression {
+		public override IElement Resolve(ISourceTreeResolver resolver) { return resolver.Resolve(this); }
 		public LiteTypeReferenceExpression() { }
 		public LiteTypeReferenceExpression(string name) : base(name) { }
 		public ITypeReferenceExpression CreateArrayReference(int rank) { return new LiteArrayTypeReferenceExpression(this, (ushort)rank); }
@@ -139,6 +140,7 @@ namespace DevExpress.SolriNex.StructuralParser {
 		public IElement ResolvedType { get; set; }
 	}
 	public class LitePrimitiveExpression : LiteElement, IPrimitiveExpression {
+		public override IElement Resolve(ISourceTreeResolver resolver) { return resolver.Resolve(this); }
 		object _Value;
 		public LitePrimitiveExpression() { }
 		public LitePrimitiveExpression(object value) : base(Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture)) { _Value = value; }
@@ -148,6 +150,7 @@ namespace DevExpress.SolriNex.StructuralParser {
 		public override LanguageElementType ElementType { get { return LanguageElementType.PrimitiveExpression; } }
 	}
 	public class LiteThisReferenceExpression : LiteElement, IThisReferenceExpression {
+		public override IElement Resolve(ISourceTreeResolver resolver) { return resolver.Resolve(this); }
 		public override LanguageElementType ElementType { get { return LanguageElementType.ThisReferenceExpression; } }
 	}
 	public class LiteExpressionCollection : ExpressionCollection {

@@ -20,10 +20,11 @@ namespace DevExpress.ZenmeRix.Parser {
 		public static bool IsCaseSensitiveLanguage(IElement element) { return LanguageService.IsLanguageCaseSensitive(element); }
 		public static bool IsInCPlusPlus(IElement element) { return LanguageService.GetLanguageID(element) == LanguageService_CPlusPlus; }
 		const string LanguageService_CPlusPlus = "C/C++";
-		/// <summary>Languages with prototypes and implementations, and root members, are C++ only.</summary>
+		/// <summary>Prototypes and implementations, and members outside types, are C++ only.</summary>
 		public static bool SupportsPrototypesAndImplementations(IElement element) { return IsInCPlusPlus(element); }
 		public static bool SupportsRootMembers(IElement element) { return IsInCPlusPlus(element); }
-		public static bool SupportsImplicitPointers(IElement element) { return IsInCPlusPlus(element); }
+		/// <summary>References are pointers without saying so in every language but C++.</summary>
+		public static bool SupportsImplicitPointers(IElement element) { return !IsInCPlusPlus(element); }
 		public static bool SupportsParenslessCalls(IElement element) { return IsInVisualBasic(element); }
 		/// <summary>An override must find a virtual, abstract or overriding member to override.</summary>
 		public static bool CheckBaseMemberVirtualModifier(IMemberElement member) { return member != null && (member.IsVirtual || member.IsAbstract || member.IsOverride); }
@@ -66,8 +67,8 @@ namespace DevExpress.SolriNex.StructuralParser {
 		public bool IsTrailingIdentifierChar(char c) { return char.IsLetterOrDigit(c) || c == '_'; }
 		public string GetFullTypeName(string typeName, string languageID) { return PrimitiveTypeUtils.GetFullTypeName(typeName); }
 		public bool SupportsPopulatingAnArrayWithInitialValues(IArrayInitializerExpression arrayInitializer) { return true; }
-		/// <summary>Renaming an interface member does not rename its implicit implementations in C#.</summary>
-		public bool SupportsImplicitImplementationRename(string languageID) { return false; }
+		/// <summary>In C# a class implements an interface member by name, so renaming one renames the other.</summary>
+		public bool SupportsImplicitImplementationRename(string languageID) { return true; }
 		public bool SupportsNestedNamespaceSearch(string languageID) { return true; }
 		public bool IsBasicEventExpression(IExpression expression) { return false; }
 		public string GetBasicEventName(IExpression expression) { return null; }
@@ -95,6 +96,15 @@ namespace DevExpress.SolriNex.StructuralParser {
 		IElement ResolveType(ITypeReferenceExpression typeReference);
 		IElement ResolveElementType(IElement element);
 		IElement Resolve(IElement start, PrimitiveType type);
+		IElement Resolve(IElementReferenceExpression expression);
+		IElement Resolve(IMethodReferenceExpression expression);
+		IElement Resolve(ITypeReferenceExpression expression);
+		IElement Resolve(IThisReferenceExpression expression);
+		IElement Resolve(IPrimitiveExpression expression);
+		IElement Resolve(IMethodCallExpression expression);
+		IElement Resolve(IObjectCreationExpression expression);
+		IElement Resolve(IBinaryOperatorExpression expression);
+		IElement Resolve(IUnaryOperatorExpression expression);
 		ITypeElement ResolveSystemDelegateType(IElement start);
 		ITypeElement[] ResolveAllBaseTypes(ITypeElement type);
 		IElement GetDeclaration(IElement element);

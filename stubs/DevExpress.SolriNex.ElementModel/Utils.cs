@@ -115,9 +115,18 @@ namespace DevExpress.SolriNex.StructuralParser {
 		public static bool IsNamespace(IElement element) { return element is INamespaceElement; }
 		public static bool IsEnumElement(IElement element) { return element is IEnumElement; }
 		public static bool IsStaticMember(IElement element) { return element is IMemberElement && ((IMemberElement)element).IsStatic; }
-		public static bool IsAncestorForType(ITypeElement baseType, IElement element) {
-			ITypeElement type = element as ITypeElement;
-			return type != null && baseType != null && type.DescendsFrom(baseType);
+		/// <summary>True when the element is, or lies in, one of the type's ancestor references
+		/// (its base type list), which names are resolved outside the type.</summary>
+		public static bool IsAncestorForType(ITypeElement type, IElement element) {
+			if (type == null || element == null)
+				return false;
+			List<ITypeReferenceExpression> ancestors = new List<ITypeReferenceExpression> { type.PrimaryAncestor };
+			foreach (ITypeReferenceExpression ancestor in type.SecondaryAncestors)
+				ancestors.Add(ancestor);
+			foreach (ITypeReferenceExpression ancestor in ancestors)
+				if (ancestor != null && (ancestor == element || element.IsParentedBy(ancestor)))
+					return true;
+			return false;
 		}
 		public static string GetSimpleName(IProjectElement project, IElement element) { return element == null ? null : element.Name; }
 		public static string GetSimpleElementTypeName(IElement element) {
