@@ -87,6 +87,11 @@ namespace StructuralParserExample {
 		static string Describe(IElement element) {
 			return element == null ? "(none)" : element.ElementType + " " + element.FullName + (element.Parent == null ? string.Empty : " in " + element.Parent.ElementType + " " + element.Parent.Name).TrimEnd();
 		}
+		static void Dump(LanguageElement element, int indent) {
+			Console.WriteLine(new string(' ', indent * 2) + element + " (" + element.ElementType + ", image " + element.GetImageIndex() + ", complexity " + element.MaintenanceComplexity + ")");
+			foreach (BaseElement node in element.Nodes)
+				Dump((LanguageElement)node, indent + 1);
+		}
 		static void Main() {
 			SolutionElement solution = new SolutionElement("Demo");
 			ProjectElement project = new ProjectElement("Demo");
@@ -158,6 +163,16 @@ namespace StructuralParserExample {
 			Normalize("default rules", total, new DefaultNormalizationRulesProvider(), new CachingNormalizationResolverProvider());
 			Normalize("block rules", clamp, new BlockNormalizationRulesProvider(), new BlockNormalizationResolverProvider());
 			Normalize("consolidation rules", copy, new ConsolidationNormalizationRulesProvider(), new CachingNormalizationResolverProvider());
+
+			Console.WriteLine("== statement nodes: unsafe { unchecked { RemoveHandler Clicked, AddressOf OnClick } }, and a clone");
+			UnsafeStatement unsafeBlock = new UnsafeStatement();
+			Unchecked uncheckedBlock = new Unchecked();
+			unsafeBlock.AddNode(uncheckedBlock);
+			uncheckedBlock.AddNode(new RemoveHandler(Ref("Clicked"), Ref("OnClick")));
+			LanguageElement clone = (LanguageElement)unsafeBlock.Clone();
+			Dump(unsafeBlock, 0);
+			Dump(clone, 0);
+			Console.WriteLine("the clone shares no node: " + (clone.Nodes[0] != unsafeBlock.Nodes[0]));
 
 			SourceTreeResolver resolver = (SourceTreeResolver)ParserServices.SourceTreeResolver;
 			Console.WriteLine("== locals in nested scopes");
