@@ -42,7 +42,8 @@ namespace StructuralParserExample {
 			method.AddNode(new InitializedVariable("unused", Int(), new PrimitiveExpression(1)));
 			method.AddNode(new Assignment(Ref("total"), Op(Ref("subtotal"), BinaryOperatorType.Add, Ref("rate"))));
 			method.AddNode(new Assignment(Ref("order"), New("Order", Ref("total"))));
-			method.AddNode(Call("Send", Ref("order")));
+			SendOrder = Call("Send", Ref("order"));
+			method.AddNode(SendOrder);
 			method.AddNode(new Return(Ref("total")));
 			return method;
 		}
@@ -57,7 +58,8 @@ namespace StructuralParserExample {
 			Statement increment = new Statement();
 			increment.Expression = new UnaryOperatorExpression(Ref("value"), UnaryOperatorType.Increment, true);
 			method.AddNode(increment);
-			method.AddNode(Call("Send", Ref("step")));
+			SendStep = Call("Send", Ref("step"));
+			method.AddNode(SendStep);
 			method.AddNode(new Return(Ref("step")));
 			return method;
 		}
@@ -72,6 +74,7 @@ namespace StructuralParserExample {
 		/// void Scopes(int x) { int a = 1; { int b = a; { int c = b + x; } } }
 		/// </summary>
 		static BinaryOperatorExpression Sum;
+		static MethodCall SendOrder, SendStep;
 		static Method BuildScopes() {
 			Method method = NewMethod("Scopes", "x");
 			method.AddNode(new InitializedVariable("a", Int(), new PrimitiveExpression(1)));
@@ -108,7 +111,11 @@ namespace StructuralParserExample {
 			calculator.AddNode(total);
 			calculator.AddNode(clamp);
 			calculator.AddNode(copy);
+			ns.AddNode(new Class("Order"));
 			calculator.AddNode(NewMethod("Send", "value"));
+			Method sendOrder = new Method("Send", Int());
+			sendOrder.AddParameter(new Param("order", new TypeReferenceExpression("Order")));
+			calculator.AddNode(sendOrder);
 			Method scopes = BuildScopes();
 			calculator.AddNode(scopes);
 			// A second file: controls in their own namespace, mapped to an XML namespace.
@@ -175,6 +182,12 @@ namespace StructuralParserExample {
 			Console.WriteLine("the clone shares no node: " + (clone.Nodes[0] != unsafeBlock.Nodes[0]));
 
 			SourceTreeResolver resolver = (SourceTreeResolver)ParserServices.SourceTreeResolver;
+			Console.WriteLine("== expression types and overloads");
+			Console.WriteLine("the type of b + x is " + Describe(resolver.ResolveExpression(Sum)));
+			foreach (MethodCall call in new[] { SendOrder, SendStep }) {
+				IMethodElement send = (IMethodElement)resolver.GetDeclaration(call);
+				Console.WriteLine(Printer.Print(call).Trim() + " calls Send(" + send.Parameters[0].Type.Name + " " + send.Parameters[0].Name + ")");
+			}
 			Console.WriteLine("== locals in nested scopes");
 			Console.WriteLine("b + x: b is " + Describe(resolver.FindLocalDeclaration(Sum.LeftSide)) + ", x is " + Describe(resolver.FindFirstDeclaration(Sum.RightSide)));
 			Console.WriteLine("== XAML tags through their namespace prefixes");

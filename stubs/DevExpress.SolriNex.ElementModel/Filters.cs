@@ -82,20 +82,6 @@ namespace DevExpress.SolriNex.StructuralParser {
 			return member.IsStatic || member is ITypeElement || (member is IFieldElement && ((IFieldElement)member).IsConst);
 		}
 	}
-	/// <summary>Members that take parameters (methods, delegates, indexers) and can take the arguments given.</summary>
-	public class MemberWithParametersFilter : ElementFilterBase {
-		readonly IExpressionCollection _Arguments;
-		public MemberWithParametersFilter(ISourceTreeResolver resolver, IExpressionCollection arguments, bool checkParams) { _Arguments = arguments; }
-		public bool SkipOverloadResolution { get; set; }
-		public bool CheckExtensionMethod { get; set; }
-		public bool ArgumentCanBeUnresolved { get; set; }
-		public override bool Apply(IElement element) {
-			IWithParameters member = element as IWithParameters;
-			if (member == null)
-				return false;
-			return new ParamsCountAndDirectionFilter(_Arguments).Apply(member);
-		}
-	}
 	/// <summary>Members whose parameter list can take as many arguments as given, with the same ref and out directions.</summary>
 	public class ParamsCountAndDirectionFilter : ElementFilterBase {
 		readonly IExpressionCollection _Arguments;

@@ -42,8 +42,11 @@ namespace DevExpress.SolriNex.StructuralParser {
 		public override bool InReferencedAssembly { get { return true; } }
 	}
 	public class LiteMetaDataTypeElement : LiteMetaDataElement, ITypeElement {
+		readonly LanguageElementType _ElementType = LanguageElementType.Class;
 		public LiteMetaDataTypeElement() { }
 		public LiteMetaDataTypeElement(string name) : base(name) { }
+		public LiteMetaDataTypeElement(string name, LanguageElementType elementType) : base(name) { _ElementType = elementType; }
+		public override LanguageElementType ElementType { get { return _ElementType; } }
 	}
 
 	public class LiteMemberElement : LiteElement, IMemberElement {

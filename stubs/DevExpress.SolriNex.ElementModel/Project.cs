@@ -92,7 +92,7 @@ namespace DevExpress.SolriNex.StructuralParser {
 			foreach (DictionaryEntry entry in SourceModel.ProjectSymbols)
 				if (string.Compare((string)entry.Key, fullName, !caseSensitive) == 0)
 					return (IElement)entry.Value;
-			return null;
+			return searchInAssemblies ? FindByFullNameInsideAssemblies(fullName, useCache, caseSensitive) : null;
 		}
 		public IElement FindByFullNameInsideAssemblies(string fullName, bool useCache, bool caseSensitive) {
 			foreach (AssemblyReference assembly in SourceModel.Assemblies) {
@@ -162,6 +162,7 @@ namespace DevExpress.SolriNex.StructuralParser {
 		readonly AssemblyReferenceCollection _Assemblies = new AssemblyReferenceCollection();
 		public ProjectSourceModelCache(ProjectElement project) {
 			_Project = project;
+			_Assemblies.Add(CoreAssembly);
 			foreach (object file in project.AllFiles) {
 				SourceFile sourceFile = (SourceFile)file;
 				_FileTables[sourceFile] = new FileReferencesCache(sourceFile);
@@ -174,8 +175,8 @@ namespace DevExpress.SolriNex.StructuralParser {
 		public Hashtable ProjectSymbols { get { return _ProjectSymbols; } }
 		public IElementCollection RootProjectSymbols { get { return _RootProjectSymbols; } }
 		public Hashtable FileTables { get { return _FileTables; } }
-		/// <summary>The reference to the core library (mscorlib); no compiled assemblies are loaded here.</summary>
-		public AssemblyReference CoreAssembly { get { return null; } }
+		/// <summary>The core library (mscorlib), which every project references.</summary>
+		public AssemblyReference CoreAssembly { get { return AssemblyReference.CoreLibrary; } }
 		public AssemblyReferenceCollection Assemblies { get { return _Assemblies; } }
 		public IElementCollection GetFileSnapshotList(string fileName) {
 			IElementCollection result = new IElementCollection();
@@ -211,6 +212,19 @@ namespace DevExpress.SolriNex.StructuralParser {
 	/// <summary>An assembly a project references: another project of the solution, or a compiled
 	/// assembly, whose metadata the stand-in does not read.</summary>
 	public class AssemblyReference {
+		/// <summary>The core library with the System types that C#'s keywords name, as its metadata
+		/// would give them: names and kinds, without members.</summary>
+		public static readonly AssemblyReference CoreLibrary = CreateCoreLibrary();
+		static AssemblyReference CreateCoreLibrary() {
+			AssemblyModelBase model = new AssemblyModelBase();
+			Namespace system = new Namespace("System");
+			foreach (string name in "Object String Array Delegate MulticastDelegate".Split(' '))
+				system.AddNode(new LiteMetaDataTypeElement(name, LanguageElementType.Class));
+			foreach (string name in "ValueType Enum Void Boolean Char SByte Byte Int16 UInt16 Int32 UInt32 Int64 UInt64 Single Double Decimal DateTime".Split(' '))
+				system.AddNode(new LiteMetaDataTypeElement(name, LanguageElementType.Struct));
+			model.RootElements.Add(system);
+			return new AssemblyReference(model);
+		}
 		public AssemblyReference(ProjectElement sourceProject) { SourceProject = sourceProject; }
 		public AssemblyReference(AssemblyModelBase assemblyModel) { AssemblyModel = assemblyModel; }
 		public ProjectElement SourceProject { get; private set; }
@@ -219,7 +233,12 @@ namespace DevExpress.SolriNex.StructuralParser {
 		public IElement FindElementByFullName(string fullName, bool useCache, bool caseSensitive) {
 			if (SourceProject != null)
 				return SourceProject.FindElementByFullName(fullName, false, useCache, caseSensitive);
-			return AssemblyModel == null ? null : AssemblyModel.RootElements.FindElementByFullName(fullName, caseSensitive);
+			if (AssemblyModel == null)
+				return null;
+			foreach (IElement element in ElementCollector.CollectElements(AssemblyModel.RootElements, new PredicateElementFilter(ElementFilters.IsTypeOrNamespace)))
+				if (string.Compare(element.FullName, fullName, !caseSensitive) == 0)
+					return element;
+			return null;
 		}
 	}
 	/// <summary>A compiled assembly's model: its root elements and the XML namespaces it maps.</summary>

@@ -11,6 +11,19 @@ namespace Tests.Analysis.StructuralParser {
         static SourceTreeResolver Resolver { get { return (SourceTreeResolver)ParserServices.SourceTreeResolver; } }
 
         [Fact]
+        public void ExpressionTypesOverloadsAndBaseTypesResolveAgainstTheCoreLibrary() {
+            Method sendNumber = Method("Send", new[] { "value" });
+            Method sendText = new Method("Send", Int());
+            sendText.AddParameter(new Param("value", new TypeReferenceExpression("string")));
+            MethodCall number = Call("Send", Value(1)), text = Call("Send", Value("x"));
+            BinaryOperatorExpression sum = Add(Ref("rate"), Value(2));
+            Class type = LoadClass(sendText, sendNumber, Method("M", new string[0], text, number, new Return(sum)));
+            Assert.Equal("System.Int32", Resolver.ResolveExpression(sum).FullName);
+            Assert.Same(sendNumber, Resolver.GetDeclaration(number));
+            Assert.Same(sendText, Resolver.GetDeclaration(text));
+            Assert.Equal(new[] { "System.Object" }, Resolver.ResolveAllBaseTypes(type).Select(t => t.FullName));
+        }
+        [Fact]
         public void ALocalIsFoundThroughNestedScopesButNotFromASiblingBlock() {
             // M(x) { var a = 1; { var b = a; { var c = b + x; } } { Send(b); } }
             ElementReferenceExpression b = Ref("b"), x = Ref("x"), outside = Ref("b");
@@ -90,7 +103,7 @@ namespace Tests.Analysis.StructuralParser {
             LoadClass(total, send);
             List<string> namespaces;
             Assert.Equal(new[] { "Send", "rate" }, DependencyResolver.GetReferencedMembers(total, out namespaces).Select(m => m.Name).OrderBy(n => n, System.StringComparer.Ordinal));
-            Assert.Equal(new[] { "Demo" }, namespaces);
+            Assert.Equal(new[] { "System", "Demo" }, namespaces);
             DependencyResolver.ClearCache();
         }
     }
