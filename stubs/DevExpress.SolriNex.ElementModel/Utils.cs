@@ -165,7 +165,7 @@ namespace DevExpress.SolriNex.StructuralParser {
 		public static IElement FindElementInSnapshotStructure(IElement element) { return element; }
 		public static IElementCollection GetConstructorsFromType(ISourceTreeResolver resolver, IElement type) {
 			ITypeElement typeElement = type as ITypeElement;
-			return typeElement == null ? new IElementCollection() : ElementFilters.Method.Apply(new PredicateElementFilter(ElementFilters.IsConstructor).Apply(ElementCollector.Filter(typeElement.Members, null)));
+			return typeElement == null ? new IElementCollection() : ElementCollector.Filter(typeElement.Members, new PredicateElementFilter(ElementFilters.IsConstructor));
 		}
 		public static IElement GetDefaultConstructor(ISourceTreeResolver resolver, IElement type) {
 			foreach (IMethodElement constructor in GetConstructorsFromType(resolver, type))
