@@ -1,9 +1,11 @@
 // Stands in for the application framework's views: a view made from its model node, whose
 // controls are created on demand (telling its controllers); a list view shows a collection in its
-// list editor, a detail view shows one object's view items laid out by its layout manager.
+// list editor, a detail view shows one object's view items laid out by its layout manager and
+// re-reads the editors that depend on a property when an editor writes it.
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using DevExpress.ExpressApp.DC;
 using DevExpress.ExpressApp.Editors;
 using DevExpress.ExpressApp.Layout;
@@ -60,6 +62,12 @@ namespace DevExpress.ExpressApp {
             LayoutManager = layoutManager;
             foreach(ViewItem item in items)
                 item.CurrentObject = currentObject;
+            foreach(PropertyEditor editor in items.OfType<PropertyEditor>())
+                editor.ControlValueChanged += (sender, e) => {
+                    foreach(PropertyEditor dependent in items.OfType<PropertyEditor>())
+                        if(dependent is IDependentPropertyEditor && ((IDependentPropertyEditor)dependent).MasterProperties.Contains(editor.PropertyName))
+                            dependent.ReadValue();
+                };
         }
         public new IModelDetailView Model {
             get { return (IModelDetailView)base.Model; }

@@ -2,8 +2,9 @@
 // the modules they require), gathers the business-class assemblies and the editor descriptors they
 // add, builds the application model from the modules' model extensions, the business classes and
 // the application's own model differences (XML), and creates views and the frames that show them
-// with the modules' controllers. Which list editor, view items and layout manager a view gets is
-// the platform's part (see WebApplication).
+// with the modules' controllers; the complex property editors of a detail view are set up with
+// its object space, and an item the platform makes no editor for is left out. Which list editor, view items and layout manager a view gets is the
+// platform's part (see WebApplication), with the editor factory that makes property editors.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -26,6 +27,7 @@ namespace DevExpress.ExpressApp {
         /// </summary>
         public string ModelDifferences { get; set; }
         public IModelApplication Model { get; private set; }
+        public EditorFactory EditorFactory { get; set; } = new EditorFactory();
         public void Setup() {
             for(int i = 0; i < Modules.Count; i++)
                 foreach(Type required in Modules[i].RequiredModuleTypes)
@@ -33,17 +35,23 @@ namespace DevExpress.ExpressApp {
                         Modules.Add((ModuleBase)Activator.CreateInstance(required));
             foreach(ModuleBase module in Modules)
                 module.Setup(this);
-            Model = ModelApplicationCreator.Create(Modules, BusinessClassAssemblies, ModelDifferences);
+            Model = ModelApplicationCreator.Create(Modules, BusinessClassAssemblies, ModelDifferences, EditorDescriptors);
         }
         public ListView CreateListView(string viewId, IList collection) {
             IModelListView model = (IModelListView)Model.Views[viewId];
             return new ListView(model, CreateListEditor(model), collection);
         }
         public DetailView CreateDetailView(string viewId, object currentObject) {
+            return CreateDetailView(null, viewId, currentObject);
+        }
+        public DetailView CreateDetailView(IObjectSpace objectSpace, string viewId, object currentObject) {
             IModelDetailView model = (IModelDetailView)Model.Views[viewId];
             List<ViewItem> items = new List<ViewItem>();
             foreach(IModelViewItem item in model.Items)
                 items.Add(CreateDetailViewItem(item, model.ModelClass.TypeInfo.Type));
+            items.RemoveAll(item => item == null);
+            foreach(IComplexPropertyEditor editor in items.OfType<IComplexPropertyEditor>())
+                editor.Setup(objectSpace, this);
             return new DetailView(model, currentObject, items, CreateLayoutManager());
         }
         /// <summary>

@@ -279,7 +279,10 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>A toolbar; the bar manager turns it into a ToolStrip in the dock control of its DockStyle.</summary>
-    public class Bar
+    /// <summary>What holds item links: a bar.</summary>
+    public abstract class BarLinksHolder { }
+
+    public class Bar : BarLinksHolder
     {
         public Bar() { Appearance = new AppearanceObject(a => { if (Strip != null) a.ApplyTo(Strip); }); }
 

@@ -1,5 +1,7 @@
 // Stand-in for the DevExpress WinForms controls, built on System.Windows.Forms: the form, the
-// editors (each carrying EditValue and its Properties) and the plain controls.
+// editors (each carrying EditValue and its Properties; an editor type registered under its
+// EditorTypeName gets the settings class registered with it), the in-place editor that a filter
+// control opens for a repository item, and the plain controls.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -9,17 +11,54 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Registrator;
 using DevExpress.XtraEditors.Repository;
 using ItemCheckEventArgs = DevExpress.XtraEditors.Controls.ItemCheckEventArgs;
 using ItemCheckEventHandler = DevExpress.XtraEditors.Controls.ItemCheckEventHandler;
 
 namespace DevExpress.XtraEditors
 {
-    /// <summary>An editor that a bar's edit item can hold.</summary>
-    internal interface IEditValue
+    /// <summary>An editor that a bar's edit item or an in-place editor can hold: its value and its settings.</summary>
+    public interface IEditValue
     {
         object EditValue { get; set; }
+        RepositoryItem Properties { get; }
         event EventHandler EditValueChanged;
+    }
+
+    /// <summary>
+    /// An editor made from a repository item, as a filter control opens one for a value. It holds the
+    /// editor that the item's registered editor type gives (with the item's settings assigned), or
+    /// the one the item makes from a copy of itself. IsModified tells that its value changed since
+    /// it was shown; when it is entered, the item's Enter is raised with it as the sender.
+    /// </summary>
+    public class BaseEdit : Control
+    {
+        private readonly IEditValue editor;
+
+        public BaseEdit(RepositoryItem item)
+        {
+            editor = item.CreateInplaceEditor();
+            var control = (Control)editor;
+            control.Dock = DockStyle.Fill;
+            Controls.Add(control);
+            Height = control.Height;
+            editor.EditValueChanged += (s, e) => { IsModified = true; EditValueChanged?.Invoke(this, e); };
+        }
+
+        public event EventHandler EditValueChanged;
+
+        public RepositoryItem Properties { get { return editor.Properties; } }
+        public object EditValue { get { return editor.EditValue; } set { editor.EditValue = value; } }
+        public bool IsModified { get; set; }
+        /// <summary>The editor it holds.</summary>
+        public Control InnerEditor { get { return (Control)editor; } }
+
+        protected override void OnEnter(EventArgs e)
+        {
+            base.OnEnter(e);
+            Properties.RaiseEnter(this);
+        }
     }
 
     public class XtraForm : Form { }
@@ -45,6 +84,7 @@ namespace DevExpress.XtraEditors
         public event EventHandler EditValueChanged;
 
         public RepositoryItemTextEdit Properties { get { return properties; } }
+        RepositoryItem IEditValue.Properties { get { return properties; } }
         public bool ShowToolTips { get; set; } = true;
 
         public string ToolTip
@@ -102,21 +142,29 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A text box with buttons at its right; a click on the text or on a button is the editor's Click.</summary>
-    public class ButtonEdit : Control
+    public class ButtonEdit : Control, IEditValue
     {
-        private readonly RepositoryItemButtonEdit properties = new RepositoryItemButtonEdit();
+        private readonly RepositoryItemButtonEdit properties;
         private readonly TextEdit text;
 
         public ButtonEdit()
         {
+            properties = (RepositoryItemButtonEdit)EditorRegistrationInfo.Default.CreateRepositoryItem(EditorTypeName) ?? new RepositoryItemButtonEdit();
             text = new TextEdit(properties) { Dock = DockStyle.Fill };
             text.Click += (s, e) => OnClick(e);
+            text.EditValueChanged += (s, e) => EditValueChanged?.Invoke(this, e);
             Controls.Add(text);
             properties.PropertiesChanged += (s, e) => ShowButtons();
+            ShowButtons();
             Size = new Size(100, 20);
         }
 
+        public event EventHandler EditValueChanged;
+
+        /// <summary>The name its settings class is registered under.</summary>
+        public virtual string EditorTypeName { get { return "ButtonEdit"; } }
         public RepositoryItemButtonEdit Properties { get { return properties; } }
+        RepositoryItem IEditValue.Properties { get { return properties; } }
         public object EditValue { get { return text.EditValue; } set { text.EditValue = value; } }
         public override string Text { get { return text.Text; } set { text.Text = value; } }
 
@@ -140,25 +188,46 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    /// <summary>A combo box whose EditValue is the chosen item (or, when typing is allowed, the typed text).</summary>
+    /// <summary>
+    /// A combo box whose EditValue is the chosen item (an image combo item's Value), or, when typing
+    /// is allowed, the typed text.
+    /// </summary>
     public class ComboBoxEdit : ComboBox, IEditValue
     {
         private readonly RepositoryItemComboBox properties;
         private object editValue;
         private bool showing;
 
-        public ComboBoxEdit() : this(new RepositoryItemComboBox()) { }
+        public ComboBoxEdit() : this(null) { }
 
+        /// <summary>Without settings, it takes those registered under its EditorTypeName, else its default ones.</summary>
         internal ComboBoxEdit(RepositoryItemComboBox properties)
         {
-            this.properties = properties;
-            properties.PropertiesChanged += (s, e) => ApplyProperties();
+            this.properties = properties ?? (RepositoryItemComboBox)EditorRegistrationInfo.Default.CreateRepositoryItem(EditorTypeName) ?? CreateDefaultProperties();
+            this.properties.PropertiesChanged += (s, e) => ApplyProperties();
             ApplyProperties();
         }
 
         public event EventHandler EditValueChanged;
 
+        /// <summary>The name its settings class is registered under.</summary>
+        public virtual string EditorTypeName { get { return "ComboBoxEdit"; } }
         public RepositoryItemComboBox Properties { get { return properties; } }
+        RepositoryItem IEditValue.Properties { get { return properties; } }
+
+        internal virtual RepositoryItemComboBox CreateDefaultProperties() { return new RepositoryItemComboBox(); }
+
+        private static object ItemValue(object item)
+        {
+            var imageItem = item as ImageComboBoxItem;
+            return imageItem != null ? imageItem.Value : item;
+        }
+
+        private int IndexOfValue(object value)
+        {
+            for (int i = 0; i < properties.Items.Count; i++) if (Equals(ItemValue(properties.Items[i]), value)) return i;
+            return -1;
+        }
 
         public object EditValue
         {
@@ -176,14 +245,14 @@ namespace DevExpress.XtraEditors
         /// <summary>The index of EditValue among Properties.Items, or -1.</summary>
         public new int SelectedIndex
         {
-            get { return properties.Items.IndexOf(editValue); }
-            set { EditValue = value >= 0 && value < properties.Items.Count ? properties.Items[value] : null; }
+            get { return IndexOfValue(editValue); }
+            set { EditValue = value >= 0 && value < properties.Items.Count ? ItemValue(properties.Items[value]) : null; }
         }
 
         public new object SelectedItem
         {
             get { int index = SelectedIndex; return index >= 0 ? properties.Items[index] : null; }
-            set { EditValue = value; }
+            set { EditValue = ItemValue(value); }
         }
 
         private void ApplyProperties()
@@ -200,7 +269,7 @@ namespace DevExpress.XtraEditors
         private void ShowValue()
         {
             showing = true;
-            int index = properties.Items.IndexOf(editValue);
+            int index = IndexOfValue(editValue);
             base.SelectedIndex = index;
             if (index < 0 && DropDownStyle == ComboBoxStyle.DropDown) base.Text = Convert.ToString(editValue);
             showing = false;
@@ -209,13 +278,81 @@ namespace DevExpress.XtraEditors
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
-            if (!showing && properties != null && base.SelectedIndex >= 0) EditValue = properties.Items[base.SelectedIndex];
+            if (!showing && properties != null && base.SelectedIndex >= 0) EditValue = ItemValue(properties.Items[base.SelectedIndex]);
         }
 
         protected override void OnTextChanged(EventArgs e)
         {
             base.OnTextChanged(e);
             if (!showing && properties != null && DropDownStyle == ComboBoxStyle.DropDown && base.SelectedIndex < 0) EditValue = Text;
+        }
+    }
+
+    /// <summary>A combo box of image combo items, each drawn with its image from Properties.SmallImages.</summary>
+    public class ImageComboBoxEdit : ComboBoxEdit
+    {
+        public ImageComboBoxEdit() : this(null) { }
+
+        internal ImageComboBoxEdit(RepositoryItemImageComboBox properties) : base(properties)
+        {
+            DrawMode = DrawMode.OwnerDrawFixed;
+        }
+
+        public override string EditorTypeName { get { return "ImageComboBoxEdit"; } }
+        public new RepositoryItemImageComboBox Properties { get { return (RepositoryItemImageComboBox)base.Properties; } }
+
+        internal override RepositoryItemComboBox CreateDefaultProperties() { return new RepositoryItemImageComboBox(); }
+
+        protected override void OnDrawItem(DrawItemEventArgs e)
+        {
+            e.DrawBackground();
+            if (e.Index >= 0)
+            {
+                int left = e.Bounds.Left;
+                var item = Items[e.Index] as ImageComboBoxItem;
+                var images = Properties.SmallImages;
+                if (item != null && images != null && item.ImageIndex >= 0 && item.ImageIndex < images.Images.Count)
+                {
+                    e.Graphics.DrawImage(images.Images[item.ImageIndex], left, e.Bounds.Top, images.ImageSize.Width, images.ImageSize.Height);
+                    left += images.ImageSize.Width + 2;
+                }
+                TextRenderer.DrawText(e.Graphics, Convert.ToString(Items[e.Index]), e.Font, new Point(left, e.Bounds.Top), e.ForeColor);
+            }
+            e.DrawFocusRectangle();
+        }
+    }
+
+    /// <summary>A date picker whose EditValue is its date (today's until one is given).</summary>
+    public class DateEdit : DateTimePicker, IEditValue
+    {
+        private readonly RepositoryItemDateEdit properties;
+        private bool showing;
+
+        public DateEdit() : this(new RepositoryItemDateEdit()) { }
+
+        internal DateEdit(RepositoryItemDateEdit properties)
+        {
+            this.properties = properties;
+            Format = DateTimePickerFormat.Short;
+        }
+
+        public event EventHandler EditValueChanged;
+
+        public RepositoryItemDateEdit Properties { get { return properties; } }
+        RepositoryItem IEditValue.Properties { get { return properties; } }
+
+        public object EditValue
+        {
+            get { return Value; }
+            set { showing = true; Value = value is DateTime ? (DateTime)value : DateTime.Today; showing = false; }
+        }
+
+        protected override void OnValueChanged(EventArgs e)
+        {
+            base.OnValueChanged(e);
+            if (showing || properties == null) return;
+            EditValueChanged?.Invoke(this, e);
+            properties.RaiseEditValueChanged(this);
         }
     }
 
@@ -289,17 +426,25 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    /// <summary>A check box whose caption is Properties.Caption.</summary>
-    public class CheckEdit : CheckBox
+    /// <summary>A check box whose caption is Properties.Caption; EditValue is whether it is checked.</summary>
+    public class CheckEdit : CheckBox, IEditValue
     {
-        private readonly RepositoryItemCheckEdit properties = new RepositoryItemCheckEdit();
+        private readonly RepositoryItemCheckEdit properties;
 
-        public CheckEdit()
+        public CheckEdit() : this(new RepositoryItemCheckEdit()) { }
+
+        internal CheckEdit(RepositoryItemCheckEdit properties)
         {
+            this.properties = properties;
             properties.PropertiesChanged += (s, e) => base.Text = properties.Caption;
+            CheckedChanged += (s, e) => { EditValueChanged?.Invoke(this, e); properties.RaiseEditValueChanged(this); };
         }
 
+        public event EventHandler EditValueChanged;
+
         public RepositoryItemCheckEdit Properties { get { return properties; } }
+        RepositoryItem IEditValue.Properties { get { return properties; } }
+        public object EditValue { get { return Checked; } set { Checked = value is bool && (bool)value; } }
         public override string Text { get { return base.Text; } set { if (properties == null) base.Text = value; else properties.Caption = value; } }
     }
 
@@ -381,6 +526,8 @@ namespace DevExpress.XtraEditors
 
         public event EventHandler EditValueChanged;
 
+        RepositoryItem IEditValue.Properties { get { return properties; } }
+
         public object EditValue
         {
             get { return Value; }
@@ -421,6 +568,8 @@ namespace DevExpress.XtraEditors
         }
 
         public event EventHandler EditValueChanged;
+
+        RepositoryItem IEditValue.Properties { get { return properties; } }
 
         public object EditValue
         {

@@ -137,6 +137,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 {
     public enum DrawFocusRectStyle { None, CellFocus, RowFocus }
 
+    /// <summary>Raised before a grid view shows a context menu, so that its items can be changed.</summary>
+    public class PopupMenuShowingEventArgs : EventArgs { }
+
     public class GridViewAppearances
     {
         public AppearanceObject HeaderPanel { get; } = new AppearanceObject();

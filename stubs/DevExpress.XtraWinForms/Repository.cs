@@ -1,14 +1,17 @@
 // Stand-in for the DevExpress WinForms controls, built on System.Windows.Forms: the editors'
 // settings (repository items), editor buttons, list items and masks. An editor shows its settings
-// and follows every later change of them.
+// and follows every later change of them. An item assigned from another takes its settings and
+// its handlers; an in-place editor is made from the item's registered editor type, or from a copy.
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Mask;
+using DevExpress.XtraEditors.Registrator;
 
 namespace DevExpress.XtraEditors
 {
@@ -41,7 +44,8 @@ namespace DevExpress.XtraEditors.Controls
 {
     public enum BorderStyles { Default, NoBorder, Simple, HotFlat, Office2003 }
     public enum ButtonPredefines { Glyph, Combo }
-    public enum TextEditStyles { Standard, DisableTextEditor }
+    public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
+    public enum ShowDropDown { Never, SingleClick, DoubleClick }
     public enum HeaderClickMode { Default, AutoSearch }
 
     public class EditorButton
@@ -62,7 +66,23 @@ namespace DevExpress.XtraEditors.Controls
         public string Caption { get; private set; }
         public Image Image { get; private set; }
         public bool Enabled { get; private set; } = true;
-        public bool Visible { get; private set; } = true;
+        public bool Visible { get; set; } = true;
+    }
+
+    /// <summary>An item of an image combo box: its text, its value and the index of its image (-1 for none).</summary>
+    public class ImageComboBoxItem
+    {
+        public ImageComboBoxItem(string description, object value, int imageIndex)
+        {
+            Description = description;
+            Value = value;
+            ImageIndex = imageIndex;
+        }
+
+        public string Description { get; set; }
+        public object Value { get; set; }
+        public int ImageIndex { get; set; }
+        public override string ToString() { return Description; }
     }
 
     public class EditorButtonCollection : Collection<EditorButton>
@@ -171,7 +191,13 @@ namespace DevExpress.XtraEditors.Repository
         /// <summary>Raised when a setting that the editors show has changed.</summary>
         internal event EventHandler PropertiesChanged;
         public event EventHandler EditValueChanged;
+        /// <summary>Raised when an in-place editor with these settings is entered; the editor is the sender.</summary>
+        public event EventHandler Enter;
 
+        /// <summary>The name its editor type is registered under.</summary>
+        public virtual string EditorTypeName { get { return string.Empty; } }
+        /// <summary>Whether a filter stores its value as an object (a lookup's).</summary>
+        public virtual bool IsFilterLookUp { get { return false; } }
         public string Name { get; set; }
         public bool AutoHeight { get; set; } = true;
         public object Tag { get; set; }
@@ -184,9 +210,41 @@ namespace DevExpress.XtraEditors.Repository
         protected void OnPropertiesChanged() { PropertiesChanged?.Invoke(this, EventArgs.Empty); }
 
         internal void RaiseEditValueChanged(object editor) { EditValueChanged?.Invoke(editor, EventArgs.Empty); }
+        internal void RaiseEnter(object editor) { Enter?.Invoke(editor, EventArgs.Empty); }
+
+        /// <summary>Takes the settings and the handlers of another item.</summary>
+        public virtual void Assign(RepositoryItem item)
+        {
+            Tag = item.Tag;
+            AutoHeight = item.AutoHeight;
+            EditValueChanged += item.EditValueChanged;
+            Enter += item.Enter;
+            ReadOnly = item.ReadOnly;
+        }
 
         /// <summary>Makes an editor with these settings, for a bar's edit item.</summary>
         internal virtual Control CreateEditor() { return new TextEdit(); }
+
+        /// <summary>Makes an editor with these settings for a filter control's value.</summary>
+        internal virtual Control CreateInplaceControl() { return CreateEditor(); }
+
+        /// <summary>
+        /// An editor of the type registered under EditorTypeName, assigned these settings; else the
+        /// one a copy of these settings makes.
+        /// </summary>
+        internal IEditValue CreateInplaceEditor()
+        {
+            EditorClassInfo info = EditorRegistrationInfo.Default.Editors[EditorTypeName];
+            if (info != null)
+            {
+                var editor = (IEditValue)Activator.CreateInstance(info.EditorType);
+                editor.Properties.Assign(this);
+                return editor;
+            }
+            var copy = (RepositoryItem)Activator.CreateInstance(GetType());
+            copy.Assign(this);
+            return (IEditValue)copy.CreateInplaceControl();
+        }
     }
 
     public class RepositoryItemTextEdit : RepositoryItem
@@ -197,6 +255,16 @@ namespace DevExpress.XtraEditors.Repository
         public MaskProperties Mask { get; } = new MaskProperties();
         public int MaxLength { get { return maxLength; } set { maxLength = value; OnPropertiesChanged(); } }
         public char PasswordChar { get { return passwordChar; } set { passwordChar = value; OnPropertiesChanged(); } }
+
+        public override void Assign(RepositoryItem item)
+        {
+            var source = (RepositoryItemTextEdit)item;
+            maxLength = source.MaxLength;
+            passwordChar = source.PasswordChar;
+            base.Assign(item);
+        }
+
+        internal override Control CreateInplaceControl() { return new TextEdit(this); }
     }
 
     public class RepositoryItemButtonEdit : RepositoryItemTextEdit
@@ -207,6 +275,15 @@ namespace DevExpress.XtraEditors.Repository
 
         public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
         public TextEditStyles TextEditStyle { get { return textEditStyle; } set { textEditStyle = value; OnPropertiesChanged(); } }
+
+        public override void Assign(RepositoryItem item)
+        {
+            var source = (RepositoryItemButtonEdit)item;
+            textEditStyle = source.TextEditStyle;
+            Buttons.Clear();
+            Buttons.AddRange(source.Buttons.ToArray());
+            base.Assign(item);
+        }
     }
 
     public class RepositoryItemComboBox : RepositoryItemButtonEdit
@@ -216,7 +293,40 @@ namespace DevExpress.XtraEditors.Repository
         public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
         public int DropDownRows { get; set; } = 7;
 
+        public override void Assign(RepositoryItem item)
+        {
+            var source = (RepositoryItemComboBox)item;
+            DropDownRows = source.DropDownRows;
+            Items.Clear();
+            Items.AddRange(source.Items.ToArray());
+            base.Assign(item);
+        }
+
         internal override Control CreateEditor() { return new ComboBoxEdit(this); }
+        internal override Control CreateInplaceControl() { return CreateEditor(); }
+    }
+
+    /// <summary>A combo box of image combo items, whose images are in SmallImages.</summary>
+    public class RepositoryItemImageComboBox : RepositoryItemComboBox
+    {
+        public DevExpress.Utils.ImageCollection SmallImages { get; set; }
+        public ShowDropDown ShowDropDown { get; set; }
+
+        public override void Assign(RepositoryItem item)
+        {
+            var source = (RepositoryItemImageComboBox)item;
+            SmallImages = source.SmallImages;
+            ShowDropDown = source.ShowDropDown;
+            base.Assign(item);
+        }
+
+        internal override Control CreateEditor() { return new ImageComboBoxEdit(this); }
+    }
+
+    public class RepositoryItemDateEdit : RepositoryItemButtonEdit
+    {
+        internal override Control CreateEditor() { return new DateEdit(this); }
+        internal override Control CreateInplaceControl() { return CreateEditor(); }
     }
 
     /// <summary>The settings of a lookup editor: the rows of its DataSource, shown by DisplayMember and valued by ValueMember.</summary>
@@ -240,6 +350,7 @@ namespace DevExpress.XtraEditors.Repository
         public bool ShowPopupShadow { get; set; }
         public int PopupWidth { get; set; }
         public int DropDownRows { get; set; } = 7;
+        public override bool IsFilterLookUp { get { return true; } }
     }
 
     public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
@@ -251,6 +362,7 @@ namespace DevExpress.XtraEditors.Repository
         public decimal Increment { get { return increment; } set { increment = value; OnPropertiesChanged(); } }
 
         internal override Control CreateEditor() { return new SpinEdit(this); }
+        internal override Control CreateInplaceControl() { return CreateEditor(); }
     }
 
     public class RepositoryItemColorEdit : RepositoryItemButtonEdit
@@ -267,6 +379,8 @@ namespace DevExpress.XtraEditors.Repository
         private string caption;
 
         public string Caption { get { return caption; } set { caption = value; OnPropertiesChanged(); } }
+
+        internal override Control CreateInplaceControl() { return new CheckEdit(this); }
     }
 
     public class RepositoryItemRadioGroup : RepositoryItem

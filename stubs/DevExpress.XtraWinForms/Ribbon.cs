@@ -1,6 +1,7 @@
 // Stand-in for the DevExpress WinForms controls, built on System.Windows.Forms: the ribbon. Its pages
 // are tab pages, each group a captioned box holding a ToolStrip of the group's item links. Pages,
-// groups and links added after the ribbon is built appear at once.
+// groups and links added after the ribbon is built appear at once. The styles a form or ribbon can
+// take are kept, not drawn.
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
@@ -14,6 +15,9 @@ namespace DevExpress.XtraBars.Ribbon
 {
     [Flags] public enum RibbonItemStyles { Default = 0, Large = 1 }
     public enum RibbonQuickAccessToolbarLocation { Default, Above, Hidden }
+    /// <summary>Whether a form shows bars (Standard) or a ribbon.</summary>
+    public enum RibbonFormStyle { Standard, Ribbon }
+    public enum RibbonControlStyle { Default, Office2007, Office2010 }
 
     public class RibbonForm : XtraForm
     {
@@ -174,4 +178,10 @@ namespace DevExpress.XtraBars.Ribbon
             SelectedPage = selectedPage;
         }
     }
+}
+
+namespace DevExpress.XtraBars.Ribbon.ViewInfo
+{
+    /// <summary>The ribbon is drawn by its WinForms controls: this namespace holds no view info.</summary>
+    internal class NamespaceMarker { }
 }

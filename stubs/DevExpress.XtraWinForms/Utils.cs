@@ -1,6 +1,8 @@
 // Stand-in for the DevExpress WinForms controls, built on System.Windows.Forms: appearance,
-// tool tips, shared enums, and the look-and-feel and skin calls (which do nothing here).
+// tool tips, image collections, pop-up menus (shown as context menus), shared enums and
+// attributes, and the look-and-feel and skin calls (which do nothing here).
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -112,6 +114,88 @@ namespace DevExpress.Utils
                 foreach (var item in Items) if (!string.IsNullOrEmpty(item.Text)) lines.Add(item.Text);
                 return string.Join(Environment.NewLine, lines);
             }
+        }
+    }
+}
+
+namespace DevExpress.Utils
+{
+    /// <summary>The colours an element is drawn with when nothing else is set.</summary>
+    public class AppearanceDefault
+    {
+        public AppearanceDefault(Color foreColor, Color backColor) { ForeColor = foreColor; BackColor = backColor; }
+
+        public Color ForeColor { get; private set; }
+        public Color BackColor { get; private set; }
+    }
+
+    /// <summary>Images of one size (that of the first added, unless set), found by index.</summary>
+    public class ImageCollection
+    {
+        public List<Image> Images { get; } = new List<Image>();
+        public Size ImageSize { get; set; } = new Size(16, 16);
+
+        public void AddImage(Image image) { Images.Add(image); }
+    }
+
+    /// <summary>Keeps a control out of the toolbox.</summary>
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class HiddenToolboxItemAttribute : Attribute { }
+}
+
+namespace DevExpress.Utils.Controls
+{
+    /// <summary>A control that tells a layout the sizes it can take (an empty maximum sets no limit).</summary>
+    public interface IXtraResizableControl
+    {
+        event EventHandler Changed;
+        bool IsCaptionVisible { get; }
+        Size MaxSize { get; }
+        Size MinSize { get; }
+    }
+}
+
+namespace DevExpress.Utils.Menu
+{
+    public interface IDXMenuManager { }
+
+    /// <summary>A menu item: its caption, a tag, whether a separator comes before it, and its Click.</summary>
+    public class DXMenuItem
+    {
+        private readonly EventHandler click;
+
+        public DXMenuItem() { }
+        public DXMenuItem(string caption, EventHandler click) { Caption = caption; this.click = click; }
+
+        public string Caption { get; set; }
+        public object Tag { get; set; }
+        public bool BeginGroup { get; set; }
+
+        internal void OnClick() { click?.Invoke(this, EventArgs.Empty); }
+    }
+
+    public class DXMenuItemCollection : Collection<DXMenuItem> { }
+
+    public class DXPopupMenu : DXMenuItem, IDisposable
+    {
+        public DXMenuItemCollection Items { get; } = new DXMenuItemCollection();
+        public void Dispose() { Items.Clear(); }
+    }
+
+    public static class MenuManagerHelper
+    {
+        /// <summary>Shows the menu as a context menu at the point of the control; a chosen item raises its Click.</summary>
+        public static void ShowMenu(DXPopupMenu menu, DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel, IDXMenuManager menuManager, Control control, Point point)
+        {
+            var strip = new ContextMenuStrip();
+            foreach (DXMenuItem item in menu.Items)
+            {
+                if (item.BeginGroup) strip.Items.Add(new ToolStripSeparator());
+                DXMenuItem chosen = item;
+                strip.Items.Add(item.Caption, null, (s, e) => chosen.OnClick());
+            }
+            strip.Closed += (s, e) => control.BeginInvoke(new Action(strip.Dispose));
+            strip.Show(control, point);
         }
     }
 }

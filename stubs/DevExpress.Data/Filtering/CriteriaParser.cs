@@ -1,6 +1,6 @@
 // Stands in for the data library's criteria parser: reads the criteria language's plain forms,
 // property references (Name, [Customer.Name]), literals ('text', numbers, True, False, Null,
-// #2010-05-01#), comparisons (= == <> != < <= > >=), Is [Not] Null, Not, And, Or and brackets.
+// #2010-05-01#), comparisons (= == <> != < <= > >=, Like), Is [Not] Null, Not, And, Or and brackets.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -40,9 +40,10 @@ namespace DevExpress.Data.Filtering {
                 CriteriaOperator isNull = new UnaryOperator(UnaryOperatorType.IsNull, left);
                 return not ? new UnaryOperator(UnaryOperatorType.Not, isNull) : isNull;
             }
-            string[] symbols = { "==", "<>", "!=", "<=", ">=", "=", "<", ">" };
+            string[] symbols = { "==", "<>", "!=", "<=", ">=", "=", "<", ">", "Like" };
             BinaryOperatorType[] types = { BinaryOperatorType.Equal, BinaryOperatorType.NotEqual, BinaryOperatorType.NotEqual,
-                BinaryOperatorType.LessOrEqual, BinaryOperatorType.GreaterOrEqual, BinaryOperatorType.Equal, BinaryOperatorType.Less, BinaryOperatorType.Greater };
+                BinaryOperatorType.LessOrEqual, BinaryOperatorType.GreaterOrEqual, BinaryOperatorType.Equal, BinaryOperatorType.Less, BinaryOperatorType.Greater,
+                BinaryOperatorType.Like };
             for(int i = 0; i < symbols.Length; i++)
                 if(Accept(symbols[i]))
                     return new BinaryOperator(left, ParseOperand(), types[i]);

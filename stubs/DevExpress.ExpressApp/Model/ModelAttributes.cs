@@ -1,5 +1,6 @@
-// Stands in for the application framework's model attributes and its list of model interface
-// extensions (the interfaces a module adds to the nodes of another interface).
+// Stands in for the application framework's model attributes (a node's XML name, its key, a value
+// calculated from another node) and its list of model interface extensions (the interfaces a
+// module adds to the nodes of another interface).
 using System;
 using System.Collections.Generic;
 
@@ -27,6 +28,19 @@ namespace DevExpress.ExpressApp.Model {
     }
     [AttributeUsage(AttributeTargets.Property)]
     public sealed class RequiredAttribute : Attribute {
+    }
+    /// <summary>
+    /// A property that is not set takes its value from the property of that name of the node that
+    /// another of its node's properties (linkedNodeProperty) leads to.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Property)]
+    public sealed class ModelValueCalculatorAttribute : Attribute {
+        public ModelValueCalculatorAttribute(string linkedNodeProperty, string propertyName) {
+            LinkedNodeProperty = linkedNodeProperty;
+            PropertyName = propertyName;
+        }
+        public string LinkedNodeProperty { get; }
+        public string PropertyName { get; }
     }
     public sealed class ModelInterfaceExtenders {
         internal Dictionary<Type, List<Type>> Extenders { get; } = new Dictionary<Type, List<Type>>();

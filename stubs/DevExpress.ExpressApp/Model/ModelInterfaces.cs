@@ -1,10 +1,13 @@
 // Stands in for the application framework's application model interfaces: the application with
-// its business classes and views, list views with columns, detail views with items and layout.
+// its options, business classes and views, list views with columns, detail views with items and
+// layout, and the property editor each member and view item is shown by.
 // Nodes for them are made at run time (see Core/ModelNode.cs); an element of the model's XML is
 // named after its interface without "IModel", or as its ModelPersistentName attribute says.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using DevExpress.ExpressApp.DC;
+using DevExpress.ExpressApp.Editors;
 
 namespace DevExpress.ExpressApp.Model {
     public interface IModelNode {
@@ -17,8 +20,14 @@ namespace DevExpress.ExpressApp.Model {
         T this[string key] { get; }
     }
     public interface IModelApplication : IModelNode {
+        IModelOptions Options { get; }
         IModelBOModel BOModel { get; }
         IModelViews Views { get; }
+    }
+    /// <summary>
+    /// The application's options; the platforms' modules extend it with theirs.
+    /// </summary>
+    public interface IModelOptions : IModelNode {
     }
     public interface IModelBOModel : IModelNode, IModelList<IModelClass> {
     }
@@ -32,6 +41,11 @@ namespace DevExpress.ExpressApp.Model {
     public interface IModelMember : IModelNode {
         string Id { get; }
         Type Type { get; }
+        /// <summary>
+        /// Given in XML by the editor's full type name; else an editor registered for the member's
+        /// type, a default editor first.
+        /// </summary>
+        Type PropertyEditorType { get; }
     }
     public interface IModelViews : IModelNode, IModelList<IModelView> {
     }
@@ -58,8 +72,11 @@ namespace DevExpress.ExpressApp.Model {
         /// The member of the view's class that PropertyName names.
         /// </summary>
         IModelMember ModelMember { get; }
-    }
-    public interface IModelColumn : IModelMemberViewItem {
+        /// <summary>
+        /// Given in XML by the editor's full type name; else its member's.
+        /// </summary>
+        Type PropertyEditorType { get; }
+        bool ImmediatePostData { get; }
     }
     public interface IModelPropertyEditor : IModelMemberViewItem {
     }
@@ -86,6 +103,14 @@ namespace DevExpress.ExpressApp.Model {
     /// </summary>
     public interface IModelLayoutViewItem : IModelViewLayoutElement {
     }
+    public interface IModelLayoutItemBase : IModelViewLayoutElement {
+    }
+    public interface IModelLayoutElementWithCaption : IModelViewLayoutElement {
+    }
+    public interface IModelLayoutElementWithCaptionOptions : IModelNode {
+    }
+    public interface ISupportControlAlignment {
+    }
     [DomainLogic(typeof(IModelMemberViewItem))]
     public static class ModelMemberViewItemLogic {
         public static IModelMember Get_ModelMember(IModelMemberViewItem item) {
@@ -95,5 +120,22 @@ namespace DevExpress.ExpressApp.Model {
             IModelClass modelClass = node == null ? null : ((IModelObjectView)node).ModelClass;
             return modelClass == null ? null : modelClass.AllMembers[item.PropertyName];
         }
+        public static Type Get_PropertyEditorType(IModelMemberViewItem item) {
+            return item.ModelMember == null ? null : item.ModelMember.PropertyEditorType;
+        }
+    }
+    [DomainLogic(typeof(IModelMember))]
+    public static class ModelMemberLogic {
+        public static Type Get_PropertyEditorType(IModelMember member) {
+            return Core.ModelApplicationCreator.Of(member).EditorTypes(member.Type, typeof(object)).FirstOrDefault();
+        }
+    }
+}
+namespace DevExpress.ExpressApp.Editors {
+    using DevExpress.ExpressApp.Model;
+    /// <summary>
+    /// A list view's column, in the editors' namespace (which the parts import beside the model's).
+    /// </summary>
+    public interface IModelColumn : IModelMemberViewItem {
     }
 }

@@ -2,6 +2,7 @@
 // through an evaluator context, and tells whether the object fits them.
 using System;
 using System.Globalization;
+using System.Text.RegularExpressions;
 
 namespace DevExpress.Data.Filtering.Helpers {
     public class ExpressionEvaluator {
@@ -37,8 +38,12 @@ namespace DevExpress.Data.Filtering.Helpers {
             return Compare(Evaluate(binary.LeftOperand, source), Evaluate(binary.RightOperand, source), binary.OperatorType);
         }
         // Null equals only null and is never greater or less; an enum meets its name or its number,
-        // numbers of any type meet as decimals, other values in the left one's type.
+        // numbers of any type meet as decimals, other values in the left one's type. Like matches
+        // text to a pattern where % stands for any text and _ for one character.
         static bool Compare(object left, object right, BinaryOperatorType type) {
+            if(type == BinaryOperatorType.Like)
+                return left != null && right != null && Regex.IsMatch(Convert.ToString(left, CultureInfo.InvariantCulture),
+                    "^" + Regex.Escape(Convert.ToString(right, CultureInfo.InvariantCulture)).Replace("%", ".*").Replace("_", ".") + "$", RegexOptions.Singleline);
             if(left == null || right == null) {
                 bool same = left == null && right == null;
                 return type == BinaryOperatorType.Equal ? same : type == BinaryOperatorType.NotEqual && !same;

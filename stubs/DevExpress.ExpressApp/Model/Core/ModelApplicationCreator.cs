@@ -1,30 +1,36 @@
 // Stands in for the application framework's model builder: makes the application model's nodes
 // with the interfaces the modules extend them with, fills the business-object model from the
-// business classes, reads the application's model differences (XML) into the nodes, and finds
-// the domain logic that computes properties.
+// business classes, reads the application's model differences (XML) into the nodes, finds the
+// domain logic that computes properties and the property editors registered for a member's type,
+// and makes a list-view column for a class's member from code.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Remoting;
 using System.Xml;
 using DevExpress.ExpressApp.DC;
+using DevExpress.ExpressApp.Editors;
 
 namespace DevExpress.ExpressApp.Model.Core {
     sealed class ModelApplicationCreator {
         readonly Dictionary<Type, List<Type>> extenders;
         readonly List<Type> types;
+        readonly List<PropertyEditorDescriptor> editors;
         ModelNode root;
 
-        ModelApplicationCreator(Dictionary<Type, List<Type>> extenders, IEnumerable<Assembly> assemblies) {
+        ModelApplicationCreator(Dictionary<Type, List<Type>> extenders, IEnumerable<Assembly> assemblies, IEnumerable<EditorDescriptor> editorDescriptors) {
             this.extenders = extenders;
             types = assemblies.Distinct().SelectMany(assembly => assembly.GetTypes()).ToList();
+            editors = editorDescriptors.OfType<PropertyEditorDescriptor>().ToList();
         }
-        public static IModelApplication Create(IEnumerable<ModuleBase> modules, IEnumerable<Assembly> businessClassAssemblies, string differences) {
+        public static IModelApplication Create(IEnumerable<ModuleBase> modules, IEnumerable<Assembly> businessClassAssemblies, string differences,
+            IEnumerable<EditorDescriptor> editorDescriptors) {
             ModelInterfaceExtenders extenders = new ModelInterfaceExtenders();
             foreach(ModuleBase module in modules)
                 module.ExtendModelInterfaces(extenders);
             ModelApplicationCreator creator = new ModelApplicationCreator(extenders.Extenders,
-                new[] { typeof(IModelNode).Assembly }.Concat(modules.Select(module => module.GetType().Assembly)));
+                new[] { typeof(IModelNode).Assembly }.Concat(modules.Select(module => module.GetType().Assembly)), editorDescriptors);
             creator.root = creator.CreateNode(typeof(IModelApplication), null);
             ModelNode boModel = creator.root.GetChild("BOModel", typeof(IModelBOModel));
             foreach(Type type in businessClassAssemblies.Distinct().SelectMany(assembly => assembly.GetExportedTypes()))
@@ -47,6 +53,37 @@ namespace DevExpress.ExpressApp.Model.Core {
                 member.SetValue("Id", memberInfo.Name);
                 member.SetValue("Type", memberInfo.MemberType);
             }
+        }
+        /// <summary>
+        /// The builder of the model that the node belongs to.
+        /// </summary>
+        public static ModelApplicationCreator Of(IModelNode node) {
+            return ((ModelNode)RemotingServices.GetRealProxy(node)).Creator;
+        }
+        /// <summary>
+        /// The property editors of the given kind (a base class or an interface of theirs) registered
+        /// for members of the type (or of its nullable form): default editors before the others,
+        /// and among them those registered for the type itself before those for a base type.
+        /// </summary>
+        public IEnumerable<Type> EditorTypes(Type memberType, Type kind) {
+            Type type = Nullable.GetUnderlyingType(memberType) ?? memberType;
+            return editors.Where(editor => editor.ElementType.IsAssignableFrom(type) && kind.IsAssignableFrom(editor.EditorType))
+                .OrderBy(editor => !editor.IsDefaultEditor).ThenBy(editor => editor.ElementType != type).Select(editor => editor.EditorType);
+        }
+        /// <summary>
+        /// A column for a member of the class, in a list view of that class of its own (outside the
+        /// model's views), so that the column finds its member; for a class that the model does
+        /// not hold (null), a column with no member.
+        /// </summary>
+        public IModelColumn CreateColumn(IModelClass modelClass, string propertyName) {
+            ModelNode view = CreateNode(typeof(IModelListView), root);
+            view.SetValue("Id", propertyName + "_ListView");
+            if(modelClass != null)
+                view.SetValue("ModelClass", modelClass);
+            ModelNode column = view.GetChild("Columns", typeof(IModelColumns)).AddItem(typeof(IModelColumn));
+            column.SetValue("Id", propertyName);
+            column.SetValue("PropertyName", propertyName);
+            return (IModelColumn)column.Proxy;
         }
         public static bool IsNodeInterface(Type type) {
             return type.IsInterface && typeof(IModelNode).IsAssignableFrom(type);

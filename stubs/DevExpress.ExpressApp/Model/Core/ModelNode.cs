@@ -1,9 +1,11 @@
 // Stands in for the application framework's application model nodes: one node object made at run
 // time for a model interface and the interfaces modules extend it with (a transparent proxy that
 // casts to each of them). A property reads the value set or read from XML (text converted to the
-// property's type; for a node interface, a child node, or the node elsewhere in the model whose Id
-// the text gives), else what a domain-logic class's Get_Name method computes, else the type's
-// default. A list node holds its items in order and finds them by key.
+// property's type; a type by its full name; for a node interface, a child node, or the node
+// elsewhere in the model whose Id the text gives), else the value its ModelValueCalculator
+// attribute reads from a linked node, else what a domain-logic class's Get_Name method computes,
+// else its DefaultValue attribute's, else the type's default. A list node holds its items in order
+// and finds them by key.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -29,6 +31,9 @@ namespace DevExpress.ExpressApp.Model.Core {
             Proxy = GetTransparentProxy();
         }
         public object Proxy { get; }
+        public ModelApplicationCreator Creator {
+            get { return creator; }
+        }
         public List<ModelNode> Items { get; } = new List<ModelNode>();
         public IEnumerable<Type> AllInterfaces {
             get { return interfaces.Concat(interfaces.SelectMany(type => type.GetInterfaces())).Distinct(); }
@@ -77,13 +82,22 @@ namespace DevExpress.ExpressApp.Model.Core {
                 if(value is string && type != typeof(string)) {
                     if(ModelApplicationCreator.IsNodeInterface(type))
                         return creator.FindNode(type, (string)value);
-                    values[name] = value = TypeDescriptor.GetConverter(type).ConvertFromInvariantString((string)value);
+                    values[name] = value = type == typeof(Type) ? XafTypesInfo.FindType((string)value)
+                        : TypeDescriptor.GetConverter(type).ConvertFromInvariantString((string)value);
                 }
                 return value;
             }
+            PropertyInfo property = FindProperty(name);
+            ModelValueCalculatorAttribute calculator = (ModelValueCalculatorAttribute)Attribute.GetCustomAttribute(property, typeof(ModelValueCalculatorAttribute));
+            object linkedNode = calculator == null ? null : FindProperty(calculator.LinkedNodeProperty).GetValue(Proxy);
+            if(linkedNode != null)
+                return ((ModelNode)RemotingServices.GetRealProxy(linkedNode)).FindProperty(calculator.PropertyName).GetValue(linkedNode);
             MethodInfo logic = creator.FindDomainLogic(name, this);
             if(logic != null)
                 return logic.Invoke(null, new[] { Proxy });
+            DefaultValueAttribute defaultValue = (DefaultValueAttribute)Attribute.GetCustomAttribute(property, typeof(DefaultValueAttribute));
+            if(defaultValue != null)
+                return defaultValue.Value;
             if(ModelApplicationCreator.IsNodeInterface(type))
                 return GetChild(name, type).Proxy;
             return type.IsValueType ? Activator.CreateInstance(type) : null;
