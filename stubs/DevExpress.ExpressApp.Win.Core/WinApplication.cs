@@ -1,7 +1,8 @@
 // Stands in for the WinForms framework's application: a detail view gets, for each item, the
 // property editor that the editor factory makes as the item's model says, and the WinForms layout
 // manager, which puts each item of the layout (groups flattened; all items when the layout is
-// empty) on a line of its own: the member's caption beside the item's control.
+// empty) on a line of its own: the member's caption beside the item's control; a control that can
+// be resized (a filter control) takes the room left.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -33,8 +34,9 @@ namespace DevExpress.ExpressApp.Win {
                 IXtraResizableControl resizable = control as IXtraResizableControl;
                 if(resizable != null)
                     control.MinimumSize = resizable.MinSize;
-                control.Dock = DockStyle.Fill;
-                panel.Controls.Add(new Label { Text = editor != null ? CaptionHelper.GetFullMemberCaption(editor.ObjectTypeInfo, editor.PropertyName) + ":" : item.Id, AutoSize = true, Anchor = AnchorStyles.Left });
+                control.Dock = resizable != null ? DockStyle.Fill : DockStyle.Top;
+                panel.RowStyles.Add(resizable != null ? new RowStyle(SizeType.Percent, 100) : new RowStyle(SizeType.AutoSize));
+                panel.Controls.Add(new Label { Text = editor != null ? CaptionHelper.GetFullMemberCaption(editor.ObjectTypeInfo, editor.PropertyName) + ":" : item.Id, AutoSize = true, Anchor = AnchorStyles.Left | AnchorStyles.Top });
                 panel.Controls.Add(control);
             }
             return panel;

@@ -1,7 +1,8 @@
 // Stands in for the application framework's views: a view made from its model node, whose
 // controls are created on demand (telling its controllers); a list view shows a collection in its
-// list editor, a detail view shows one object's view items laid out by its layout manager and
-// re-reads the editors that depend on a property when an editor writes it.
+// list editor, a detail view shows one object's view items laid out by its layout manager and,
+// when an editor writes its property, re-reads the editors that depend on it (all the others when
+// the editor posts its data immediately).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -65,7 +66,8 @@ namespace DevExpress.ExpressApp {
             foreach(PropertyEditor editor in items.OfType<PropertyEditor>())
                 editor.ControlValueChanged += (sender, e) => {
                     foreach(PropertyEditor dependent in items.OfType<PropertyEditor>())
-                        if(dependent is IDependentPropertyEditor && ((IDependentPropertyEditor)dependent).MasterProperties.Contains(editor.PropertyName))
+                        if(editor.ImmediatePostData && dependent != editor
+                            || dependent is IDependentPropertyEditor && ((IDependentPropertyEditor)dependent).MasterProperties.Contains(editor.PropertyName))
                             dependent.ReadValue();
                 };
         }

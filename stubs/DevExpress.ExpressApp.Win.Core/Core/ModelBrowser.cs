@@ -36,7 +36,9 @@ namespace DevExpress.ExpressApp.Win.Core {
             using(Form form = new Form { Text = "Select a member", Width = 300, Height = 400, StartPosition = FormStartPosition.CenterParent })
             using(TreeView tree = new TreeView { Dock = DockStyle.Fill }) {
                 Button ok = new Button { Text = "OK", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
+                string selected = null;
                 AddNodes(tree.Nodes, adapter.RootValue, "");
+                tree.AfterSelect += (sender, e) => selected = ((Tuple<IMemberInfo, string>)e.Node.Tag).Item2;
                 tree.BeforeExpand += (sender, e) => {
                     if(e.Node.Nodes.Count == 1 && e.Node.Nodes[0].Tag == null) {
                         e.Node.Nodes.Clear();
@@ -47,9 +49,9 @@ namespace DevExpress.ExpressApp.Win.Core {
                 form.Controls.Add(tree);
                 form.Controls.Add(ok);
                 form.AcceptButton = ok;
-                if(form.ShowDialog() != DialogResult.OK || tree.SelectedNode == null)
+                if(form.ShowDialog() != DialogResult.OK || selected == null)
                     return false;
-                SelectedMember = ((Tuple<IMemberInfo, string>)tree.SelectedNode.Tag).Item2;
+                SelectedMember = selected;
                 return true;
             }
         }
