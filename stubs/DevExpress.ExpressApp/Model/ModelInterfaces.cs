@@ -103,6 +103,10 @@ namespace DevExpress.ExpressApp.Model {
     /// </summary>
     public interface IModelLayoutViewItem : IModelViewLayoutElement {
     }
+    /// <summary>
+    /// The kinds of layout elements (an item, one with a caption and its options, one whose control
+    /// can be aligned) that the platforms' layout nodes are made of.
+    /// </summary>
     public interface IModelLayoutItemBase : IModelViewLayoutElement {
     }
     public interface IModelLayoutElementWithCaption : IModelViewLayoutElement {
