@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;
-using Gerenciador;
+using static Gerenciador;
 using Solrora.Brirobex.BLL;
 using Solrora.Brirobex.DTL;
 using DradaDor.Properties;

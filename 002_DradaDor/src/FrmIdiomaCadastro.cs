@@ -3,8 +3,8 @@ using System.Windows.Forms;
 using Solrora.Brirobex.BLL;
 using Solrora.Brirobex.DTL;
 
-using Gerenciador;
-using Gerenciador.Negocio;
+using static Gerenciador;
+using static Gerenciador;
 
 namespace DradaDor
 {

@@ -15,7 +15,7 @@ using DevExpress.XtraGrid.Views.Base;
 using Solrora.Brirobex.DTL;
 using Solrora.Brirobex.BLL;
 
-using Gerenciador.Negocio;
+using static Gerenciador;
 
 #endregion
 

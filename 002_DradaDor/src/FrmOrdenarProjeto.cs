@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
-using Gerenciador.Negocio;
+using static Gerenciador;
 using Solrora.Brirobex.DTL;
 
 namespace DradaDor
@@ -127,13 +127,13 @@ namespace DradaDor
                     {
                         ListaProjetos[i].VlIdentificador = vlInicio;
                         vlInicio ++;
-                        Projeto.Atualizar(ListaProjetos[i]);
+                        Negocio.Projeto.Atualizar(ListaProjetos[i]);
                     }
                 }
 
                 // Saves run one by one. If one fails, the earlier ones stay saved and the dialog
                 // stays open.
-                Projeto.Atualizar(ProjetoAlterarIdentificador);
+                Negocio.Projeto.Atualizar(ProjetoAlterarIdentificador);
 
                 Close();
             }

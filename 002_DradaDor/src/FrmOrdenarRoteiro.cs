@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
-using Gerenciador.Negocio;
+using static Gerenciador;
 using Solrora.Brirobex.DTL;
 
 namespace DradaDor
@@ -100,11 +100,11 @@ namespace DradaDor
                         nrControleInicioDaAlteracao = nrControleInicioDaAlteracao + 1;
                         // Each step is saved as soon as it is renumbered. If a save throws, the
                         // earlier saves stay and the dialog stays open.
-                        Roteiro.Atualizar(ListaRoteiros[i]);
+                        Negocio.Roteiro.Atualizar(ListaRoteiros[i]);
                     }
                 }
 
-                Roteiro.Atualizar(RoteiroAlterarNrControle);                                
+                Negocio.Roteiro.Atualizar(RoteiroAlterarNrControle);                                
 
                 this.Close();
             }

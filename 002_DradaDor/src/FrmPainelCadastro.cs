@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using Gerenciador;
+using static Gerenciador;
 using Solrora.Brirobex.DTL;
 using Solrora.Brirobex.BLL;
 using DevExpress.XtraBars;

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
-using Gerenciador;
+using static Gerenciador;
 using Solrora.Brirobex.DTL;
 
 namespace DradaDor

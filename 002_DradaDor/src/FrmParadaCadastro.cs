@@ -1,3 +1,4 @@
+using EVRALOR;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -13,15 +14,13 @@ using System.Text.RegularExpressions;
 using DradaDor.Mensagem.Painel;
 using DradaDor.Mensagem.Painel.Desenho;
 using DradaDor.Projeto.Parada;
-using Gerenciador;
-using WMPLib;
+using static Gerenciador;
 using System.Xml.Serialization;
 using DevExpress.XtraEditors;
 using Solrora.Brirobex.BLL;
 using System.Web;
 using Gecko;
 using Gecko.Events;
-using Gecko.DOM;
 
 namespace DradaDor
 {

@@ -1,16 +1,11 @@
 using DevExpress.XtraBars;
 using System;
 using System.Windows.Forms;
-using DradaDor.Idioma;
-using DradaDor.Painel;
-using DradaDor.Traducao;
 using DevExpress.XtraEditors;
 using DradaDor.Arquivo;
 using DradaDor.Ajuda;
 using DradaDor.Projeto;
-using DradaDor.Usuario.Cadastro;
 using DradaDor.PluginManager;
-using DradaDor.Paradas;
 
 namespace DradaDor
 {

@@ -1,10 +1,9 @@
-using Solrora.Traducao;
 using System;
 using System.IO;
 using System.Timers;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using Gerenciador.ValidarBanco;
+using static Gerenciador;
 using System.Diagnostics;
 
 namespace DradaDor
@@ -83,11 +82,11 @@ namespace DradaDor
             {
                 // The database file is attached only when the named database is missing; an
                 // existing database is left as it is.
-                if (!ValidarBancoDados.VerificarSeBancoExiste(Gerenciador.NomeBancoDados))
+                if (!ValidarBanco.ValidarBancoDados.VerificarSeBancoExiste(Gerenciador.NomeBancoDados))
                 {
                     // The data file path comes from StartupPath, so the file must sit beside the
                     // executable.
-                    ValidarBancoDados.CriarAtachamentoArquivoDados(Gerenciador.NomeBancoDados, string.Format("{0}\\{1}", Application.StartupPath, Gerenciador.NomeArquivoBancoDados));
+                    ValidarBanco.ValidarBancoDados.CriarAtachamentoArquivoDados(Gerenciador.NomeBancoDados, string.Format("{0}\\{1}", Application.StartupPath, Gerenciador.NomeArquivoBancoDados));
                 }
                 return true;
             }

@@ -7,7 +7,7 @@ using DevExpress.XtraBars;
 
 using DevExpress.Utils;
 
-using Gerenciador;
+using static Gerenciador;
 
 namespace DradaDor
 {
@@ -162,14 +162,14 @@ namespace DradaDor
         /// </summary>
         private void SetaRotulosTraducao()
         {
-            this.Text = Gerenciador.Tradutor.BuscarTraducao(Gerenciador.Tradutor.Rotulos.Traducoes);
+            this.Text = Tradutor.BuscarTraducao(Tradutor.Rotulos.Traducoes);
 
-            barStaticItemTitulo.Caption = String.Format("{0} {1}", Gerenciador.Tradutor.BuscarTraducao(Gerenciador.Tradutor.Rotulos.Listagem_de).ToUpper(),
-                Gerenciador.Tradutor.BuscarTraducao(Gerenciador.Tradutor.Rotulos.Traducoes).ToUpper());
+            barStaticItemTitulo.Caption = String.Format("{0} {1}", Tradutor.BuscarTraducao(Tradutor.Rotulos.Listagem_de).ToUpper(),
+                Tradutor.BuscarTraducao(Tradutor.Rotulos.Traducoes).ToUpper());
 
-            gvTraducao.Columns["DsIdioma"].Caption = Gerenciador.Tradutor.BuscarTraducao(Gerenciador.Tradutor.Rotulos.Idioma);
-            gvTraducao.Columns["DsRotulo"].Caption = Gerenciador.Tradutor.BuscarTraducao(Gerenciador.Tradutor.Rotulos.Rotulo);
-            gvTraducao.Columns["NmRotulo"].Caption = Gerenciador.Tradutor.BuscarTraducao(Gerenciador.Tradutor.Rotulos.Nome);
+            gvTraducao.Columns["DsIdioma"].Caption = Tradutor.BuscarTraducao(Tradutor.Rotulos.Idioma);
+            gvTraducao.Columns["DsRotulo"].Caption = Tradutor.BuscarTraducao(Tradutor.Rotulos.Rotulo);
+            gvTraducao.Columns["NmRotulo"].Caption = Tradutor.BuscarTraducao(Tradutor.Rotulos.Nome);
 
             // Items are cleared first because the designer already added a tooltip item. Without
             // this, each button would show both the designer text and the translated text.

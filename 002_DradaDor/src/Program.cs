@@ -1,8 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using Gerenciador.ValidarBanco;
-using Solrora.Relatorios;
+using static Gerenciador;
 
 namespace DradaDor
 {
@@ -32,7 +31,7 @@ namespace DradaDor
                     {
                         SplashScreen.ShowDialog();
 
-                        Solrora.Traducao.Tradutor.CarregarTraducao();
+                        Tradutor.CarregarTraducao();
 
                         if (FrmLogin.EfetuarLogin())
                         {

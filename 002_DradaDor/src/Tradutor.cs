@@ -261,7 +261,9 @@ public static class Tradutor
         Coordenada_Direcao_Invalido = 239,
         Modulo = 240,
         Erro_gps_nao_esta_mais_conectado = 241,
-        Erro_isiconv_numero_arquivos = 242
+        Erro_isiconv_numero_arquivos = 242,
+        E_necessario_carregar_um_projeto_para_prosseguir = 243,
+        S_e_possivel_transferir_um_projeto_por_vez = 244
     }
     #endregion
 

@@ -1,9 +1,9 @@
--- The plainest data the program needs to start: one active language, one administrator
--- (user admin, password admin) and one row per label of Tradutor.Rotulos (002 Tradutor.cs), whose
--- ids are the enum's values, each translated into that language as its own name with spaces for
--- underscores.
+-- The plainest data the program needs to start: one active language (with its help file, beside
+-- the program), one administrator (user admin, password admin) and one row per label of
+-- Tradutor.Rotulos (002 Tradutor.cs), whose ids are the enum's values, each translated into that
+-- language as its own name with spaces for underscores.
 
-INSERT INTO adIdioma (idIdioma, nmIdioma, nmArqAjuda, fgAtivo) VALUES (1, 'Portugues', NULL, 'S');
+INSERT INTO adIdioma (idIdioma, nmIdioma, nmArqAjuda, fgAtivo) VALUES (1, 'Portugues', 'Ajuda\Portugues.txt', 'S');
 
 INSERT INTO adUsuario (nmUsuario, vlSenha, fgAdministrador) VALUES ('admin', 'admin', 1);
 
@@ -248,7 +248,9 @@ INSERT INTO adRotulo (idRotulo, nmRotulo) VALUES
 (239, 'Coordenada_Direcao_Invalido'),
 (240, 'Modulo'),
 (241, 'Erro_gps_nao_esta_mais_conectado'),
-(242, 'Erro_isiconv_numero_arquivos');
+(242, 'Erro_isiconv_numero_arquivos'),
+(243, 'E_necessario_carregar_um_projeto_para_prosseguir'),
+(244, 'S_e_possivel_transferir_um_projeto_por_vez');
 
 INSERT INTO adRotuloIdioma (idRotulo, idIdioma, nmRotulo)
 SELECT idRotulo, 1, replace(nmRotulo, '_', ' ') FROM adRotulo;

@@ -4,7 +4,7 @@ using System.Text;
 using System.IO;
 using System.Windows.Forms;
 using Solrora.Brirobex.DTL;
-using Gerenciador.Negocio;
+using static Gerenciador;
 
 namespace DradaDor.Arquivo
 {

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using Solrora.Brirobex.DTL;
-using Gerenciador.Negocio;
+using static Gerenciador;
 
 namespace DradaDor.Arquivo
 {

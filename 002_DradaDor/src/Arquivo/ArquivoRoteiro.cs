@@ -5,7 +5,7 @@ using System.Text;
 using System.IO;
 using System.Windows.Forms;
 using Solrora.Brirobex.DTL;
-using Gerenciador.Negocio;
+using static Gerenciador;
 
 namespace DradaDor.Arquivo
 {
@@ -50,7 +50,7 @@ namespace DradaDor.Arquivo
 
             ItMensagemLista listaMensagens = null;
 
-            listaMensagens = Mensagem.BuscarTodasMensagensRoteiroConfiguracao(this.IdRoteiro, this.IdConfiguracao);
+            listaMensagens = Negocio.Mensagem.BuscarTodasMensagensRoteiroConfiguracao(this.IdRoteiro, this.IdConfiguracao);
 
             // Messages of type "V" count as page 2 and all others as page 1. In mode 0 the page 1
             // byte holds every message. Each count is one byte, so it must not exceed 255.

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Gerenciador.Negocio;
+using static Gerenciador;
 using DevExpress.XtraEditors;
 using Solrora.Brirobex.DTL;
 
@@ -35,7 +35,7 @@ namespace DradaDor.Arquivo
 
         private void CarregaProjetos()
         {
-            ItProjetoLista listaProjetos = Projeto.BuscarTodosProjetos();
+            ItProjetoLista listaProjetos = Negocio.Projeto.BuscarTodosProjetos();
             listaProjetos.OrdenarPorVlIdentificador();
 
             cblProjeto.DataSource = listaProjetos;
@@ -68,7 +68,7 @@ namespace DradaDor.Arquivo
             List<int> listaIdProjeto = new List<int>();
             try
             {
-                Gerenciador.Negocio.Arquivo arquivo = new Gerenciador.Negocio.Arquivo();
+                Arquivo arquivo = new Arquivo();
                 foreach (ItProjeto projeto in cblProjeto.CheckedItems)
                 {
                     // Value throws when a ticked project has no IdProjeto. That exception lands in
@@ -135,7 +135,7 @@ namespace DradaDor.Arquivo
                 frmAguarde.Update();
                 try
                 {
-                    Gerenciador.Negocio.Arquivo.TransferirCartao((int)cblProjeto.CheckedItems[0]);
+                    Arquivo.TransferirCartao(((ItProjeto)cblProjeto.CheckedItems[0]).IdProjeto.Value);
                     // The wait form is closed before the message box on both paths, so it never
                     // stays open behind the result.
                     frmAguarde.Close();

@@ -1,7 +1,7 @@
 using System;
 using System.IO.Ports;
 using System.IO;
-using Gerenciador.Negocio;
+using static Gerenciador;
 
 namespace DradaDor.Arquivo
 {

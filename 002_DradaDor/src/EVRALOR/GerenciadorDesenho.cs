@@ -159,7 +159,7 @@ namespace EVRALOR
         {
             // The checks are independent equality tests, so their order does not change the
             // result. Each enum value maps to exactly one translation label.
-            if (animacao == DradaDor.Mensagem.Painel.Animacao.AnimacaoBase.Animacoes.Normal)
+            if (animacao == DradaDor.Mensagem.Painel.Animacao.AnimacaoBase.Animacoes.TransicaoNormal)
             {
                 return Tradutor.BuscarTraducao(Tradutor.Rotulos.Transicao_normal);
             }

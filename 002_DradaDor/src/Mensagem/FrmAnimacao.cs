@@ -1,3 +1,4 @@
+using EVRALOR;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -10,8 +11,6 @@ using DradaDor.Mensagem.Painel;
 using DradaDor.Mensagem.Painel.Animacao;
 using Solrora.Brirobex.BLL;
 using Solrora.Brirobex.DTL;
-using Solrora.Brirobex.ExceptionBrirobex;
-using Solrora.System.Principal;
 
 namespace DradaDor.Mensagem
 {

@@ -1,3 +1,4 @@
+using EVRALOR;
 #region
 
 using System;
@@ -5,10 +6,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using Solrora.Brirobex.BLL;
 using Solrora.Brirobex.DTL;
-using Solrora.Utilitarios;
 using DradaDor.Mensagem.Painel;
 using DradaDor.Mensagem.Painel.Objeto;
-using DradaDor.Mensagem.Painel.Objeto.Fonte;
 
 #endregion
 

@@ -9,8 +9,7 @@ using DevExpress.XtraEditors;
 using Solrora.Brirobex.BLL;
 using Solrora.Brirobex.DTL;
 using DradaDor.Mensagem.Painel;
-using Solrora.FMK.PadroesDeProjeto;
-using Solrora.Utils.Log;
+using Objeto = DradaDor.Mensagem.Painel.Objeto;
 
 
 namespace DradaDor.Mensagem

@@ -1,3 +1,4 @@
+using EVRALOR;
 using System;
 namespace DradaDor.Mensagem {
     public partial class FrmMostrador : DevExpress.XtraBars.Ribbon.RibbonForm {
@@ -587,7 +588,7 @@ namespace DradaDor.Mensagem {
             this.DesenharPainel(this.painel.RetornaPontosTelaAtual(), this.invertertido, false,inverterPrefixo);
             SetaTelasVisualizacao();
         }
-        private void CarregarComboFontes(int? altura) {
+        private void CarregarComboFontes(int? altura = null) {
             this.cmbFonte.Items.Clear();
             if (!altura.HasValue) {
                 foreach (Gerenciador.Fonte fonte in Gerenciador.ListaFontes) {
@@ -619,12 +620,6 @@ namespace DradaDor.Mensagem {
                 }
                 SetarPossicaoFimPrefixo();
             }
-        }
-        protected override void Dispose(bool disposing) {
-            if(disposing && (components != null)) {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
     }
 }

@@ -1,3 +1,4 @@
+using EVRALOR;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

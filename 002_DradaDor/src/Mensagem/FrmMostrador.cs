@@ -1,3 +1,4 @@
+using EVRALOR;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -7,12 +8,9 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors.Controls;
-using DradaDor.Mensagem.ControlesExtras;
 using DradaDor.Mensagem.Painel;
 using DradaDor.Mensagem.Painel.Objeto;
-using DradaDor.Mensagem.Properties;
 using Solrora.Brirobex.DTL;
-using Solrora.System.Forms;
 using Timer = System.Timers.Timer;
 
 namespace DradaDor.Mensagem
@@ -115,7 +113,6 @@ namespace DradaDor.Mensagem
         private readonly ItMensagemLista listaMensagens = new ItMensagemLista();
         private ItMensagemLista listaMensagensDTL = new ItMensagemLista();
 
-        private IContainer components;
         private RibbonControl ribbonEdicao;
         private DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit cmbPainel;
         private BarStaticItem barStaticItemNomeRoteiro;

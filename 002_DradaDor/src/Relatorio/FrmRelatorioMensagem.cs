@@ -4,7 +4,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraPrinting;
 using DradaDor.Properties;
-using Solrora.Brirobex.Geral;
 
 namespace DradaDor.Relatorio
 {

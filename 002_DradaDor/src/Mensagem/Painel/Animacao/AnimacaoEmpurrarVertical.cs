@@ -20,7 +20,7 @@ namespace DradaDor.Mensagem.Painel.Animacao
         /// <summary>
         /// Retorna ou altera a direção em que será executada a empurrada do painel.
         /// </summary>
-        public Painel.Animacao.AnimacaoBase.Direcao DirecaoAnimacao { get; set; }
+        public AnimacaoBase.Direcao DirecaoAnimacao { get; set; }
 
         /// <summary>
         /// Cria a referência da animação e determina que ela será do tipo empurrar vertical.

@@ -30,7 +30,7 @@ namespace DradaDor.Mensagem.Painel.Animacao
         /// <param name="permanencia">Tempo para a estática ao final da exibição da 
         /// cena em milisegundos</param>
         public void MontarFilmeAnimacao(List<int[,]> quadros, AnimacaoBase.VelocidadeAnimacao velocidade,
-            double permanencia, Painel.Animacao.AnimacaoBase.Animacoes animacao)
+            double permanencia, AnimacaoBase.Animacoes animacao)
         {
             //Cria um novo objeto
             CenaAnimacao novaCena = new CenaAnimacao()

@@ -1,3 +1,4 @@
+using EVRALOR;
 using System.Collections.Generic;
 
 namespace DradaDor.Mensagem.Painel.Desenho
