@@ -152,7 +152,8 @@ namespace DradaDor.PluginManager
         /// </summary>
         private string getLocalImageUri(string uri)
         {
-            string tmp = Path.GetTempPath() + @"\" + Path.GetFileName(uri);
+            // Path.Combine: the Bitmap reads the file natively, where a backslash is no separator.
+            string tmp = Path.Combine(Path.GetTempPath(), Path.GetFileName(uri));
             if (!File.Exists(tmp))
             {
                 System.Net.WebClient client = new System.Net.WebClient();
