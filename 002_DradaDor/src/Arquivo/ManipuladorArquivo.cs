@@ -11,14 +11,14 @@ namespace DradaDor.Arquivo
     /// </summary>
     /// <remarks>
     /// Numbers are written high byte first, as ManipuladorSerial sends its own numbers and
-    /// checksums to the device. The closing four-byte CRC is the usual CRC-32 (polynomial
-    /// 0x04C11DB7, reflected, start and final XOR 0xFFFFFFFF), also written high byte first: the
-    /// files name no other four-byte check.
+    /// checksums to the device ("two checksum bytes (high first)"). Nothing in the files names a
+    /// polynomial for the closing four-byte check; the one check the program computes for this
+    /// device is the serial frames' sum, 0xFFFF − (sum + 1) over the bytes it covers. The file's
+    /// check is that same rule widened to the four bytes it takes: 0xFFFFFFFF − (sum + 1) over
+    /// every byte before it, high byte first.
     /// </remarks>
     public static class ManipuladorArquivo
     {
-        private static readonly uint[] TabelaCRC = CriarTabelaCRC();
-
         /// <summary>Position of the three-byte file size in the header.</summary>
         public static long PonteiroTamanhoArquivo { get; set; }
 
@@ -58,31 +58,16 @@ namespace DradaDor.Arquivo
         }
 
         /// <summary>
-        /// CRC-32 of every byte given, as four bytes, high byte first.
+        /// The check of every byte given, 0xFFFFFFFF − (sum + 1), as four bytes, high byte first.
         /// </summary>
         public static byte[] CalculaCRC(byte[] dados)
         {
-            uint crc = 0xFFFFFFFF;
+            long soma = 0;
 
             foreach (byte dado in dados)
-                crc = TabelaCRC[(crc ^ dado) & 0xFF] ^ (crc >> 8);
+                soma += dado;
 
-            return ConverteInteiroBytes(crc ^ 0xFFFFFFFF, 4);
-        }
-
-        private static uint[] CriarTabelaCRC()
-        {
-            uint[] tabela = new uint[256];
-
-            for (uint i = 0; i < 256; i++)
-            {
-                uint valor = i;
-                for (int bit = 0; bit < 8; bit++)
-                    valor = (valor & 1) != 0 ? 0xEDB88320 ^ (valor >> 1) : valor >> 1;
-                tabela[i] = valor;
-            }
-
-            return tabela;
+            return ConverteInteiroBytes(0xFFFFFFFFL - (soma + 1), 4);
         }
     }
 }
