@@ -34,6 +34,7 @@ namespace DradaDor.Arquivo
             this.barButtonItemTitulo = new DevExpress.XtraBars.BarButtonItem();
             this.barStaticItemTitulo = new DevExpress.XtraBars.BarStaticItem();
             this.barraStatus = new DevExpress.XtraBars.Bar();
+            this.barButtonItemTransferir = new DevExpress.XtraBars.BarButtonItem();
             this.barButtonItemGerar = new DevExpress.XtraBars.BarButtonItem();
             this.barButtonItemCancelar = new DevExpress.XtraBars.BarButtonItem();
             this.barDockControlTop = new DevExpress.XtraBars.BarDockControl();
@@ -61,7 +62,8 @@ namespace DradaDor.Arquivo
             this.barButtonItemTitulo,
             this.barStaticItemTitulo,
             this.barButtonItemCancelar,
-            this.barButtonItemGerar});
+            this.barButtonItemGerar,
+            this.barButtonItemTransferir});
             this.barManagerArquivo.MaxItemId = 6;
             this.barManagerArquivo.StatusBar = this.barraStatus;
             // 
@@ -106,12 +108,22 @@ namespace DradaDor.Arquivo
             this.barraStatus.DockRow = 0;
             this.barraStatus.DockStyle = DevExpress.XtraBars.BarDockStyle.Bottom;
             this.barraStatus.LinksPersistInfo.AddRange(new DevExpress.XtraBars.LinkPersistInfo[] {
+            new DevExpress.XtraBars.LinkPersistInfo(this.barButtonItemTransferir),
             new DevExpress.XtraBars.LinkPersistInfo(this.barButtonItemGerar),
             new DevExpress.XtraBars.LinkPersistInfo(this.barButtonItemCancelar)});
             this.barraStatus.OptionsBar.AllowQuickCustomization = false;
             this.barraStatus.OptionsBar.DrawDragBorder = false;
             this.barraStatus.OptionsBar.UseWholeRow = true;
             this.barraStatus.Text = "Status bar";
+            // 
+            // barButtonItemTransferir
+            // 
+            this.barButtonItemTransferir.Alignment = DevExpress.XtraBars.BarItemLinkAlignment.Right;
+            this.barButtonItemTransferir.Border = DevExpress.XtraEditors.Controls.BorderStyles.Default;
+            this.barButtonItemTransferir.Caption = "Transferir para Cartao";
+            this.barButtonItemTransferir.Id = 4;
+            this.barButtonItemTransferir.Name = "barButtonItemTransferir";
+            this.barButtonItemTransferir.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItemTransferir_ItemClick);
             // 
             // barButtonItemGerar
             // 
@@ -219,6 +231,7 @@ namespace DradaDor.Arquivo
         private DevExpress.XtraBars.BarButtonItem barButtonItemTitulo;
         private DevExpress.XtraBars.BarStaticItem barStaticItemTitulo;
         private DevExpress.XtraBars.BarButtonItem barButtonItemGerar;
+        private DevExpress.XtraBars.BarButtonItem barButtonItemTransferir;
         private DevExpress.XtraBars.BarButtonItem barButtonItemCancelar;
         private DevExpress.XtraEditors.CheckedListBoxControl cblProjeto;
         private DevExpress.XtraEditors.CheckEdit chkMarcarDesmarcarTodosProjetos;

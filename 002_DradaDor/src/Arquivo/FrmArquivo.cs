@@ -29,6 +29,7 @@ namespace DradaDor.Arquivo
             Text = Tradutor.BuscarTraducao(Tradutor.Rotulos.Arquivo);
             barStaticItemTitulo.Caption = Tradutor.BuscarTraducao(Tradutor.Rotulos.Gerar_arquivo).ToUpper();
             barButtonItemGerar.Caption = String.Format(" {0} ", Tradutor.BuscarTraducao(Tradutor.Rotulos.Gerar));
+            barButtonItemTransferir.Caption = Tradutor.BuscarTraducao(Tradutor.Rotulos.Transferir_para_Cartao);
             barButtonItemCancelar.Caption = Tradutor.BuscarTraducao(Tradutor.Rotulos.Cancelar);
             chkMarcarDesmarcarTodosProjetos.Text = Tradutor.BuscarTraducao(Tradutor.Rotulos.Marcar_Desmarcar_todos_os_projetos);
         }
@@ -60,6 +61,11 @@ namespace DradaDor.Arquivo
             {
                 GerarArquivo(diretorio);
             }
+        }
+
+        private void barButtonItemTransferir_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            TransferirCartao();
         }
 
         private void GerarArquivo(string diretorio)
