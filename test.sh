@@ -6,7 +6,10 @@ cd "$(dirname "$0")"
 export MONO_IOMAP=all
 dotnet build DradaDor.sln -nologo -v q -clp:ErrorsOnly || { echo "0 passed, 0 failed"; exit 1; }
 packages="${NUGET_PACKAGES:-$HOME/.nuget/packages}"
-runner="$packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
+# The runner is started from beside the program's copy in tests/bin/Debug, where the program's
+# Application.StartupPath finds what the build puts beside it (DEFAULT, vars, Arquivo/TLV).
+cp "$packages"/xunit.runner.console/2.9.3/tools/net472/* tests/bin/Debug/
+runner=tests/bin/Debug/xunit.console.exe
 results="$(mktemp -d)/results.xml"
 xvfb-run -a mono "$runner" tests/bin/Debug/Tests.dll -nologo -noshadow -xml "$results" "$@"
 python3 - "$results" <<'PY'
