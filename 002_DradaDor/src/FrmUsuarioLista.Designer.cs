@@ -255,7 +255,7 @@ namespace DradaDor
             // FgAdiministrador
             // 
             this.FgAdiministrador.Caption = "FgAdiministrador";
-            this.FgAdiministrador.FieldName = "FgAdiministrador";
+            this.FgAdiministrador.FieldName = "FgAdministrador";
             this.FgAdiministrador.Name = "FgAdiministrador";
             // 
             // gcUsuarios

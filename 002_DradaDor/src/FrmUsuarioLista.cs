@@ -53,7 +53,7 @@ namespace DradaDor
             else
             {
                 MessageBox.Show(
-                    string.Format("{0} {1}!", Tradutor.BuscarTraducao(Tradutor.Rotulos.Erro_ao_buscar_codigo_do), Tradutor.BuscarTraducao(Tradutor.Rotulos.Painel)),
+                    string.Format("{0} {1}!", Tradutor.BuscarTraducao(Tradutor.Rotulos.Erro_ao_buscar_codigo_do), Tradutor.BuscarTraducao(Tradutor.Rotulos.Usuario)),
                     Tradutor.BuscarTraducao(Tradutor.Rotulos.Erro), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -108,7 +108,7 @@ namespace DradaDor
                     {
                         // Any other failure shows the exception's own message under a translated
                         // prefix.
-                        MessageBox.Show(Tradutor.BuscarTraducao(Tradutor.Rotulos.Erro_ao_excluir) + " " + Tradutor.BuscarTraducao(Tradutor.Rotulos.Painel) + "!\n" +
+                        MessageBox.Show(Tradutor.BuscarTraducao(Tradutor.Rotulos.Erro_ao_excluir) + " " + Tradutor.BuscarTraducao(Tradutor.Rotulos.Usuario) + "!\n" +
                             Tradutor.BuscarTraducao(Tradutor.Rotulos.Mensagem_do_sistema) + ": " + ex.Message,
                             Tradutor.BuscarTraducao(Tradutor.Rotulos.Erro), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
@@ -118,7 +118,7 @@ namespace DradaDor
             else
             {
                 MessageBox.Show(
-                    string.Format("{0} {1}!", Tradutor.BuscarTraducao(Tradutor.Rotulos.Erro_ao_buscar_codigo_do), Tradutor.BuscarTraducao(Tradutor.Rotulos.Painel)),
+                    string.Format("{0} {1}!", Tradutor.BuscarTraducao(Tradutor.Rotulos.Erro_ao_buscar_codigo_do), Tradutor.BuscarTraducao(Tradutor.Rotulos.Usuario)),
                     Tradutor.BuscarTraducao(Tradutor.Rotulos.Erro), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }

@@ -36,8 +36,10 @@ namespace DradaDor.Ajuda
             catch (Exception ex)
             {
                 // No language, no help file set or a file that can't be read: the window says so.
-                txtAjuda.Text = string.Format("{0} {1}: {2}", Tradutor.BuscarTraducao(Tradutor.Rotulos.Arquivo), Text, ex.Message);
+                txtAjuda.Text = string.Format("{0}!\r\n{1}: {2}", Tradutor.BuscarTraducao(Tradutor.Rotulos.Erro_ao_abrir_arquivo_de_ajuda),
+                                              Tradutor.BuscarTraducao(Tradutor.Rotulos.Mensagem_do_sistema), ex.Message);
             }
+            txtAjuda.Select(0, 0);
         }
 
         private void barButtonItemOk_ItemClick(object sender, ItemClickEventArgs e)
