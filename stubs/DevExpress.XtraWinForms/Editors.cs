@@ -270,6 +270,10 @@ namespace DevExpress.XtraEditors
         {
             showing = true;
             int index = IndexOfValue(editValue);
+            // A value that is not among the items is still shown, as its text; the list of a
+            // non-editable combo gets it as one more entry of its own.
+            while (Items.Count > properties.Items.Count) Items.RemoveAt(Items.Count - 1);
+            if (index < 0 && editValue != null && DropDownStyle == ComboBoxStyle.DropDownList) index = Items.Add(Convert.ToString(editValue));
             base.SelectedIndex = index;
             if (index < 0 && DropDownStyle == ComboBoxStyle.DropDown) base.Text = Convert.ToString(editValue);
             showing = false;
@@ -278,7 +282,7 @@ namespace DevExpress.XtraEditors
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
-            if (!showing && properties != null && base.SelectedIndex >= 0) EditValue = ItemValue(properties.Items[base.SelectedIndex]);
+            if (!showing && properties != null && base.SelectedIndex >= 0 && base.SelectedIndex < properties.Items.Count) EditValue = ItemValue(properties.Items[base.SelectedIndex]);
         }
 
         protected override void OnTextChanged(EventArgs e)
@@ -586,7 +590,15 @@ namespace DevExpress.XtraEditors
 
     public class SimpleButton : Button { }
 
-    public class HScrollBar : System.Windows.Forms.HScrollBar { }
+    /// <summary>A scroll bar whose value is kept between its minimum and maximum, out-of-range values taken as the nearer end.</summary>
+    public class HScrollBar : System.Windows.Forms.HScrollBar
+    {
+        public new int Value
+        {
+            get { return base.Value; }
+            set { base.Value = Math.Max(Minimum, Math.Min(Maximum, value)); }
+        }
+    }
 
     /// <summary>A label that sizes itself to its text; Appearance sets its font and colours.</summary>
     public class LabelControl : Label
@@ -624,6 +636,32 @@ namespace DevExpress.XtraEditors
 
         void ISupportInitialize.BeginInit() { }
         void ISupportInitialize.EndInit() { }
+
+        private bool pintando, filhoEscondido;
+
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            e.Control.VisibleChanged += (s, a) => filhoEscondido |= pintando && !((Control)s).Visible && Controls.Contains((Control)s);
+        }
+
+        /// <summary>
+        /// A Paint handler that hides a child and shows it again leaves, on Windows, nothing of
+        /// this panel to paint. Mono paints it at once from inside the handler and X11 asks for
+        /// one more paint after it, each starting the handler over; both are left out here.
+        /// </summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            if (pintando) return;
+            if (filhoEscondido)
+            {
+                filhoEscondido = false;
+                return;
+            }
+            pintando = true;
+            try { base.OnPaint(e); }
+            finally { pintando = false; }
+        }
     }
 
     public class ListBoxControl : ListBox, ISupportInitialize

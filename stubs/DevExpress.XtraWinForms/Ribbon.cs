@@ -105,7 +105,10 @@ namespace DevExpress.XtraBars.Ribbon
             ItemLinks.FillStrip(strip, null);
             box = new GroupBox { Text = text ?? string.Empty, Visible = visible, Margin = new Padding(2) };
             box.Controls.Add(strip);
-            strip.ItemAdded += (s, e) => Fit(box.Height + box.Margin.Vertical);
+            // A link shown or hidden later (BarItem.Visibility) changes the width the group needs.
+            EventHandler refazer = (s, e) => Fit(box.Height + box.Margin.Vertical);
+            foreach (ToolStripItem item in strip.Items) item.AvailableChanged += refazer;
+            strip.ItemAdded += (s, e) => { e.Item.AvailableChanged += refazer; refazer(s, e); };
             Fit(PageHeight);
             return box;
         }
@@ -115,8 +118,9 @@ namespace DevExpress.XtraBars.Ribbon
         {
             if (box == null) return;
             box.Height = Math.Max(60, pageHeight - box.Margin.Vertical);
-            int room = box.Height - 24, total = strip.Items.Cast<ToolStripItem>().Sum(i => i.GetPreferredSize(Size.Empty).Width + i.Margin.Horizontal);
-            int width = strip.Items.Cast<ToolStripItem>().Select(i => i.GetPreferredSize(Size.Empty).Width + i.Margin.Horizontal).DefaultIfEmpty(0).Max();
+            var shown = strip.Items.Cast<ToolStripItem>().Where(i => i.Available).ToList();
+            int room = box.Height - 24, total = shown.Sum(i => i.GetPreferredSize(Size.Empty).Width + i.Margin.Horizontal);
+            int width = shown.Select(i => i.GetPreferredSize(Size.Empty).Width + i.Margin.Horizontal).DefaultIfEmpty(0).Max();
             while (StripLayout.FlowHeight(strip.Items, width) > room && width < total) width += 10;
             box.Width = Math.Max(width, TextRenderer.MeasureText(box.Text, box.Font).Width) + 12;
         }

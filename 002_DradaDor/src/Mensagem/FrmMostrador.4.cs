@@ -419,6 +419,9 @@ namespace DradaDor.Mensagem {
             else lbl.Parent = this.pnlVolta;
             panel.Show();
             panel.Refresh();
+            // Under X11 the panel just shown is painted once more when its expose arrives, over
+            // the preview drawn next; that paint is taken here.
+            System.Windows.Forms.Application.DoEvents();
         }
         private void DesenharPainelVisualizacao(int[,] pontos, System.Windows.Forms.Panel pnl, bool inverter, bool inverterPrefixo, int indexTelaAtual) {
             // These settings are static on GerenciadorDesenho and stay in force for any drawing
