@@ -63,7 +63,7 @@ namespace DradaDor.Mensagem.Painel.Animacao
             }
             // The prefix copy above is replaced by this clone, so the first frame is Origem as is.
             quadro = (Int32[,]) Origem.Clone();
-            Quadros.Add(quadro);
+            Quadros.Add((Int32[,])quadro.Clone());
             // The loop ends when the position list runs out; maxPixels only limits it.
             while (pixels <= maxPixels)
             {
@@ -163,7 +163,7 @@ namespace DradaDor.Mensagem.Painel.Animacao
                 }
             }
             quadro = (Int32[,])Origem.Clone();
-            Quadros.Add(quadro);
+            Quadros.Add((Int32[,])quadro.Clone());
             while (pixels <= maxPixels)
             {
                 if (listaPosicoes.Count == 0)
@@ -215,7 +215,7 @@ namespace DradaDor.Mensagem.Painel.Animacao
                 }
             }
 
-            Quadros.Add(quadro);
+            Quadros.Add((Int32[,])quadro.Clone());
             while (pixels <= maxPixels)
             {
                 if (listaPosicoes.Count == 0)

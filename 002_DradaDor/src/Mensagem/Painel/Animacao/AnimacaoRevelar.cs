@@ -67,10 +67,8 @@ namespace DradaDor.Mensagem.Painel.Animacao
             int linhaAuxTmp = linha;
             int colunaAuxTmp = coluna;
 
-            // The first frame is the auxiliar array itself. It is then mutated until the first
-            // 40-pixel frame is added, so both entries reference the same array. The Clone after
-            // each emitted frame keeps later frames apart.
-            Quadros.Add(auxiliar);
+            // The first frame is a copy, as every later one is, so it keeps the starting panel.
+            Quadros.Add((int[,])auxiliar.Clone());
 
             //Percorre o letreiro da direita para a esquerda
             //e a decida da esquerda para a direita
@@ -158,7 +156,7 @@ namespace DradaDor.Mensagem.Painel.Animacao
                 {
                     auxiliar[l, c] = 1;
                 }
-            Quadros.Add(auxiliar);
+            Quadros.Add((int[,])auxiliar.Clone());
 
             //Percorre o letreiro da direita para a esquerda
             //e a decida da esquerda para a direita
