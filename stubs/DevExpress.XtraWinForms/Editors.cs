@@ -637,27 +637,15 @@ namespace DevExpress.XtraEditors
         void ISupportInitialize.BeginInit() { }
         void ISupportInitialize.EndInit() { }
 
-        private bool pintando, filhoEscondido;
-
-        protected override void OnControlAdded(ControlEventArgs e)
-        {
-            base.OnControlAdded(e);
-            e.Control.VisibleChanged += (s, a) => filhoEscondido |= pintando && !((Control)s).Visible && Controls.Contains((Control)s);
-        }
+        private bool pintando;
 
         /// <summary>
-        /// A Paint handler that hides a child and shows it again leaves, on Windows, nothing of
-        /// this panel to paint. Mono paints it at once from inside the handler and X11 asks for
-        /// one more paint after it, each starting the handler over; both are left out here.
+        /// A Paint handler that hides a child makes Mono paint this panel again at once, from
+        /// inside the handler, where Windows asks for a later paint; that nested paint is left out.
         /// </summary>
         protected override void OnPaint(PaintEventArgs e)
         {
             if (pintando) return;
-            if (filhoEscondido)
-            {
-                filhoEscondido = false;
-                return;
-            }
             pintando = true;
             try { base.OnPaint(e); }
             finally { pintando = false; }
