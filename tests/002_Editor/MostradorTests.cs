@@ -36,6 +36,9 @@ namespace Tests.Editor
                 Arrastar(editor, 1, 0, 1, 0);
                 Digitar(editor, "JARDIM");
                 Efeito(editor, (int)AnimacaoBase.Animacoes.DeslizarParaEsquerda);
+                Campo<BarEditItem>(editor, "barEditItemAnimacaoVelocidade").EditValue = Campo<RepositoryItemComboBox>(editor, "cmbAnimacaoVelocidade").Items[2];
+                Campo<BarEditItem>(editor, "barEditItemTempoTela").EditValue = Convert.ToString(5.0);
+                Clicar(editor, "barCheckItemInverterCores");
                 // A drawing area dragged out beside the text, then a circle in it.
                 Clicar(editor, "barCheckItemDesenho");
                 Arrastar(editor, 83, 2, 94, 13);
@@ -52,7 +55,7 @@ namespace Tests.Editor
             Assert.Equal(7, Enumerable.Range(0, 16).Count(l => Enumerable.Range(0, 96).Any(c => pontos[0][l, c] == 1)));
             Assert.Contains(Enumerable.Range(84, 10), c => pontos[1][3, c] == 1);
             ItMensagemLista mensagens = Negocio.Mensagem.BuscarTodasMensagensRoteiroConfiguracao(roteiro.IdRoteiro.Value, 1);
-            Assert.Equal(new[] { 0, 3 }, mensagens.Select(m => (int)m.NrEfeito));
+            Assert.Equal(new[] { "0 0 3 N", "3 2 5 S" }, mensagens.Select(m => string.Join(" ", m.NrEfeito, m.NrTempoEfeito, m.NrTempoPermanencia, m.FgInvertido)));
             Assert.All(mensagens, m => Assert.Equal(16 * 96 / 8, m.BytesTela.Length));
             Assert.Contains("<Fonte>16x00</Fonte>", mensagens[1].XmlObjeto);
 
@@ -63,6 +66,9 @@ namespace Tests.Editor
                 for (int tela = 0; tela < 2; tela++)
                     Assert.Equal(pontos[tela], painel.ListaTelas[tela].PontosPainel);
                 Assert.Equal(AnimacaoBase.Animacoes.DeslizarParaEsquerda, painel.ListaTelas[1].TipoAnimacao);
+                Assert.Equal(AnimacaoBase.VelocidadeAnimacao.Rapida, painel.ListaTelas[1].VelocidadeAnimacao);
+                Assert.Equal(5.0, Convert.ToDouble(painel.ListaTelas[1].TempoPermanenciaTela));
+                Assert.Equal(new[] { false, true }, painel.ListaTelas.Select(t => t.ModoInvertido));
                 Assert.Equal(new[] { "JARDIM" }, painel.ListaTelas[1].Objetos.OfType<ObjetoTexto>().Single().Texto);
                 Assert.Single(painel.ListaTelas[1].Objetos.OfType<ObjetoDesenho>());
             }
