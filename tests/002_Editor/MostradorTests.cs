@@ -114,6 +114,24 @@ namespace Tests.Editor
         }
 
         /// <summary>
+        /// The bytes saved for a screen hold 16 columns of a row in two bytes, bottom row first;
+        /// an inverted screen lights its dark dots outside the prefix, whose inversion is its own.
+        /// </summary>
+        [Theory]
+        [InlineData(false, 0x00)]
+        [InlineData(true, 0xFF)]
+        public void TheSavedBytesOfAnInvertedScreenLeaveThePrefixToItsOwnInversion(bool prefixoInvertido, int bytePrefixo)
+        {
+            var painel = new Painel(2, 16, 7, 8) { TamanhoPrefixo = 8 };
+            painel.NovaTela(7, 8, "", 0, true);
+            painel.SetaModoInvertidoTelaAtual(true);
+            painel.SetaModoPrefixoInvertidoTelaAtual(prefixoInvertido);
+
+            Assert.Equal(new[] { bytePrefixo, 0xFF, bytePrefixo, 0xFF }, painel.RetornaTelaAtual().RetornaMapaBytesTela(8).Select(b => (int)b));
+            Assert.Equal(new int[2, 16], painel.RetornaPontosTelaAtual());
+        }
+
+        /// <summary>
         /// From 156 units, each route adds 56 and each message of the configuration lines x
         /// (columns + scroll) / 8 + 20, 35 columns counted as 48; the sum is a percentage of 2 MiB.
         /// </summary>

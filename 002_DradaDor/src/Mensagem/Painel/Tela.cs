@@ -505,9 +505,9 @@ namespace DradaDor.Mensagem.Painel
 			}
 
             // The dots are inverted in place only while the bytes are built. The same calls after
-            // the loop restore them, since each inversion undoes itself. With these arguments the
-            // inversion always starts at column 0.
-            if (ModoInvertido) InverterPontosTela(FgPrefixo ? 0 : tamanhoPrefixo); // inverte os pontos da tela antes de montar os bytes
+            // the loop restore them, since each inversion undoes itself. As on the editor's
+            // display, the screen's inversion leaves the prefix columns to the prefix's own.
+            if (ModoInvertido) InverterPontosTela(FgPrefixo ? tamanhoPrefixo : 0); // inverte os pontos da tela antes de montar os bytes
             if (ModoPrefixoInvertido && FgPrefixo) InverterPontosTelaPrefixo(tamanhoPrefixo);
 
             var listaRetorno = new List<byte>(); // lista de bytes a ser retornado na funcs
@@ -568,7 +568,7 @@ namespace DradaDor.Mensagem.Painel
 
 			// Must mirror the inversion above exactly, or PontosPainel is left inverted for the
 			// editor.
-			if (ModoInvertido) InverterPontosTela(FgPrefixo ? 0 : tamanhoPrefixo); // desfaz a inversão dos pontos da tela
+			if (ModoInvertido) InverterPontosTela(FgPrefixo ? tamanhoPrefixo : 0); // desfaz a inversão dos pontos da tela
 			if (ModoPrefixoInvertido && FgPrefixo) InverterPontosTelaPrefixo(tamanhoPrefixo);
 			
 			return TratarMatrizBytes(listaRetorno);
