@@ -98,6 +98,20 @@ namespace Tests.Editor
         }
 
         [Fact]
+        public void ScrollingTextWidensTheEditPanelByItsScroll()
+        {
+            using (FrmMostrador editor = AbrirEditor(NovoRoteiro(16, 96)))
+            {
+                Efeito(editor, (int)AnimacaoBase.Animacoes.Scroll);
+                Digitar(editor, "ESTACAO RODOVIARIA CENTRAL");
+
+                int scroll = Campo<int>(editor, "tamanhoScroll");
+                Assert.Equal(26 * 9 - 1 - 96, scroll);
+                Assert.Equal((96 + scroll) * 5, Campo<System.Windows.Forms.Panel>(editor, "pnlPainel").Width);
+            }
+        }
+
+        [Fact]
         public void AFontTallerThanHalfThePanelIsRefusedInTwoLineScroll()
         {
             using (FrmMostrador editor = AbrirEditor(NovoRoteiro(16, 96)))

@@ -269,9 +269,9 @@ namespace DradaDor.Mensagem {
             this.pnlPainel.Location = new System.Drawing.Point(
                     this.Size.Width / 2 - this.pnlPainel.Size.Width / 2,
                     this.pnlPainel.Bounds.Y);
-            // The final width is Largura × tamanhoScroll points converted to pixels, replacing the
-            // width set by SetBounds above.
-            this.pnlPainel.Size = new System.Drawing.Size(GerenciadorDesenho.ConvertePontoParaPixel(this.painel.Largura * this.tamanhoScroll), this.pnlPainel.Height);
+            // The final width is Largura + tamanhoScroll points converted to pixels, as
+            // SetaDimensaoPosicaoPainelInterface sizes it, replacing the width set by SetBounds above.
+            this.pnlPainel.Size = new System.Drawing.Size(GerenciadorDesenho.ConvertePontoParaPixel(this.painel.Largura + this.tamanhoScroll), this.pnlPainel.Height);
         }
         private bool TrataCriacaoTelaIdaVolta(bool volta) {
             bool criaTelaIdaVolta = false;
