@@ -129,9 +129,9 @@ namespace DradaDor
                 // can tell whether the message bitmaps need redrawing.
                 painelAntigo = painelAtual = configuracaoDTL.IdPainel;
                 txtNmLocalizacao.Text = configuracaoDTL.NmLocalizacao;
-                // The prefix is set as a string, while the panel handler adds integers. Whether it
-                // matches an item depends on the editor's value comparison.
-                cmbNrPrefixo.EditValue = configuracaoDTL.NrPrefixo.ToString();
+                // The prefix is set as the integer the panel handler adds as an item, so it is
+                // selected and save reads it back.
+                cmbNrPrefixo.EditValue = configuracaoDTL.NrPrefixo;
                 SetaComboCor();
                 SetaComboCorPrefixo();
             }

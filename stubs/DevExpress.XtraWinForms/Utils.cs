@@ -222,14 +222,3 @@ namespace DevExpress.Data
 {
     public enum UnboundColumnType { Bound, Integer, Object }
 }
-
-namespace DevExpress.XtraPrinting
-{
-    /// <summary>The printing system a report is drawn into; the report itself belongs to the program.</summary>
-    public class PrintingSystem : System.ComponentModel.Component, System.ComponentModel.ISupportInitialize
-    {
-        public PrintingSystem(System.ComponentModel.IContainer container) { container?.Add(this); }
-        void System.ComponentModel.ISupportInitialize.BeginInit() { }
-        void System.ComponentModel.ISupportInitialize.EndInit() { }
-    }
-}

@@ -120,7 +120,7 @@ namespace DradaDor.Projeto
 
             lblProjetos.Location = new System.Drawing.Point(10, 70);
             lblProjetos.Name = "lblProjetos";
-            cblProjeto.DisplayMember = "NmProjeto";
+            cblProjeto.DisplayMember = "DsVlIdentificadorProjeto";
             cblProjeto.ValueMember = "IdProjeto";
             cblProjeto.Location = new System.Drawing.Point(10, 90);
             cblProjeto.Name = "cblProjeto";

@@ -1,114 +1,72 @@
-using System;
 using System.Collections.Generic;
-using System.Drawing;
-using System.Windows.Forms;
 using DevExpress.XtraPrinting;
+using DevExpress.XtraReports.UI;
 using Solrora.Brirobex.DTL;
 
 namespace DradaDor.Relatorio
 {
     /// <summary>
-    /// The project report: the project, then each route, and, for the message report, each chosen
-    /// panel of the route with its messages, with only the columns the flags choose.
+    /// The project report: the project, its routes and, for the message report, each chosen panel
+    /// of a route with its messages, with only the columns the flags choose (panel: model,
+    /// location; message: text, screen time, effect, effect time).
     /// </summary>
-    /// <remarks>
-    /// Laid out as lines of text and previewed as pages drawn in a window: the report engine is not
-    /// here (the forms' PrintingSystem is taken and left as it is), and Mono's print preview needs
-    /// an installed printer.
-    /// </remarks>
-    public class Relatorio
+    public class Relatorio : XtraReport
     {
-        private const int LarguraPagina = 794, AlturaPagina = 1123, Margem = 60;
-
         public Relatorio(PrintingSystem printingSystem, RelProjeto projeto, RelRoteiroLista roteiros, bool mensagens,
                          bool modelo, bool localizacao, bool mensagem, bool tempoTela, bool efeito, bool tempoEfeito)
+            : base(printingSystem)
         {
-            Linhas = new List<string>();
+            DisplayName = Rotulo(Tradutor.Rotulos.Relatorio);
+            PageFooter = Rotulo(Tradutor.Rotulos.Pagina) + " {0}/{1}";
+            bool[] colunasPainel = { modelo, localizacao };
+            bool[] colunasMensagem = { mensagem, tempoTela, efeito, tempoEfeito };
 
-            Linhas.Add(Campos(true, Rotulo(Tradutor.Rotulos.Projeto), projeto.NomeProjeto, Rotulo(Tradutor.Rotulos.Identificacao), projeto.VlIdentificador));
+            Linha(0, true, Rotulo(Tradutor.Rotulos.Relatorio_de_roteiros));
+            Linha(0, true, Rotulo(Tradutor.Rotulos.Codigo_do_projeto), Rotulo(Tradutor.Rotulos.Projeto));
+            Linha(0, false, projeto.VlIdentificador, projeto.NomeProjeto);
+            Linha(1, true, Rotulo(Tradutor.Rotulos.Codigo), Rotulo(Tradutor.Rotulos.Roteiro));
 
             foreach (RelRoteiro roteiro in roteiros)
             {
-                Linhas.Add("    " + Campos(true, Rotulo(Tradutor.Rotulos.Roteiro), roteiro.CodigoRoteiro, "", roteiro.NomeRoteiro));
-
+                Linha(1, false, roteiro.CodigoRoteiro, roteiro.NomeRoteiro);
                 if (!mensagens || roteiro.ListaPainel == null)
                     continue;
 
                 foreach (RelPainel painel in roteiro.ListaPainel)
                 {
-                    Linhas.Add("        " + Campos(localizacao, Rotulo(Tradutor.Rotulos.Localizacao), painel.Localizacao) +
-                               Campos(modelo, Rotulo(Tradutor.Rotulos.Modelo), painel.Modelo));
+                    Linha(2, false, Escolhidas(colunasPainel, Rotulo(Tradutor.Rotulos.Modelo) + ": " + painel.Modelo,
+                                               Rotulo(Tradutor.Rotulos.Localizacao) + ": " + painel.Localizacao));
+                    if (painel.ListaMensagem.Count == 0)
+                        continue;
 
+                    Linha(3, true, Escolhidas(colunasMensagem, Rotulo(Tradutor.Rotulos.Mensagem), Rotulo(Tradutor.Rotulos.Tempo_tela),
+                                              Rotulo(Tradutor.Rotulos.Efeito), Rotulo(Tradutor.Rotulos.Tempo_efeito)));
                     foreach (RelMensagem relMensagem in painel.ListaMensagem)
-                    {
-                        Linhas.Add("            " + Campos(mensagem, Rotulo(Tradutor.Rotulos.Mensagem), relMensagem.Mensagem) +
-                                   Campos(tempoTela, Rotulo(Tradutor.Rotulos.Tempo_tela), relMensagem.TempoPermanencia) +
-                                   Campos(efeito, Rotulo(Tradutor.Rotulos.Efeito), relMensagem.Efeito) +
-                                   Campos(tempoEfeito, Rotulo(Tradutor.Rotulos.Tempo_efeito), relMensagem.TempoEfeito));
-                    }
+                        Linha(3, false, Escolhidas(colunasMensagem, relMensagem.Mensagem, relMensagem.TempoPermanencia, relMensagem.Efeito, relMensagem.TempoEfeito));
                 }
             }
         }
-
-        /// <summary>The report's lines, in order, indented by level.</summary>
-        public List<string> Linhas { get; private set; }
 
         private static string Rotulo(Tradutor.Rotulos rotulo)
         {
             return Tradutor.BuscarTraducao(rotulo);
         }
 
-        /// <summary>"Label: value" pairs joined for a shown column; nothing for a hidden one.</summary>
-        private static string Campos(bool exibir, params string[] rotulosValores)
+        /// <summary>The values whose column is shown, in order.</summary>
+        private static string[] Escolhidas(bool[] colunas, params string[] valores)
         {
-            if (!exibir)
-                return "";
-
-            string texto = "";
-            for (int i = 0; i < rotulosValores.Length; i += 2)
-                texto += rotulosValores[i] == "" ? rotulosValores[i + 1] + "   " : string.Format("{0}: {1}   ", rotulosValores[i], rotulosValores[i + 1]);
-            return texto;
+            var escolhidas = new List<string>();
+            for (int i = 0; i < valores.Length; i++)
+                if (colunas[i])
+                    escolhidas.Add(valores[i]);
+            return escolhidas.ToArray();
         }
 
-        /// <summary>The report's pages, A4 at 96 dpi, as many as its lines need.</summary>
-        public List<Bitmap> MontarPaginas()
+        /// <summary>Adds a row of cells at a level of indent; a row left with no column is not shown.</summary>
+        private void Linha(int nivel, bool cabecalho, params string[] celulas)
         {
-            var paginas = new List<Bitmap>();
-
-            using (var fonte = new Font(FontFamily.GenericSansSerif, 9F))
-            {
-                int alturaLinha = fonte.Height + 4;
-                int linhasPorPagina = (AlturaPagina - 2 * Margem) / alturaLinha;
-
-                for (int inicio = 0; inicio < Math.Max(Linhas.Count, 1); inicio += linhasPorPagina)
-                {
-                    var pagina = new Bitmap(LarguraPagina, AlturaPagina);
-                    using (Graphics g = Graphics.FromImage(pagina))
-                    {
-                        g.Clear(Color.White);
-                        for (int i = inicio; i < Math.Min(inicio + linhasPorPagina, Linhas.Count); i++)
-                            g.DrawString(Linhas[i], fonte, Brushes.Black, Margem, Margem + (i - inicio) * alturaLinha);
-                    }
-                    paginas.Add(pagina);
-                }
-            }
-
-            return paginas;
-        }
-
-        /// <summary>Shows the pages one under the other in a modal window.</summary>
-        public void ShowPreviewDialog()
-        {
-            using (var preview = new Form { Text = Rotulo(Tradutor.Rotulos.Relatorio), Size = new Size(LarguraPagina + 60, 800), StartPosition = FormStartPosition.CenterParent })
-            {
-                var paginas = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoScroll = true, FlowDirection = FlowDirection.TopDown, WrapContents = false, BackColor = Color.Gray };
-                foreach (Bitmap pagina in MontarPaginas())
-                    paginas.Controls.Add(new PictureBox { Image = pagina, Size = pagina.Size });
-                preview.Controls.Add(paginas);
-                preview.ShowDialog();
-                foreach (Control pagina in paginas.Controls)
-                    ((PictureBox)pagina).Image.Dispose();
-            }
+            if (celulas.Length > 0)
+                Rows.Add(new ReportRow(nivel, cabecalho, celulas));
         }
     }
 }
