@@ -63,6 +63,7 @@ namespace DradaDor
         public FrmOrdenarProjeto(ItProjetoLista listaProjetos, int idProjetoAlterarIdentificador)
         {
             InitializeComponent();
+            SetaRotulosTraducao();
             ListaProjetos.Clear();
             ListaProjetos.AddRange(listaProjetos);
             ProjetoAlterarIdentificador = ListaProjetos.BuscarPorId(idProjetoAlterarIdentificador);

@@ -26,6 +26,7 @@ namespace DradaDor
         public FrmOrdenarRoteiro(ItRoteiroLista listaRoteiros, int idRoteiroAlterarIdentificador)
         {
             InitializeComponent();
+            SetaRotulosTraducao();
             // The list is filtered to the moved step's own mode group, so that step is always in
             // it.
             ListaRoteiros = SepararRoteirosNormalIdaVoltaDeMensagemExtra(listaRoteiros, listaRoteiros.BuscarPorId(idRoteiroAlterarIdentificador).FgModo);

@@ -18,7 +18,7 @@ namespace Tests.Program
     /// </summary>
     public class InicioTests : BancoTeste, IDisposable
     {
-        private static readonly FieldInfo Sessao = typeof(Gerenciador).GetField("_sessaoItinerario", BindingFlags.NonPublic | BindingFlags.Static);
+        internal static readonly FieldInfo Sessao = typeof(Gerenciador).GetField("_sessaoItinerario", BindingFlags.NonPublic | BindingFlags.Static);
 
         public InicioTests()
         {
@@ -33,15 +33,15 @@ namespace Tests.Program
         }
 
         /// <summary>
-        /// Runs <paramref name="acao"/> on the first visible form of type T (that is not a sign-in,
-        /// if so asked) once one shows, inside its modal loop.
+        /// Runs <paramref name="acao"/> on the first visible form of type T (that <paramref name="qual"/>
+        /// picks, if given) once one shows, inside its modal loop.
         /// </summary>
-        private static void QuandoAbrir<T>(Action<T> acao, bool outroQueLogin = false) where T : Form
+        internal static void QuandoAbrir<T>(Action<T> acao, Func<T, bool> qual = null) where T : Form
         {
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && !(outroQueLogin && f is FrmLogin));
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (qual == null || qual(f)));
                 if (form == null)
                     return;
                 timer.Dispose();
@@ -50,12 +50,12 @@ namespace Tests.Program
             timer.Start();
         }
 
-        private static IEnumerable<Control> Controles(Control pai)
+        internal static IEnumerable<Control> Controles(Control pai)
         {
             return pai.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controles(c)));
         }
 
-        private static ToolStripItem Botao(Form form, string nome)
+        internal static ToolStripItem Botao(Form form, string nome)
         {
             return Controles(form).OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).Single(i => (i.Tag as BarItem)?.Name == nome);
         }
@@ -125,7 +125,7 @@ namespace Tests.Program
                 {
                     titulo = mensagem.Text;
                     mensagem.Close();
-                }, true);
+                }, f => !(f is FrmLogin));
                 Botao(login, "barButtonItemOk").PerformClick();
 
                 Assert.True(login.Visible);

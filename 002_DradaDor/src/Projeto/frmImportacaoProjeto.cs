@@ -142,7 +142,7 @@ namespace DradaDor.Projeto
                 //----------- Atualiza a tela de ProjetoLista com as alterações do que foi importado
                 if (VerificaFormsAbertos("FrmProjetoLista"))
                 {
-                    Application.OpenForms["FrmProjetoLista"].Close();
+                    Application.OpenForms["FrmProjetoLista"].Dispose();
                     FrmProjetoLista frmProjeto = new FrmProjetoLista() { MdiParent = Application.OpenForms["FrmPrincipal"] };
                     frmProjeto.Show();
                     frmProjeto.WindowState = FormWindowState.Maximized;
