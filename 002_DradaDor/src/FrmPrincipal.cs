@@ -354,6 +354,7 @@ namespace DradaDor
         {
             var frm = new FrmImportacaoProjeto();
             frm.ShowDialog();
+            plugionCtrl.notifyRestoreBackup(frm.diretorio);
 
         }
 

@@ -264,6 +264,7 @@ namespace Tests.Projects
                     Botao(dialogo, "barButtonItemCancelar").PerformClick();
                 });
                 Botao(principal, "barButtonItemImportar").PerformClick();
+                Assert.Equal(arquivo, abertos.OfType<FrmImportacaoProjeto>().Single().diretorio);
                 Assert.Equal(Resumo(1), Resumo(2));
                 Assert.Equal(new[] { "00001 - Linha 100", "00002 - Linha 100" }, Coluna(Grade(principal.MdiChildren.OfType<FrmProjetoLista>().Single(f => f.Visible), "gcProjeto"), "DsVlIdentificadorProjeto"));
             }

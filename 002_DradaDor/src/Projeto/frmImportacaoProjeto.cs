@@ -10,7 +10,8 @@ namespace DradaDor.Projeto
     public partial class FrmImportacaoProjeto : DevExpress.XtraEditors.XtraForm
     {
         /// <summary>
-        /// Not read anywhere in this form.
+        /// The file of the last import, read by the main window once the dialog closes to tell the
+        /// plug-ins of the restored backup.
         /// </summary>
         public string diretorio = "";
         public FrmImportacaoProjeto()
@@ -122,6 +123,7 @@ namespace DradaDor.Projeto
                     return;
                 }
 
+                diretorio = txtArquivoImportar.Text.Trim();
                 lbcLog.Items.Clear();
                 foreach (Solrora.Brirobex.DTL.LogProjeto log in logProjetoLista)
                 {
