@@ -144,6 +144,8 @@ namespace DradaDor.Projeto
                 //----------- Atualiza a tela de ProjetoLista com as alterações do que foi importado
                 if (VerificaFormsAbertos("FrmProjetoLista"))
                 {
+                    // Disposed rather than closed: Mono ignores Close on an MDI child while this
+                    // dialog keeps the main window disabled.
                     Application.OpenForms["FrmProjetoLista"].Dispose();
                     FrmProjetoLista frmProjeto = new FrmProjetoLista() { MdiParent = Application.OpenForms["FrmPrincipal"] };
                     frmProjeto.Show();
