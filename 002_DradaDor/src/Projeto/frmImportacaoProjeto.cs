@@ -10,7 +10,8 @@ namespace DradaDor.Projeto
     public partial class FrmImportacaoProjeto : DevExpress.XtraEditors.XtraForm
     {
         /// <summary>
-        /// Not read anywhere in this form.
+        /// The file of the last import, read by the main window once the dialog closes to tell the
+        /// plug-ins of the restored backup.
         /// </summary>
         public string diretorio = "";
         public FrmImportacaoProjeto()
@@ -122,6 +123,7 @@ namespace DradaDor.Projeto
                     return;
                 }
 
+                diretorio = txtArquivoImportar.Text.Trim();
                 lbcLog.Items.Clear();
                 foreach (Solrora.Brirobex.DTL.LogProjeto log in logProjetoLista)
                 {
@@ -142,7 +144,9 @@ namespace DradaDor.Projeto
                 //----------- Atualiza a tela de ProjetoLista com as alterações do que foi importado
                 if (VerificaFormsAbertos("FrmProjetoLista"))
                 {
-                    Application.OpenForms["FrmProjetoLista"].Close();
+                    // Disposed rather than closed: Mono ignores Close on an MDI child while this
+                    // dialog keeps the main window disabled.
+                    Application.OpenForms["FrmProjetoLista"].Dispose();
                     FrmProjetoLista frmProjeto = new FrmProjetoLista() { MdiParent = Application.OpenForms["FrmPrincipal"] };
                     frmProjeto.Show();
                     frmProjeto.WindowState = FormWindowState.Maximized;
