@@ -502,14 +502,12 @@ namespace DradaDor
             // 
             // barButtonParadaDadosGPS
             // 
-            this.barButtonParadaDadosGPS.Enabled = false;
             this.barButtonParadaDadosGPS.Glyph = global::DradaDor.Properties.Resources.gps;
             this.barButtonParadaDadosGPS.Id = 21;
             this.barButtonParadaDadosGPS.Name = "barButtonParadaDadosGPS";
             toolTipItem11.Text = "Incluir paradas pelo GPS";
             superToolTip11.Items.Add(toolTipItem11);
             this.barButtonParadaDadosGPS.SuperTip = superToolTip11;
-            this.barButtonParadaDadosGPS.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
             this.barButtonParadaDadosGPS.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonParadaDadosGPS_ItemClick);
             // 
             // barButtonParadaVisualizarMapa
