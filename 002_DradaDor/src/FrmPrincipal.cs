@@ -52,9 +52,9 @@ namespace DradaDor
         {
            
             // Only a close started by the user asks for confirmation. Application.Exit below
-            // closes this form again with reason ApplicationExitCall, so it takes the else branch
-            // and the question is not asked twice. Windows shutdown and other reasons also exit
-            // without asking.
+            // closes this form again with reason ApplicationExitCall, which lets that exit go on:
+            // Mono's Application.Exit, unlike the .NET Framework's, runs again when called from
+            // inside it. Windows shutdown and other reasons also exit without asking.
             if (e.CloseReason.ToString().Equals("UserClosing"))
             {
                 if (TrataSaidaSistema())
@@ -69,7 +69,7 @@ namespace DradaDor
                     e.Cancel = true;
                 }
             }
-            else
+            else if (e.CloseReason != CloseReason.ApplicationExitCall)
             {
                 Application.Exit();
             }
