@@ -249,9 +249,11 @@ namespace DevExpress.XtraEditors
             set { EditValue = value >= 0 && value < properties.Items.Count ? ItemValue(properties.Items[value]) : null; }
         }
 
+        /// <summary>The item of EditValue, or EditValue itself when it is not among the items (it is
+        /// still what the combo shows).</summary>
         public new object SelectedItem
         {
-            get { int index = SelectedIndex; return index >= 0 ? properties.Items[index] : null; }
+            get { int index = SelectedIndex; return index >= 0 ? properties.Items[index] : editValue; }
             set { EditValue = ItemValue(value); }
         }
 
