@@ -9,9 +9,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Runtime.InteropServices;
-using System.Text;
-using System.Threading;
+using SerialDevices;
 
 namespace CardRecorder
 {
@@ -19,15 +17,13 @@ namespace CardRecorder
     {
         private const byte ESC = 0x1B, EOT = 0x04, ACK = 0x06, DLE = 0x10, NAK = 0x15, ID_PL = 0x21;
         private const byte CMD_APAGA_MEM = 0x01, CMD_WRBUF_MEM = 0x02, CMD_DISP_CONE = 0x05;
-        private const int O_RDWR = 2, O_NOCTTY = 0x100;
-        private const short POLLIN = 1;
 
-        private readonly int _mestre, _escravo;
-        private readonly Thread _leitura;
-        private volatile bool _parar;
+        private readonly PseudoTerminal _linha;
+        private readonly List<byte> _quadro = new List<byte>();
+        private bool _dentro, _escapado;
         private int _quadrosGravacao;
 
-        public string Device { get; }
+        public string Device { get { return _linha.Device; } }
         public string CardFile { get; }
 
         /// <summary>Where each frame's answer is told; nowhere unless set.</summary>
@@ -42,68 +38,40 @@ namespace CardRecorder
         /// <summary>Opens the pseudo-terminal, links it as <paramref name="device"/> and starts answering.</summary>
         public Recorder(string device, string cardFile)
         {
-            Device = device;
             CardFile = cardFile;
             File.WriteAllBytes(cardFile, new byte[0]);
-
-            _mestre = posix_openpt(O_RDWR | O_NOCTTY);
-            var nome = new StringBuilder(128);
-            if (_mestre < 0 || grantpt(_mestre) != 0 || unlockpt(_mestre) != 0 || ptsname_r(_mestre, nome, nome.Capacity) != 0)
-                throw new IOException("no pseudo-terminal");
-            // Held open so that the line stays up while the program opens and closes its side.
-            _escravo = open(nome.ToString(), O_RDWR | O_NOCTTY);
-            unlink(device);
-            if (symlink(nome.ToString(), device) != 0)
-                throw new IOException("cannot link " + device + " to " + nome);
-
-            _leitura = new Thread(Ler) { IsBackground = true, Name = "CardRecorder" };
-            _leitura.Start();
+            _linha = new PseudoTerminal(device, Ler);
         }
 
         public void Dispose()
         {
-            _parar = true;
-            _leitura.Join();
-            unlink(Device);
-            close(_escravo);
-            close(_mestre);
+            _linha.Dispose();
         }
 
-        private void Ler()
+        private void Ler(byte[] buffer, int lidos)
         {
-            var quadro = new List<byte>();
-            bool dentro = false, escapado = false;
-            var buffer = new byte[256];
-            var espera = new[] { new PollFd { fd = _mestre, events = POLLIN } };
-
-            while (!_parar)
+            for (int i = 0; i < lidos; i++)
             {
-                if (poll(espera, 1, 100) <= 0)
-                    continue;
-                int lidos = read(_mestre, buffer, (IntPtr)buffer.Length).ToInt32();
-                for (int i = 0; i < lidos; i++)
+                byte b = buffer[i];
+                if (_escapado)
                 {
-                    byte b = buffer[i];
-                    if (escapado)
-                    {
-                        quadro.Add(b);
-                        escapado = false;
-                    }
-                    else if (b == ESC)
-                    {
-                        quadro.Clear();
-                        dentro = true;
-                    }
-                    else if (dentro && b == DLE)
-                        escapado = true;
-                    else if (dentro && b == EOT)
-                    {
-                        dentro = false;
-                        Responder(quadro);
-                    }
-                    else if (dentro)
-                        quadro.Add(b);
+                    _quadro.Add(b);
+                    _escapado = false;
                 }
+                else if (b == ESC)
+                {
+                    _quadro.Clear();
+                    _dentro = true;
+                }
+                else if (_dentro && b == DLE)
+                    _escapado = true;
+                else if (_dentro && b == EOT)
+                {
+                    _dentro = false;
+                    Responder(_quadro);
+                }
+                else if (_dentro)
+                    _quadro.Add(b);
             }
         }
 
@@ -138,7 +106,7 @@ namespace CardRecorder
                 resposta = NAK;
 
             Log.WriteLine("CardRecorder: command {0:X2}, {1} data bytes: {2}", comando, dados.Length, resposta == ACK ? "ACK" : "NAK");
-            write(_mestre, new[] { resposta }, (IntPtr)1);
+            _linha.Write(new[] { resposta });
         }
 
         /// <summary>CardRecorder [device [card file]]: answers until Enter is pressed.</summary>
@@ -150,25 +118,5 @@ namespace CardRecorder
                 Console.ReadLine();
             }
         }
-
-        [StructLayout(LayoutKind.Sequential)]
-        private struct PollFd
-        {
-            public int fd;
-            public short events;
-            public short revents;
-        }
-
-        [DllImport("libc")] private static extern int posix_openpt(int flags);
-        [DllImport("libc")] private static extern int grantpt(int fd);
-        [DllImport("libc")] private static extern int unlockpt(int fd);
-        [DllImport("libc")] private static extern int ptsname_r(int fd, StringBuilder buf, int buflen);
-        [DllImport("libc")] private static extern int open(string path, int flags);
-        [DllImport("libc")] private static extern int close(int fd);
-        [DllImport("libc")] private static extern int symlink(string target, string link);
-        [DllImport("libc")] private static extern int unlink(string path);
-        [DllImport("libc")] private static extern int poll([In, Out] PollFd[] fds, uint nfds, int timeout);
-        [DllImport("libc")] private static extern IntPtr read(int fd, byte[] buf, IntPtr count);
-        [DllImport("libc")] private static extern IntPtr write(int fd, byte[] buf, IntPtr count);
     }
 }

@@ -6,45 +6,30 @@
 //   mono GpsReceiver.exe [latitude longitude [course speed-in-knots]]
 using System;
 using System.Globalization;
-using System.IO;
 using System.Linq;
-using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
+using SerialDevices;
 
 namespace GpsReceiver
 {
     public class ReceptorGps : IDisposable
     {
-        private readonly string _dispositivo;
         private readonly double _curso;
         private readonly double _nos;
-        private readonly int _mestre;
-        private readonly int _escravo;
-        private readonly Thread _ouvinte;
+        private readonly PseudoTerminal _linha;
+        private readonly StringBuilder _comando = new StringBuilder();
         private readonly Timer _relogio;
         private volatile bool _enviando;
-        private volatile bool _ativo = true;
 
         /// <summary>Decimal degrees (south and west negative), course in degrees, speed in knots.</summary>
         public ReceptorGps(string dispositivo, double latitude, double longitude, double curso = 0, double nos = 0)
         {
-            _dispositivo = dispositivo;
             Latitude = latitude;
             Longitude = longitude;
             _curso = curso;
             _nos = nos;
-            _mestre = posix_openpt(2 | 0x100); // O_RDWR | O_NOCTTY
-            if (_mestre < 0 || grantpt(_mestre) != 0 || unlockpt(_mestre) != 0)
-                throw new IOException("no pseudo-terminal");
-            string escravo = Marshal.PtrToStringAnsi(ptsname(_mestre));
-            // Held open, so that the line stays up between the program's opens (which make it raw).
-            _escravo = open(escravo, 2 | 0x100);
-            File.Delete(dispositivo);
-            if (symlink(escravo, dispositivo) != 0)
-                throw new IOException("cannot link " + dispositivo);
-            _ouvinte = new Thread(Ouvir) { IsBackground = true };
-            _ouvinte.Start();
+            _linha = new PseudoTerminal(dispositivo, Ouvir);
             _relogio = new Timer(_ => Enviar(), null, 1000, 1000);
         }
 
@@ -52,30 +37,21 @@ namespace GpsReceiver
         public double Longitude { get; private set; }
 
         /// <summary>The commands the program sends, one a line.</summary>
-        private void Ouvir()
+        private void Ouvir(byte[] bloco, int n)
         {
-            var linha = new StringBuilder();
-            var bloco = new byte[256];
-            var espera = new[] { new Pollfd { fd = _mestre, events = 1 } };
-            while (_ativo)
+            for (int i = 0; i < n; i++)
             {
-                if (poll(espera, (UIntPtr)1, 100) <= 0)
-                    continue;
-                int n = (int)read(_mestre, bloco, (IntPtr)bloco.Length);
-                for (int i = 0; i < n; i++)
+                char c = (char)bloco[i];
+                if (c != '\n' && c != '\r')
                 {
-                    char c = (char)bloco[i];
-                    if (c != '\n' && c != '\r')
-                    {
-                        linha.Append(c);
-                        continue;
-                    }
-                    if (linha.ToString() == "$DEBC")
-                        _enviando = true;
-                    else if (linha.ToString() == "$DEBE")
-                        _enviando = false;
-                    linha.Clear();
+                    _comando.Append(c);
+                    continue;
                 }
+                if (_comando.ToString() == "$DEBC")
+                    _enviando = true;
+                else if (_comando.ToString() == "$DEBE")
+                    _enviando = false;
+                _comando.Clear();
             }
         }
 
@@ -88,7 +64,7 @@ namespace GpsReceiver
             if (!_enviando)
                 return;
             byte[] frase = Encoding.ASCII.GetBytes(Rmc(DateTime.UtcNow, Latitude, Longitude, _nos, _curso));
-            write(_mestre, frase, (IntPtr)frase.Length);
+            _linha.Write(frase);
         }
 
         /// <summary>A valid ("A") $GPRMC sentence: ddmm.mmmm latitude, dddmm.mmmm longitude, checksum.</summary>
@@ -108,12 +84,8 @@ namespace GpsReceiver
 
         public void Dispose()
         {
-            _ativo = false;
             _relogio.Dispose();
-            _ouvinte.Join();
-            File.Delete(_dispositivo);
-            close(_escravo);
-            close(_mestre);
+            _linha.Dispose();
         }
 
         public static void Main(string[] args)
@@ -126,34 +98,5 @@ namespace GpsReceiver
                 Console.ReadLine();
             }
         }
-
-        [StructLayout(LayoutKind.Sequential)]
-        private struct Pollfd
-        {
-            public int fd;
-            public short events;
-            public short revents;
-        }
-
-        [DllImport("libc")]
-        private static extern int posix_openpt(int flags);
-        [DllImport("libc")]
-        private static extern int grantpt(int fd);
-        [DllImport("libc")]
-        private static extern int unlockpt(int fd);
-        [DllImport("libc")]
-        private static extern IntPtr ptsname(int fd);
-        [DllImport("libc")]
-        private static extern int open(string path, int flags);
-        [DllImport("libc")]
-        private static extern int close(int fd);
-        [DllImport("libc")]
-        private static extern int symlink(string target, string link);
-        [DllImport("libc")]
-        private static extern IntPtr read(int fd, byte[] buffer, IntPtr count);
-        [DllImport("libc")]
-        private static extern IntPtr write(int fd, byte[] buffer, IntPtr count);
-        [DllImport("libc")]
-        private static extern int poll([In, Out] Pollfd[] fds, UIntPtr count, int timeout);
     }
 }
