@@ -4,7 +4,6 @@ using Solrora.Brirobex.BLL;
 using Solrora.Brirobex.DTL;
 
 using static Gerenciador;
-using static Gerenciador;
 
 namespace DradaDor
 {
