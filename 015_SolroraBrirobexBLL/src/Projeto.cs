@@ -189,7 +189,7 @@ namespace Solrora.Brirobex.BLL
                     Aplicacao.Configuracao.Incluir(configuracao);
                 }
 
-                foreach (ItRoteiro roteiro in Aplicacao.DAL.ItRoteiro.BuscarRoteirosPorProjeto(projeto))
+                foreach (ItRoteiro roteiro in Aplicacao.Roteiro.BuscarRoteirosPorProjetoOrdenadosPorNrControle(projeto))
                 {
                     ItRoteiro roteiroVO = new ItRoteiro()
                     {

@@ -158,6 +158,10 @@ namespace Tests.Projects
         {
             ProjetoCompleto();
             FrmProjetoLista lista = Abrir();
+            // Bairro, the second route added, is moved first: the copy keeps the routes' numbers.
+            Grade(lista, "gcRoteiro").FocusedRowHandle = 1;
+            Dialogo<FrmOrdenarRoteiro>(lista, "barButtonItemOrdenarRoteiro", dialogo => Campo(dialogo, "txtNovaOrdem").Text = "1");
+            Assert.Equal("1 Bairro I", Resumo(1)[2]);
             Dialogo<FrmProjetoCadastro>(lista, "barButtonItemProjetoIncluir", dialogo =>
             {
                 Campo(dialogo, "txtNmProjeto").Text = "Linha 200";
