@@ -242,7 +242,7 @@ namespace Tests.Stops
             Directory.CreateDirectory(pasta);
             var bytes = new List<byte>(Encoding.ASCII.GetBytes("LINHA 10".PadRight(40, '\0'))) { 1, 0 };
             bytes.AddRange(new byte[102]);
-            foreach (byte[] registro in new[] { new byte[] { 2, 29, 10, 30, 50, (byte)'S', 51, 9, 40, 25, (byte)'W' }, new byte[] { 5, 30, 0, 0, 0, (byte)'S', 52, 0, 0, 0, (byte)'W' } })
+            foreach (byte[] registro in new[] { new byte[] { 2, 29, 10, 30, 3, (byte)'S', 51, 9, 40, 25, (byte)'W' }, new byte[] { 5, 30, 0, 0, 0, (byte)'S', 52, 0, 0, 0, (byte)'W' } })
                 bytes.AddRange(new byte[] { 0, 1, 0, registro[0], 0, 0 }.Concat(new byte[10]).Concat(registro.Skip(1)).Concat(new byte[] { 0x21, 0 }).Concat(new byte[8]));
             File.WriteAllBytes(Path.Combine(pasta, nome), bytes.ToArray());
             if (textoRoteiro != null)
@@ -298,7 +298,9 @@ namespace Tests.Stops
 
             ItParada parada = Negocio.Parada.BuscarParadasPorRoteiro(_roteiro)[0];
             Assert.Equal("Praca Central", parada.DsMensagemAudio);
-            Assert.Equal(new[] { "29 10 30 50 Sul", "51 9 40 25 Oeste" }, Posicao(parada).Select(c => string.Join(" ", c.Graus, c.Minutos, c.Segundos, c.FracaoSegundos, c.Hemisferio)));
+            Assert.Equal(new[] { "29 10 30 3 Sul", "51 9 40 25 Oeste" }, Posicao(parada).Select(c => string.Join(" ", c.Graus, c.Minutos, c.Segundos, c.FracaoSegundos, c.Hemisferio)));
+            // The fraction is in hundredths: 30.03 seconds.
+            Assert.Equal(new[] { -29.175008m, -51.161181m }, Posicao(parada).Select(c => c.CoordenadaDecimal));
         }
 
         [Fact]

@@ -49,10 +49,9 @@ namespace DradaDor.GPS
         {
             get
             {
-                // Seconds and fraction are joined with a comma and parsed, so this depends on a
-                // culture with comma decimals; e.g. 23°30'15,5" gives 23 + (30 + 15.5/60)/60 =
-                // 23.504306.
-                var retorno = Graus + (((decimal)Minutos + (Convert.ToDecimal(string.Format("{0},{1}",Segundos, FracaoSegundos)) / 60)) / 60);
+                // The fraction is in hundredths of a second; e.g. 23°30'15.50" gives
+                // 23 + (30 + 15.5/60)/60 = 23.504306.
+                var retorno = Graus + (((decimal)Minutos + ((Segundos + FracaoSegundos / 100m) / 60)) / 60);
 
                 // South and West become negative, rounded to six decimal places.
                 return Math.Round( (Hemisferio == TpDirecaoCoordenada.Sul ||
