@@ -462,10 +462,11 @@ namespace DevExpress.SolriNex.StructuralParser {
 		public static IMemberElement ActivateMemberIfNeeded(ISourceTreeResolver resolver, IMemberElement member, ITypeElement type, ITypeReferenceExpressionCollectionImpl typeArguments, IExpression expression) { return member; }
 	}
 	public class ITypeReferenceExpressionCollectionImpl : TypeReferenceExpressionCollection { }
-	/// <summary>Operators: a user-defined operator of the operand's type, else the operand's own type.</summary>
+	/// <summary>Operators: a user-defined operator of an operand's type; this model declares none, so a
+	/// binary operator answers nothing (the resolver's own rules choose) and a unary one its operand's type.</summary>
 	public class OperatorResolver {
 		public OperatorResolver(ISourceTreeResolver resolver) { }
-		public IElement ResolveBinaryOperator(IBinaryOperatorExpression expression, IElement left, IElement right) { return left ?? right; }
+		public IElement ResolveBinaryOperator(IBinaryOperatorExpression expression, IElement left, IElement right) { return null; }
 		public IElement ResolveUnaryOperator(IUnaryOperatorExpression expression, IElement type) { return type; }
 	}
 	public class LambdaInferenceResult {
