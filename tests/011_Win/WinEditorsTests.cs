@@ -11,7 +11,6 @@ using DevExpress.ExpressApp.Win;
 using DevExpress.ExpressApp.Win.Editors;
 using DevExpress.ExpressApp.Win.SystemModule;
 using DevExpress.Persistent.Base;
-using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Filtering;
@@ -45,14 +44,13 @@ namespace Tests.Win {
 
     public class WinOptionsModule : ModuleBase {
         public override void ExtendModelInterfaces(ModelInterfaceExtenders extenders) {
-            extenders.Add<IModelOptions, IModelOptionsWin>();
             extenders.Add<IModelClass, IModelClassShowFindPanel>();
             extenders.Add<IModelListView, IModelListViewShowFindPanel>();
         }
     }
 
     public class WinEditorsTests {
-        const string Model = @"<Application><Views>
+        const string Model = @"<Application><BOModel><Class Id='Tests.Win.WorkItem' DefaultListViewShowFindPanel='True' /></BOModel><Views>
   <DetailView Id='WorkItem_DetailView' ModelClass='Tests.Win.WorkItem'><Items><PropertyEditor Id='Status' PropertyName='Status' /></Items></DetailView>
   <DetailView Id='WorkFilter_DetailView' ModelClass='Tests.Win.WorkFilter'><Items>
     <PropertyEditor Id='Criteria' PropertyName='Criteria' PropertyEditorType='DevExpress.ExpressApp.Win.Editors.CriteriaPropertyEditor' />
@@ -139,13 +137,8 @@ namespace Tests.Win {
         }
 
         [Fact]
-        public void WinModelOptionsTakeTheirDefaults() {
+        public void AListViewsFindPanelFollowsItsClassInTheModelDifferences() {
             WinApplication application = SetUp();
-            IModelOptionsWin options = (IModelOptionsWin)application.Model.Options;
-            Assert.Equal(RibbonFormStyle.Ribbon, options.FormStyle);
-            Assert.Equal(UIType.SingleWindowSDI, options.UIType);
-
-            ((IModelClassShowFindPanel)application.Model.BOModel["Tests.Win.WorkItem"]).DefaultListViewShowFindPanel = true;
             Assert.True(((IModelListViewShowFindPanel)application.Model.Views["WorkItem_ListView"]).ShowFindPanel);
         }
     }

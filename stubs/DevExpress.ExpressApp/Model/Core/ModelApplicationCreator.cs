@@ -99,7 +99,8 @@ namespace DevExpress.ExpressApp.Model.Core {
         }
         /// <summary>
         /// An attribute sets a value; a child element named after a node property fills that child
-        /// node, any other adds an item to the list node (of the interface the element names).
+        /// node, any other fills the list node's item whose key is the element's Id, or adds one (of
+        /// the interface the element names) where none is.
         /// </summary>
         void Load(ModelNode node, XmlElement element) {
             foreach(XmlAttribute attribute in element.Attributes)
@@ -109,7 +110,7 @@ namespace DevExpress.ExpressApp.Model.Core {
                 if(property != null && IsNodeInterface(property.PropertyType))
                     Load(node.GetChild(child.Name, property.PropertyType), child);
                 else
-                    Load(node.AddItem(FindItemInterface(node, child.Name)), child);
+                    Load(node.FindItem(child.GetAttribute("Id")) ?? node.AddItem(FindItemInterface(node, child.Name)), child);
             }
         }
         Type FindItemInterface(ModelNode list, string elementName) {

@@ -102,7 +102,7 @@ namespace DevExpress.ExpressApp.Model.Core {
                 return GetChild(name, type).Proxy;
             return type.IsValueType ? Activator.CreateInstance(type) : null;
         }
-        ModelNode FindItem(string key) {
+        public ModelNode FindItem(string key) {
             return Items.FirstOrDefault(item => item.GetText(creator.KeyPropertyName(item)) == key);
         }
         public override IMessage Invoke(IMessage message) {
