@@ -105,10 +105,10 @@ namespace DevExpress.XtraBars.Ribbon
             ItemLinks.FillStrip(strip, null);
             box = new GroupBox { Text = text ?? string.Empty, Visible = visible, Margin = new Padding(2) };
             box.Controls.Add(strip);
-            // A link shown or hidden later (BarItem.Visibility) changes the width the group needs.
+            // A link shown, hidden (BarItem.Visibility) or captioned later changes the width the group needs.
             EventHandler refazer = (s, e) => Fit(box.Height + box.Margin.Vertical);
-            foreach (ToolStripItem item in strip.Items) item.AvailableChanged += refazer;
-            strip.ItemAdded += (s, e) => { e.Item.AvailableChanged += refazer; refazer(s, e); };
+            foreach (ToolStripItem item in strip.Items) { item.AvailableChanged += refazer; item.TextChanged += refazer; }
+            strip.ItemAdded += (s, e) => { e.Item.AvailableChanged += refazer; e.Item.TextChanged += refazer; refazer(s, e); };
             Fit(PageHeight);
             return box;
         }
