@@ -1,9 +1,6 @@
 using System;
-using System.Runtime.CompilerServices;
 using DevExpress.Web.ASPxClasses;
 using DevExpress.Web.ASPxTreeList.Internal;
-
-[assembly: InternalsVisibleTo("Tests")]
 
 namespace DevExpress.Web.ASPxTreeList {
 	/// <summary>

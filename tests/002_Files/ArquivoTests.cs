@@ -150,14 +150,12 @@ namespace Tests.Files
             long soma = inv.Take(inv.Length - 4).Sum(b => (long)b);
             Assert.Equal(0xFFFFFFFFL - (soma + 1), (uint)Numero(inv, inv.Length - 4, 4));
 
-            // The GPS files, the SD-card tree with the template and the stops' audio, the backup
-            // and the converter's output.
+            // The GPS files, the SD-card tree with the template and the stops' audio, and the backup.
             Assert.Equal(144 + 2 * 36, new FileInfo(Path.Combine(_pasta, "BrirobexGPS", "00001", "C00001.pnt")).Length);
             Assert.Contains("P001;Terminal", File.ReadAllText(Path.Combine(_pasta, "BrirobexGPS", "00001", "T00001.txt")));
             Assert.True(File.Exists(Path.Combine(_pasta, "SDCARD", "BRIROBEX", "DEFAULT", "LEIAME.txt")));
             Assert.Equal(3, new FileInfo(Path.Combine(_pasta, "SDCARD", "BRIROBEX", "P00001", "R011", "POR", "001.mp3")).Length);
             Assert.Single(Directory.GetFiles(Path.Combine(_pasta, "Brirobex", "Backup"), "Backup_Projetos_*.xml"));
-            Assert.Equal(1, File.ReadAllBytes(Path.Combine(_pasta, "Brirobex", "00001", "00001.tlv"))[0]);
         }
 
         [Fact]

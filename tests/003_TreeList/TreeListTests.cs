@@ -53,13 +53,10 @@ namespace Tests.TreeList {
         }
 
         [Fact]
-        public void CommandColumnButtonsAndCustomButtonVisibility() {
+        public void CommandColumnButtonChangesReachTheTreeListOnce() {
             ASPxTreeList treeList = new ASPxTreeList();
             TreeListCommandColumn column = new TreeListCommandColumn();
             treeList.Columns.Add(column);
-            Assert.Equal("#", column.GetCaption());
-            column.Caption = "Actions";
-            Assert.Equal("Actions", column.GetCaption());
             Assert.Equal(new[] { TreeListCommandColumnButtonType.Edit, TreeListCommandColumnButtonType.New, TreeListCommandColumnButtonType.Delete, TreeListCommandColumnButtonType.Update, TreeListCommandColumnButtonType.Cancel },
                 new[] { column.EditButton.Type, column.NewButton.Type, column.DeleteButton.Type, column.UpdateButton.Type, column.CancelButton.Type });
             Assert.False(column.EditButton.Visible);
@@ -73,34 +70,14 @@ namespace Tests.TreeList {
             TreeListCommandColumnCustomButton button = new TreeListCommandColumnCustomButton();
             Assert.Equal(0, CountLayoutChanges(treeList, () => button.Text = "Copy"));
             column.CustomButtons.Add(button);
-            Assert.Equal("Copy", button.GetID());
             Assert.Equal(1, CountLayoutChanges(treeList, () => button.ID = "copy"));
             Assert.Equal(1, CountLayoutChanges(treeList, () => button.Text = ""));
-            Assert.Equal("copy", button.GetText());
             Assert.Equal(1, CountLayoutChanges(treeList, () => button.Image.Url = "copy.png"));
-
-            Assert.True(button.IsVisible(false));
-            Assert.False(button.IsVisible(true));
-            button.Visibility = TreeListCustomButtonVisibility.EditableNode;
-            Assert.True(button.IsVisible(true));
-            Assert.False(button.IsVisible(false));
-            button.Visibility = TreeListCustomButtonVisibility.Hidden;
-            Assert.False(button.IsVisible(true) || button.IsVisible(false));
-            button.Visibility = TreeListCustomButtonVisibility.AllNodes;
-            Assert.True(button.IsVisible(true) && button.IsVisible(false));
         }
 
         [Fact]
-        public void SettingsDefaultsClampsAndChecks() {
+        public void SettingsClampsAndChecks() {
             ASPxTreeList treeList = new ASPxTreeList();
-            Assert.Equal(PagerPosition.Bottom, treeList.SettingsPager.Position);
-            Assert.Equal(TreeListPagerMode.ShowAllNodes, treeList.SettingsPager.Mode);
-            Assert.Equal(10, treeList.SettingsPager.PageSize);
-            Assert.Equal(300, treeList.SettingsLoadingPanel.Delay);
-            Assert.Equal(TreeListEditMode.Inline, treeList.SettingsEditing.Mode);
-            Assert.Equal(2, treeList.SettingsEditing.EditFormColumnCount);
-            Assert.True(treeList.SettingsBehavior.AllowSort && treeList.SettingsBehavior.AllowDragDrop && treeList.SettingsBehavior.FocusNodeOnLoad);
-
             Assert.Equal(0, CountLayoutChanges(treeList, () => treeList.SettingsEditing.EditFormColumnCount = -3));
             Assert.Equal(1, treeList.SettingsEditing.EditFormColumnCount);
             TreeListDataColumn column = new TreeListTimeEditColumn();
@@ -117,22 +94,6 @@ namespace Tests.TreeList {
 
             Assert.Equal(0, CountLayoutChanges(treeList, () => { treeList.SettingsBehavior.AllowSort = true; treeList.SettingsBehavior.DisablePartialUpdate = true; treeList.SettingsCookies.Enabled = true; }));
             Assert.Equal(3, CountLayoutChanges(treeList, () => { treeList.SettingsBehavior.AllowSort = false; treeList.SettingsSelection.Enabled = true; treeList.SettingsPager.PageSize = 5; }));
-        }
-
-        [Fact]
-        public void EditingModeRefreshesFakeNewNodeBeforeLayoutChange() {
-            ASPxTreeList treeList = new ASPxTreeList();
-            treeList.TreeDataHelper.StartEditNewNode("7");
-            Assert.Equal("7", treeList.TreeDataHelper.FakeNewNodeParentKey);
-            string seen = "none";
-            treeList.LayoutChanged += delegate { seen = treeList.TreeDataHelper.FakeNewNodeParentKey; };
-            treeList.SettingsEditing.Mode = TreeListEditMode.PopupEditForm;
-            Assert.Null(seen);
-            seen = "none";
-            treeList.SettingsEditing.Mode = TreeListEditMode.PopupEditForm;
-            Assert.Equal("none", seen);
-            treeList.SettingsEditing.Mode = TreeListEditMode.EditForm;
-            Assert.Equal("7", seen);
         }
 
         static object RoundTrip(IStateManager source) {

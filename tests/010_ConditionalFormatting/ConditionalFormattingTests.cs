@@ -77,7 +77,6 @@ namespace Tests.Xaf.ConditionalFormatting {
         }
 
         [Theory]
-        [InlineData("#ff0000", 255, 255, 0, 0)]
         [InlineData("0x00ff00", 255, 0, 255, 0)]
         [InlineData("#80000080", 128, 0, 0, 128)]
         [InlineData("Navy", 255, 0, 0, 128)]

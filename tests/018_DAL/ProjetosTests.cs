@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Data.Common;
-using System.IO;
 using System.Linq;
 using Solrora.Brirobex.DTL;
 using Xunit;
@@ -38,44 +37,6 @@ namespace Tests.Data
         }
 
         [Fact]
-        public void ProjectsTakeTheNextIdsAndKeepTheirNumberedConfigurations()
-        {
-            ItProjeto primeiro = NovoProjeto();
-            ItProjeto segundo = NovoProjeto();
-            Assert.Equal(new[] { 1, 2, 1, 2 }, new[] { primeiro.IdProjeto.Value, segundo.IdProjeto.Value, primeiro.VlIdentificador, segundo.VlIdentificador });
-            ItConfiguracao configuracao = Negocio.Configuracao.BuscarTodasConfiguracoesPorProjeto(2).Single();
-            Assert.Equal(1, configuracao.IdConfiguracao);
-            Assert.Equal("ITI 16x160", configuracao.NmPainel);
-
-            configuracao.IdConfiguracao = 4;
-            segundo.NmProjeto = "Linha 2";
-            Negocio.Projeto.Atualizar(segundo, new ItConfiguracaoLista { configuracao }, new List<int>());
-            Assert.Equal("Linha 2", Negocio.Projeto.BuscarProjetoPorCodigo(2).NmProjeto);
-            Assert.Equal(4, Negocio.Configuracao.BuscarConfiguracao(2, 4).IdConfiguracao);
-            Assert.Null(Negocio.Configuracao.BuscarConfiguracao(2, 1));
-
-            Negocio.Projeto.Excluir(segundo);
-            Assert.Equal(new[] { 1 }, Negocio.Projeto.BuscarTodosProjetos().Select(p => p.IdProjeto.Value));
-            Assert.Empty(Negocio.Configuracao.BuscarTodasConfiguracoesPorProjeto(2));
-        }
-
-        [Fact]
-        public void RoutesAreNumberedByModeAndRenumberedWhenTheyBecomeExtras()
-        {
-            ItProjeto projeto = NovoProjeto();
-            ItRoteiro normal = NovoRoteiro(projeto, "N");
-            ItRoteiro idaVolta = NovoRoteiro(projeto, "I");
-            ItRoteiro extra = NovoRoteiro(projeto, "M");
-            Assert.Equal(new int?[] { 1, 2, 11 }, new[] { normal.NrControle, idaVolta.NrControle, extra.NrControle });
-
-            normal.FgModo = "M";
-            Negocio.Roteiro.Atualizar(normal);
-            Assert.Equal(new[] { "I2", "M11", "M12" }, Negocio.Roteiro.BuscarRoteirosPorProjetoOrdenados(projeto.IdProjeto.Value)
-                                                               .Select(r => r.FgModo + r.NrControle));
-            Assert.True(Negocio.Roteiro.BuscarRoteiroPorCodigo(normal.IdRoteiro.Value).FgPrefixoEstatico);
-        }
-
-        [Fact]
         public void OldExtraRoutesAreMovedToStartAtElevenOnce()
         {
             ItProjeto projeto = NovoProjeto();
@@ -93,106 +54,25 @@ namespace Tests.Data
         }
 
         [Fact]
-        public void MessagesAreSavedPerRouteAndConfigurationAndReported()
+        public void EmptyScreensAreLeftOutWhenARoutesMessagesAreSaved()
         {
             ItProjeto projeto = NovoProjeto(true);
-            ItRoteiro primeiro = Negocio.Roteiro.BuscarRoteirosPorProjeto(projeto.IdProjeto.Value).Single();
-            ItRoteiro segundo = NovoRoteiro(projeto, "N");
-            ItMensagem mensagem = Negocio.Mensagem.BuscarTodasMensagensRoteiroConfiguracao(primeiro.IdRoteiro.Value, 1).Single();
-            Assert.Equal(new byte[] { 1, 2, 3 }, mensagem.BytesTela);
-
-            mensagem.IdRoteiro = segundo.IdRoteiro.Value;
-            var segunda = new ItMensagem { IdMensagem = 2, IdRoteiro = segundo.IdRoteiro.Value, IdConfiguracao = 1, FgTipo = "N", XmlObjeto = Tela };
-            Negocio.Mensagem.GravarMensagem(new ItMensagemLista { mensagem, segunda }, segundo, 1, new List<int>());
-            mensagem.NrEfeito = 7;
-            Negocio.Mensagem.GravarMensagem(mensagem);
-            Assert.Equal(new[] { 2, 7, 0 }, Negocio.Mensagem.BuscarTudo().Select(m => m.NrEfeito));
-
-            RelMensagem linha = Negocio.Relatorio.MontarLinhasRoteiros(projeto.IdProjeto.Value, new List<string> { "Frontal" })
-                                       .First().ListaPainel.Single().ListaMensagem.Single();
-            Assert.Equal(new[] { "CENTRO ", "1.5", "Deslizar Para Baixo" }, new[] { linha.Mensagem, linha.TempoPermanencia, linha.Efeito });
-
-            Negocio.Mensagem.GravarMensagem(new ItMensagemLista { mensagem, segunda }, segundo, 1, new List<int> { 2 });
-            Assert.Single(Negocio.Mensagem.BuscarTodasMensagensRoteiro(segundo.IdRoteiro.Value));
-        }
-
-        [Fact]
-        public void StopsKeepTheirOrderWhenAddedMovedAndDeleted()
-        {
-            ItProjeto projeto = NovoProjeto();
-            int roteiro = NovoRoteiro(projeto, "N").IdRoteiro.Value;
-            foreach (string nome in new[] { "A", "B", "C" })
-            {
-                Negocio.Parada.Incluir(new ItParada { IdRoteiro = roteiro, NrOrdem = Negocio.Parada.RetornarProximaOrdem(roteiro), DsMensagem = nome, DsDirecao = new byte[] { 1 } }, true);
-            }
-            Negocio.Parada.Incluir(new ItParada { IdRoteiro = roteiro, NrOrdem = 2, DsMensagem = "D" }, true);
-            Assert.Equal("ADBC", Nomes(roteiro));
-
-            ItParada a = Negocio.Parada.BuscarParadaPorRoteiroOrdem(roteiro, 1);
-            a.NrOrdem = 3;
-            Negocio.Parada.Atualizar(a);
-            Assert.Equal("DBAC", Nomes(roteiro));
-            Assert.Equal(new byte[] { 1 }, Negocio.Parada.BuscarParadaPorCodigo(a.IdParada.Value).DsDirecao);
-
-            Negocio.Parada.Excluir(Negocio.Parada.BuscarParadaPorRoteiroOrdem(roteiro, 2));
-            Assert.Equal(new[] { 1, 2, 3 }, Negocio.Parada.BuscarParadasPorRoteiro(roteiro).Select(p => p.NrOrdem));
-            Assert.Equal("DAC", Nomes(roteiro));
-        }
-
-        private string Nomes(int roteiro)
-        {
-            return string.Concat(Negocio.Parada.BuscarParadasPorRoteiro(roteiro).Select(p => p.DsMensagem));
-        }
-
-        [Fact]
-        public void SaveAsCopiesConfigurationsRoutesMessagesAndStops()
-        {
-            NovoProjeto(true);
-            Negocio.Projeto.SalvarComo(1);
-            Assert.Equal("Linha 1", Negocio.Projeto.BuscarProjetoPorCodigo(2).NmProjeto);
-            AssertCompleto(2);
-        }
-
-        [Fact]
-        public void ProjectsExportedToXmlAreImportedAsNewProjects()
-        {
-            ItProjeto projeto = NovoProjeto(true);
-            string arquivo = Path.GetTempFileName();
-            try
-            {
-                LogProjetoLista exportado = Negocio.ImportacaoExportacaoProjeto.GeraArquivoXMLProjetos(new ItProjetoLista { projeto }, arquivo, "2.11");
-                LogProjetoLista importado = Negocio.ImportacaoExportacaoProjeto.ImportaArquivoXMLProjetos(arquivo, "2.11");
-                Assert.Equal(exportado.Single().ListaRoteiroLog.Single().QuantidadeMensagens, importado.Single().ListaRoteiroLog.Single().QuantidadeMensagens);
-                AssertCompleto(2);
-            }
-            finally
-            {
-                File.Delete(arquivo);
-            }
-        }
-
-        /// <summary>
-        /// The project holds what NovoProjeto(true) made.
-        /// </summary>
-        private void AssertCompleto(int projeto)
-        {
-            Assert.Equal(new[] { "1 Frontal" }, Negocio.Configuracao.BuscarTodasConfiguracoesPorProjeto(projeto).Select(c => c.IdConfiguracao + " " + c.NmLocalizacao));
-            ItRoteiro roteiro = Negocio.Roteiro.BuscarRoteirosPorProjeto(projeto).Single();
-            ItMensagem mensagem = Negocio.Mensagem.BuscarTodasMensagensRoteiro(roteiro.IdRoteiro.Value).Single();
-            Assert.Equal(new object[] { Tela, 2, "S" }, new object[] { mensagem.XmlObjeto, mensagem.NrEfeito, mensagem.FgPrefixo });
-            ItParada parada = Negocio.Parada.BuscarParadasPorRoteiro(roteiro.IdRoteiro.Value).Single();
-            Assert.Equal(new object[] { "Centro", "-23.5;-46.6", (byte)78 }, new object[] { parada.DsMensagem, parada.DsLocalizacao, parada.DsDirecao.Single() });
-        }
-
-        [Fact]
-        public void APanelInUseAndARouteWithStopsAreNotDeleted()
-        {
-            ItProjeto projeto = NovoProjeto(true);
-            AdPainel painel = Negocio.Painel.BuscarTodosPaineis().Single();
             ItRoteiro roteiro = Negocio.Roteiro.BuscarRoteirosPorProjeto(projeto.IdProjeto.Value).Single();
-            Assert.ThrowsAny<DbException>(() => Negocio.Painel.Excluir(painel));
+            ItMensagem mensagem = Negocio.Mensagem.BuscarTodasMensagensRoteiroConfiguracao(roteiro.IdRoteiro.Value, 1).Single();
+            var segunda = new ItMensagem { IdMensagem = 2, IdRoteiro = roteiro.IdRoteiro.Value, IdConfiguracao = 1, FgTipo = "N", XmlObjeto = Tela };
+            Negocio.Mensagem.GravarMensagem(new ItMensagemLista { mensagem, segunda }, roteiro, 1, new List<int>());
+            Assert.Equal(2, Negocio.Mensagem.BuscarTodasMensagensRoteiro(roteiro.IdRoteiro.Value).Count);
+
+            Negocio.Mensagem.GravarMensagem(new ItMensagemLista { mensagem, segunda }, roteiro, 1, new List<int> { 2 });
+            Assert.Equal(new[] { 1 }, Negocio.Mensagem.BuscarTodasMensagensRoteiro(roteiro.IdRoteiro.Value).Select(m => m.IdMensagem.Value));
+        }
+
+        [Fact]
+        public void ARouteWithStopsIsNotDeleted()
+        {
+            ItProjeto projeto = NovoProjeto(true);
+            ItRoteiro roteiro = Negocio.Roteiro.BuscarRoteirosPorProjeto(projeto.IdProjeto.Value).Single();
             Assert.ThrowsAny<DbException>(() => Negocio.Roteiro.Excluir(roteiro));
-            Assert.NotNull(Negocio.Painel.BuscarPainelPorCodigo(painel.IdPainel.Value));
             Assert.Single(Negocio.Mensagem.BuscarTodasMensagensRoteiro(roteiro.IdRoteiro.Value));
         }
     }

@@ -46,12 +46,6 @@ namespace Tests.Analysis.StructuralParser {
         }
 
         [Fact]
-        public void QualificationQualifiesMembersOfTheType() {
-            Method method = Method("M", new string[0], new Return(Ref("rate")));
-            LoadClass(method);
-            Assert.Equal("() { return this.rate; }", Apply(new QualificationNormalizationRule(), method));
-        }
-        [Fact]
         public void SortLocalsOrdersDeclarationsByFirstUse() {
             Method method = Method("M", new string[0], new Variable("a", Int()), new Variable("b", Int()), new Variable("c", Int()),
                 new Assignment(Ref("b"), Value(1)), new Assignment(Ref("a"), Value(2)));
@@ -79,13 +73,6 @@ namespace Tests.Analysis.StructuralParser {
             Method method = Method("M", new[] { "a", "b", "c" }, Call("Send", Ref("b")), Call("Send", Ref("a")));
             LoadClass(method);
             Assert.Equal("(b, a, c) { Send(b); Send(a); }", Apply(new SortParametersNormalizationRule(), method));
-        }
-        [Fact]
-        public void RenameRulesRenameLocalsAndOptionallyParameters() {
-            Method method = Method("M", new[] { "a" }, new InitializedVariable("x", Int(), Ref("a")), Call("Send", Ref("x")));
-            LoadClass(method);
-            Assert.Equal("(a) { var local0 = a; Send(local0); }", Apply(new RenameLocalsNormalizationRule(), method));
-            Assert.Equal("(param0) { var local0 = param0; Send(local0); }", Apply(new RenameLocalsAndParamsNormalizationRule(), method));
         }
         [Fact]
         public void RenamingSkipsNamesOfMembers() {

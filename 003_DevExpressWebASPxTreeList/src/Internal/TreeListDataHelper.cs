@@ -16,10 +16,6 @@ namespace DevExpress.Web.ASPxTreeList.Internal {
 		/// </summary>
 		public string FakeNewNodeParentKey { get; private set; }
 
-		public void StartEditNewNode(string parentKey) {
-			newNodeParentKey = parentKey ?? string.Empty;
-			RefreshFakeNewNode();
-		}
 		public void RefreshFakeNewNode() {
 			FakeNewNodeParentKey = IsNewNodeEditing && !treeList.SettingsEditing.IsPopupEditForm ? newNodeParentKey : null;
 		}
