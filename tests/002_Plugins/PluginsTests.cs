@@ -11,37 +11,39 @@ using Xunit;
 namespace Tests.Plugins
 {
     /// <summary>
-    /// Plug-ins loaded by the PluginsControl that a shown FrmPrincipal makes. It looks in the
-    /// Plugins folder beside the running program, here the test runner, so the library is handed
-    /// to its loadPlugin as the folder's scan would hand it.
+    /// Plug-ins loaded by the PluginsControl that a shown FrmPrincipal makes, from the Plugins
+    /// folder beside the running program, here the test runner's, which the build makes.
     /// </summary>
     public class PluginsTests : BancoTeste, IDisposable
     {
         private static readonly FieldInfo Sessao = typeof(Gerenciador).GetField("_sessaoItinerario", BindingFlags.NonPublic | BindingFlags.Static);
         private static readonly string Pasta = AppDomain.CurrentDomain.BaseDirectory;
-        private readonly FrmPrincipal principal;
+        private static readonly string Plugins = Path.Combine(Pasta, "Plugins");
+        private readonly FrmPrincipal principal = new FrmPrincipal();
 
         public PluginsTests()
         {
             Sessao.SetValue(null, Negocio);
             Tradutor.CarregarTraducao();
             Gerenciador.EfetuarLogin("admin", "admin");
-            principal = new FrmPrincipal();
-            principal.Show();
-            Application.DoEvents();
         }
 
         void IDisposable.Dispose()
         {
             principal.Dispose();
+            foreach (string arquivo in Directory.GetFiles(Plugins))
+                File.Delete(arquivo);
             Sessao.SetValue(null, null);
             Dispose();
         }
 
-        private void Carregar(string biblioteca)
+        /// <summary>The files put in the Plugins folder under their names, then the main window shown.</summary>
+        private void Mostrar(params string[] arquivos)
         {
-            object controle = typeof(FrmPrincipal).GetField("plugionCtrl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(principal);
-            controle.GetType().GetMethod("loadPlugin", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(controle, new object[] { biblioteca });
+            foreach (string arquivo in arquivos)
+                File.Copy(arquivo, Path.Combine(Plugins, Path.GetFileName(arquivo)));
+            principal.Show();
+            Application.DoEvents();
         }
 
         private static IEnumerable<Control> Controles(Control pai)
@@ -52,7 +54,8 @@ namespace Tests.Plugins
         [Fact]
         public void TheExamplePluginPutsItsButtonOnTheRibbonAndAnswersItsClick()
         {
-            Carregar(Path.GetFullPath(Path.Combine(Pasta, "../../../examples/Plugin/bin/Debug/Exemplo.dll")));
+            string exemplo = Path.GetFullPath(Path.Combine(Pasta, "../../../examples/Plugin/bin/Debug"));
+            Mostrar(Path.Combine(exemplo, "Exemplo.dll"), Path.Combine(exemplo, "Exemplo.png"));
 
             TabPage pagina = Controles(principal).OfType<TabPage>().Single(p => p.Text == "Plug-in");
             Assert.Equal("Exemplo", Controles(pagina).OfType<GroupBox>().Single().Text);
@@ -80,13 +83,12 @@ namespace Tests.Plugins
         [Fact]
         public void ALibraryWithoutThePluginExportsThrowsAsTheDriverSaysAndAddsNothing()
         {
-            int paginas = Controles(principal).OfType<TabPage>().Count();
+            // The stand-in for the Windows calls is a library that exports none of them. Mono raises
+            // Shown inside Show, where the folder is loaded.
+            File.Copy(Path.Combine(Pasta, "libwin32.so"), Path.Combine(Plugins, "Vazia.dll"));
+            Assert.Throws<ArgumentNullException>(() => Mostrar());
 
-            // The stand-in for the Windows calls is a library that exports none of them.
-            var erro = Assert.Throws<TargetInvocationException>(() => Carregar(Path.Combine(Pasta, "libwin32.so")));
-
-            Assert.IsType<ArgumentNullException>(erro.InnerException);
-            Assert.Equal(paginas, Controles(principal).OfType<TabPage>().Count());
+            Assert.Equal(new[] { "Principal" }, Controles(principal).OfType<TabPage>().Select(p => p.Text));
         }
     }
 }

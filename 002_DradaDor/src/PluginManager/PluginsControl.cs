@@ -90,13 +90,11 @@ namespace DradaDor.PluginManager
         }
 
         /// <summary>
-        /// Loads every .dll in the Plugins folder beside the executable; without that folder there
-        /// is nothing to load.
+        /// Loads every .dll in the Plugins folder beside the executable. Directory.GetFiles throws
+        /// if that folder does not exist.
         /// </summary>
         private void loadPluginsFolder()
         {
-            if (!Directory.Exists(Path.GetDirectoryName(Application.ExecutablePath) + @"\Plugins"))
-                return;
             string[] files = Directory.GetFiles(Path.GetDirectoryName(Application.ExecutablePath) + @"\Plugins");
 
             for (int i = 0; i < files.Count(); i++)
