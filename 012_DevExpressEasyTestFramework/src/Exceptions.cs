@@ -11,9 +11,6 @@ namespace DevExpress.EasyTest.Framework {
         public PositionInScript(int lineNum) {
             this.lineNum = lineNum;
         }
-        public int LineNum {
-            get { return lineNum; }
-        }
         public override string ToString() {
             return "line " + lineNum;
         }

@@ -36,7 +36,6 @@ namespace DevExpress.SolriNex.StructuralParser {
 			node._Part = part;
 			_Nodes.Insert(index, node);
 		}
-		public void InsertNode(int index, IElement child) { InsertPart(index, null, child); }
 		public void RemoveNode(IElement child) {
 			BaseElement node = child as BaseElement;
 			if (node != null && _Nodes.Remove(node))

@@ -129,9 +129,6 @@ namespace DevExpress.XtraBars
 
         protected void RaiseItemClick() { ItemClick?.Invoke(this, new ItemClickEventArgs(this)); }
 
-        /// <summary>The tool-strip items made for this item so far.</summary>
-        internal IList<ToolStripItem> Links { get { return links; } }
-
         internal ToolStripItem CreateLink(Font font)
         {
             var link = CreateToolStripItem();

@@ -44,8 +44,8 @@ namespace DevExpress.Data.Filtering {
             return new OperandValue(Value);
         }
         /// <summary>
-        /// Text in quotes (an enum value by its name), numbers and dates in the invariant forms the
-        /// parser reads, True, False and Null.
+        /// Text in quotes (an enum value by its name), numbers in the invariant form the parser
+        /// reads, dates between # signs, True, False and Null.
         /// </summary>
         public override string ToString() {
             if(Value == null)

@@ -1,6 +1,6 @@
 // Stands in for the data library's criteria parser: reads the criteria language's plain forms,
-// property references (Name, [Customer.Name]), literals ('text', numbers, True, False, Null,
-// #2010-05-01#), comparisons (= == <> != < <= > >=, Like), Is [Not] Null, Not, And, Or and brackets.
+// property references (Name, [Customer.Name]), literals ('text', numbers, True, False, Null),
+// comparisons (= == <> != < <= > >=, Like), Is [Not] Null, Not, And, Or and brackets.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -63,8 +63,6 @@ namespace DevExpress.Data.Filtering {
                 return new OperandProperty(ReadUntil(']'));
             if(c == '\'')
                 return new OperandValue(ReadString());
-            if(c == '#')
-                return new OperandValue(DateTime.Parse(ReadUntil('#'), CultureInfo.InvariantCulture));
             if(char.IsDigit(c) || c == '-' || c == '.')
                 return new OperandValue(ReadNumber());
             string name = ReadName();

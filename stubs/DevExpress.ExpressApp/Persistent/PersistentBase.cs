@@ -1,7 +1,8 @@
 // Stands in for the framework's persistent base library: its tracer (warnings go to the .NET
 // trace listeners), the attributes that name the property listing a property's values, the
 // property holding the type a criteria property is written for, and the image of an enum value,
-// and the registry of the parameters criteria values can name ("@Name").
+// and the registry of the parameters criteria values can name ("@Name"), where nothing here
+// registers one.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -41,9 +42,6 @@ namespace DevExpress.Persistent.Base {
     }
     public static class ParametersFactory {
         static readonly Dictionary<string, IParameter> parameters = new Dictionary<string, IParameter>();
-        public static void RegisterParameter(IParameter parameter) {
-            parameters[parameter.Name] = parameter;
-        }
         public static ICollection<string> GetRegisteredParameterNames() {
             return parameters.Keys;
         }
