@@ -139,6 +139,7 @@ namespace Tests.Win {
         [Fact]
         public void AListViewsFindPanelFollowsItsClassInTheModelDifferences() {
             WinApplication application = SetUp();
+            Assert.True(((IModelClassShowFindPanel)application.Model.BOModel["Tests.Win.WorkItem"]).DefaultListViewShowFindPanel);
             Assert.True(((IModelListViewShowFindPanel)application.Model.Views["WorkItem_ListView"]).ShowFindPanel);
         }
     }
