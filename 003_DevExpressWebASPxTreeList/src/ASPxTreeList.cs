@@ -4,9 +4,8 @@ using DevExpress.Web.ASPxTreeList.Internal;
 
 namespace DevExpress.Web.ASPxTreeList {
 	/// <summary>
-	/// The tree list as its columns and settings reach it: it holds them, keeps the node being
-	/// inserted in its data helper, and raises LayoutChanged when a column or setting that lays
-	/// it out changes.
+	/// The tree list as its columns and settings reach it: it holds them and its data helper, and
+	/// raises LayoutChanged when a column or setting that lays it out changes.
 	/// </summary>
 	public class ASPxTreeList : IPropertiesOwner {
 		readonly Collection columns;
@@ -20,7 +19,7 @@ namespace DevExpress.Web.ASPxTreeList {
 
 		public ASPxTreeList() {
 			this.columns = new Collection(this);
-			this.treeDataHelper = new TreeListDataHelper(this);
+			this.treeDataHelper = new TreeListDataHelper();
 			this.settingsBehavior = new TreeListSettingsBehavior(this);
 			this.settingsPager = new TreeListSettingsPager(this);
 			this.settingsSelection = new TreeListSettingsSelection(this);
