@@ -107,8 +107,9 @@ namespace DevExpress.XtraBars.Ribbon
             box.Controls.Add(strip);
             // A link shown, hidden (BarItem.Visibility) or captioned later changes the width the group needs.
             EventHandler refazer = (s, e) => Fit(box.Height + box.Margin.Vertical);
-            foreach (ToolStripItem item in strip.Items) { item.AvailableChanged += refazer; item.TextChanged += refazer; }
-            strip.ItemAdded += (s, e) => { e.Item.AvailableChanged += refazer; e.Item.TextChanged += refazer; refazer(s, e); };
+            Action<ToolStripItem> seguir = item => { item.AvailableChanged += refazer; item.TextChanged += refazer; };
+            foreach (ToolStripItem item in strip.Items) seguir(item);
+            strip.ItemAdded += (s, e) => { seguir(e.Item); refazer(s, e); };
             Fit(PageHeight);
             return box;
         }
