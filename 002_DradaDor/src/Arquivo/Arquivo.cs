@@ -196,8 +196,9 @@ namespace DradaDor.Arquivo
         }
 
         /// <summary>
-        /// This writes the GPS text file and then the .pnt file. Any failure is swallowed, so a
-        /// project may end up with partial or missing GPS output.
+        /// This writes the GPS text file and then the .pnt file. A failure of the text file is
+        /// swallowed, so a project may end up with partial or missing GPS output; one of the .pnt
+        /// file is shown.
         /// </summary>
         private void GerarArquivoGPS(Int32 projeto)
         {
@@ -282,7 +283,7 @@ namespace DradaDor.Arquivo
                 //PROJETO
                 Encoding codec = Encoding.GetEncoding("iso-8859-1");
                 // The name is encoded as ISO-8859-1, one byte per character. If it is longer than
-                // 40 bytes, CopyTo throws. The outer catch then swallows the error, and the .pnt
+                // 40 bytes, CopyTo throws. The outer catch then shows the error, and the .pnt
                 // file is left created but empty.
                 Byte[] decode = codec.GetBytes(projetoDTL.NmProjeto.Trim());
                 // A shorter name is padded with zero bytes up to the fixed width of 40.
@@ -429,8 +430,9 @@ namespace DradaDor.Arquivo
                 memoryStreamPNT.WriteTo(fsPNT);
                 fsPNT.Close();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
