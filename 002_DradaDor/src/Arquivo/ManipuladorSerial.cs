@@ -247,6 +247,10 @@ namespace DradaDor.Arquivo
             {
                 return false;
             }
+            catch (UnauthorizedAccessException)
+            {
+                return false;
+            }
             catch (IOException ex)
             {
                 throw ex;
