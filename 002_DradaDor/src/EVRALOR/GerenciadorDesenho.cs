@@ -86,8 +86,8 @@ namespace EVRALOR
         {
             // Below one full step (dot plus gap) the result is column 0. Integer division would
             // give 0 here too, so this only matters when the sum is zero. Then the early return
-            // covers negative pixels, but zero or positive pixels still reach the division below.
-            if (pixel < (GerenciadorDesenho._intervaloEntrePontos + GerenciadorDesenho._tamanhoPonto))
+            // covers every pixel, so the division below is not reached.
+            if ((GerenciadorDesenho._intervaloEntrePontos + GerenciadorDesenho._tamanhoPonto) == 0 || pixel < (GerenciadorDesenho._intervaloEntrePontos + GerenciadorDesenho._tamanhoPonto))
             {
                 return 0;
             }
