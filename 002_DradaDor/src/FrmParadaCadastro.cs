@@ -44,6 +44,7 @@ namespace DradaDor
         /// cleared programmatically.
         /// </summary>
         private bool ValidarControles = true;
+        private bool paradaSalva;
         private string InputData = String.Empty;
         /// <summary>
         /// Milliseconds without a valid GPRMC fix before the GPS is treated as lost.
@@ -529,6 +530,8 @@ namespace DradaDor
             {
                 ImportarArquivoAudio();
                 SalvarParada();
+                if (!paradaSalva)
+                    return;
 
                 // After an insert the form stays open for the next stop. ValidarControles is off
                 // during the reset so that clearing the fields does not paint every label red.
@@ -865,7 +868,7 @@ namespace DradaDor
         {
             if (ValidarControles == true)
             {
-                if (TestarValorGrauLatitude(Convert.ToInt32(txtLatitudeGraus.Text)))
+                if (TestarValorGrauLatitude(ValorCampo(txtLatitudeGraus.Text)))
                 {
                     lblLatitudeGraus.ForeColor = alterarLabelCampoObrigatorio(txtLatitudeGraus.Text);
                 }
@@ -881,7 +884,7 @@ namespace DradaDor
         {
             if (ValidarControles == true)
             {
-                if (TestarValorMinutoSegundo(Convert.ToInt32(txtLatitudeMinutos.Text)))
+                if (TestarValorMinutoSegundo(ValorCampo(txtLatitudeMinutos.Text)))
                 {
                     lblLatitudeMinutos.ForeColor = alterarLabelCampoObrigatorio(txtLatitudeMinutos.Text);
                 }
@@ -897,7 +900,7 @@ namespace DradaDor
         {
             if (ValidarControles == true)
             {
-                if (TestarValorMinutoSegundo(Convert.ToInt32(txtLatitudeSegundos.Text)))
+                if (TestarValorMinutoSegundo(ValorCampo(txtLatitudeSegundos.Text)))
                 {
                     lblLatitudeSegundos.ForeColor = alterarLabelCampoObrigatorio(txtLatitudeSegundos.Text);
                 }
@@ -913,7 +916,7 @@ namespace DradaDor
         {
             if (ValidarControles == true)
             {
-                if (TestarValorFracao(Convert.ToInt32(txtLatitudeFracao.Text)))
+                if (TestarValorFracao(ValorCampo(txtLatitudeFracao.Text)))
                 {
                     lblLatitudeFracao.ForeColor = alterarLabelCampoObrigatorio(txtLatitudeFracao.Text);
                 }
@@ -929,7 +932,7 @@ namespace DradaDor
         {
             if (ValidarControles == true)
             {
-                if (TestarValorDirecao(Convert.ToInt32(txtDirecao.Text)))
+                if (TestarValorDirecao(ValorCampo(txtDirecao.Text)))
                 {
                     lblDirecao.ForeColor = alterarLabelCampoObrigatorio(txtDirecao.Text);
                 }
@@ -954,7 +957,7 @@ namespace DradaDor
         {
             if (ValidarControles == true)
             {
-                if (TestarValorGrauLongitude(Convert.ToInt32(txtLongitudeGraus.Text)))
+                if (TestarValorGrauLongitude(ValorCampo(txtLongitudeGraus.Text)))
                 {
                     lblLongitudeGraus.ForeColor = alterarLabelCampoObrigatorio(txtLongitudeGraus.Text);
                 }
@@ -970,7 +973,7 @@ namespace DradaDor
         {
             if (ValidarControles == true)
             {
-                if (TestarValorMinutoSegundo(Convert.ToInt32(txtLongitudeMinutos.Text)))
+                if (TestarValorMinutoSegundo(ValorCampo(txtLongitudeMinutos.Text)))
                 {
                     lblLongitudeMinutos.ForeColor = alterarLabelCampoObrigatorio(txtLongitudeMinutos.Text);
                 }
@@ -986,7 +989,7 @@ namespace DradaDor
         {
             if (ValidarControles == true)
             {
-                if (TestarValorMinutoSegundo(Convert.ToInt32(txtLongitudeSegundos.Text)))
+                if (TestarValorMinutoSegundo(ValorCampo(txtLongitudeSegundos.Text)))
                 {
                     lblLongitudeSegundos.ForeColor = alterarLabelCampoObrigatorio(txtLongitudeSegundos.Text);
                 }
@@ -1002,7 +1005,7 @@ namespace DradaDor
         {
             if (ValidarControles == true)
             {
-                if (TestarValorFracao(Convert.ToInt32(txtLongitudeFracao.Text)))
+                if (TestarValorFracao(ValorCampo(txtLongitudeFracao.Text)))
                 {
                     lblLongitudeFracao.ForeColor = alterarLabelCampoObrigatorio(txtLongitudeFracao.Text);
                 }
@@ -1270,6 +1273,12 @@ namespace DradaDor
         /// </summary>
         private void wDownload_DownloadCompleted(object sender, AsyncCompletedEventArgs e)
         {
+            if (e.Error != null || e.Cancelled)
+            {
+                AtualizarStatusRequisicao(e.Error is WebException ? 3 : 2);
+                BloquearCamposBotoes(true);
+                return;
+            }
             if (VerificarArquivoRecebido() == false)
             {
                 EfetuarDownloadAudio(ticketLoquendo);
@@ -1412,6 +1421,12 @@ namespace DradaDor
                 return true;
             }
             return false;
+        }
+
+        private int ValorCampo(string texto)
+        {
+            int valor;
+            return int.TryParse(texto, out valor) ? valor : -1;
         }
 
         /// <summary>
@@ -1684,10 +1699,11 @@ namespace DradaDor
         
         /// <summary>
         /// Saving is refused while any coordinate label is red. Save errors are shown and
-        /// swallowed, so the caller still runs its post-save steps.
+        /// swallowed, and paradaSalva tells the caller whether the record was saved.
         /// </summary>
         private void SalvarParada()
         {
+            paradaSalva = false;
             if (VerificarRegistro())
             {
                 MontarAviso("*Existem campos obrigatórios não preenchidos ou inválidos. Favor verificar.");
@@ -1704,6 +1720,7 @@ namespace DradaDor
                 {
                     Gerenciador.Negocio.Parada.Atualizar(_paradaDTL);
                 }
+                paradaSalva = true;
             }
             catch (Exception ex)
             {

@@ -359,6 +359,12 @@ namespace Tests.Stops
                     LerGps(cadastro);
                     Assert.Equal(new[] { "48", "51", "N", "002", "17", "E", "45" }, Textos(cadastro, "txtLatitudeGraus", "txtLatitudeMinutos", "cmbLatitudeHemisferio", "txtLongitudeGraus", "txtLongitudeMinutos", "cmbLongitudeHemisferio", "txtDirecao"));
                     C(cadastro, "txtDsMensagem").Text = "Torre";
+                    // Minutes cleared, then out of range: the save is refused and the typed stop stays.
+                    C(cadastro, "txtLatitudeMinutos").Text = "";
+                    C(cadastro, "txtLatitudeMinutos").Text = "75";
+                    Botao(cadastro, "barButtonItemOk").PerformClick();
+                    Assert.Equal("Torre", C(cadastro, "txtDsMensagem").Text);
+                    C(cadastro, "txtLatitudeMinutos").Text = "51";
                     Botao(cadastro, "barButtonItemOk").PerformClick();
                     Botao(cadastro, "barButtonItemCancelar").PerformClick();
                 });
