@@ -34,7 +34,15 @@ namespace DradaDor
         {
             // This runs every time the form regains focus, for example after the register or map
             // dialogs close, so the grids reflect changes saved elsewhere.
-            CarregaGrids();
+            int indexProjeto = gvProjeto.FocusedRowHandle;
+            int indexRoteiro = gvRoteiro.FocusedRowHandle;
+            int indexParada = gvParada.FocusedRowHandle;
+            CarregaGridProjeto();
+            gvProjeto.FocusedRowHandle = indexProjeto;
+            CarregaGridRoteiros();
+            gvRoteiro.FocusedRowHandle = indexRoteiro;
+            CarregaGridParadas();
+            gvParada.FocusedRowHandle = indexParada;
         }
 
         private void gvProjeto_Click(object sender, EventArgs e)
