@@ -342,19 +342,26 @@ namespace DradaDor
         private void AbreFormExportar()
         {
             var frm = new FrmExportacaoProjeto();
+            FrmExportacaoProjeto.diretorio = null;
             frm.ShowDialog();
             // The exported directory is read from a static field on the export form after the
-            // dialog closes. If the dialog was cancelled, the field keeps whatever value it last
-            // held. plugionCtrl is assigned in the Shown handler, which runs before any ribbon
-            // click can happen.
-            plugionCtrl.notifyBackup(FrmExportacaoProjeto.diretorio);
+            // dialog closes. It is cleared before the dialog opens, so plugins are notified only
+            // when an export set it. plugionCtrl is assigned in the Shown handler, which runs
+            // before any ribbon click can happen.
+            if (!string.IsNullOrEmpty(FrmExportacaoProjeto.diretorio))
+            {
+                plugionCtrl.notifyBackup(FrmExportacaoProjeto.diretorio);
+            }
         }
 
         private void AbreFormImportar()
         {
             var frm = new FrmImportacaoProjeto();
             frm.ShowDialog();
-            plugionCtrl.notifyRestoreBackup(frm.diretorio);
+            if (!string.IsNullOrEmpty(frm.diretorio))
+            {
+                plugionCtrl.notifyRestoreBackup(frm.diretorio);
+            }
 
         }
 
