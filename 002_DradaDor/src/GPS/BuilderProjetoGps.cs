@@ -30,7 +30,7 @@ namespace DradaDor.GPS
 
             using (var stream = new FileStream(binario.FullName, FileMode.Open))
             {
-                var reader = new BinaryReader(stream);
+                var reader = new BinaryReader(stream, Encoding.GetEncoding(28591));
 
                 // The whole file is read as chars; the offsets below count chars, so they match
                 // bytes only while the reader's encoding maps each byte to one char.
@@ -177,9 +177,8 @@ namespace DradaDor.GPS
         {
             int i = index;
 
-            // An int's string is never empty or whitespace, so this check is always true and every
-            // record is parsed.
-            return !String.IsNullOrWhiteSpace(RetornarValorInt(chars, ref i, 2).ToString());
+            // A record is parsed only when all 36 chars are present and not every one is zero.
+            return i + 36 <= chars.Length && chars.Skip(i).Take(36).Any(c => c != '\0');
         }
 
         private static int RetornarValorInt(char[] chars, ref int index, int quantidade)
@@ -187,17 +186,16 @@ namespace DradaDor.GPS
             var inicio = index;
             index += quantidade;
             var fim = index;
-            var retorno = new StringBuilder();
+            var retorno = 0;
             for (var i = inicio; i < fim; i++)
             {
                 var chardata = chars[i];
-                retorno.Append(Convert.ToInt32(chardata).ToString());
+                retorno = retorno * 256 + Convert.ToInt32(chardata);
             }
 
-            // Each char's numeric value is appended as decimal digits and the concatenation
-            // parsed, e.g. chars 1 and 23 give "123" = 123, not a binary value; long results
-            // overflow Convert.ToInt32.
-            return Convert.ToInt32(retorno.ToString());
+            // The bytes are combined as an unsigned big-endian value, so single-byte fields
+            // keep their value.
+            return retorno;
         }
 
         private static string RetornarValorString(char[] chars, ref int index, int quantidade)
