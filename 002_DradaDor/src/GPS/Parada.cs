@@ -4,6 +4,7 @@ using System.Text;
 using System.Xml;
 using Solrora.Brirobex.DTL;
 using System.Linq;
+using System.Security;
 using DradaDor.Properties;
 
 namespace DradaDor.GPS
@@ -137,9 +138,8 @@ namespace DradaDor.GPS
 
             retorno.Append("<Parada>");
 
-            // Free text is written unescaped, so a value containing "<" or "&" makes the XML
-            // unreadable on load.
-            retorno.AppendFormat("<Livre1>{0}</Livre1>", Livre);
+            // Free text is written escaped, so a value containing "<" or "&" stays readable on load.
+            retorno.AppendFormat("<Livre1>{0}</Livre1>", SecurityElement.Escape(Livre));
 
             retorno.Append("<Latitude>");
             retorno.Append(Latitude.RetornarXml());
@@ -151,7 +151,7 @@ namespace DradaDor.GPS
 
             retorno.AppendFormat("<Deslocamento>{0}</Deslocamento>", Direcao_Formatado);
             retorno.AppendFormat("<Modo>{0}</Modo>", Modo_Formatado);
-            retorno.AppendFormat("<Livre2>{0}</Livre2>", Livre2);
+            retorno.AppendFormat("<Livre2>{0}</Livre2>", SecurityElement.Escape(Livre2));
 
             retorno.Append("</Parada>");
 
@@ -168,10 +168,9 @@ namespace DradaDor.GPS
             // With no resolver, external entities and DTDs are not fetched while loading.
             doc.XmlResolver = null;
             doc.LoadXml(xml);
-            // The route id parameter goes into IdParada and the order number into IdRoteiro, so
-            // callers' values land swapped relative to their names.
-            retorno.IdParada = idRoteiro;
-            retorno.IdRoteiro = nrOrdem;
+            // The route id parameter goes into IdRoteiro and the order number into IdParada.
+            retorno.IdParada = nrOrdem;
+            retorno.IdRoteiro = idRoteiro;
             retorno.DsParada = dsMensagem;
 
             // The loop reads the root element; a missing child node makes the indexer return null
