@@ -80,9 +80,9 @@ namespace DradaDor.Maps
                 strb.AppendLine(string.Format("				lat = {0};", lista[i].Latitude.CoordenadaDecimal.ToString().Replace(",", ".")));
                 strb.AppendLine(string.Format("				lon = {0};	", lista[i].Longitude.CoordenadaDecimal.ToString().Replace(",", ".")));
                 // Only the stop message is HTML-encoded; the result is placed inside a
-                // double-quoted JavaScript string, so the translated labels are inserted as they
-                // stand.
-                strb.AppendLine(string.Format("              conteudo = \"{0}\";", string.Format("{0}: {1}<br>{2}: {3}", Tradutor.BuscarTraducao(Tradutor.Rotulos.Parada), i+1, Tradutor.BuscarTraducao(Tradutor.Rotulos.Mensagem), System.Web.HttpUtility.HtmlEncode(lista[i].DsParada))));
+                // double-quoted JavaScript string, so it is also escaped for that string
+                // literal.
+                strb.AppendLine(string.Format("              conteudo = \"{0}\";", string.Format("{0}: {1}<br>{2}: {3}", Tradutor.BuscarTraducao(Tradutor.Rotulos.Parada), i+1, Tradutor.BuscarTraducao(Tradutor.Rotulos.Mensagem), System.Web.HttpUtility.JavaScriptStringEncode(System.Web.HttpUtility.HtmlEncode(lista[i].DsParada)))));
                 strb.AppendLine("				array[index] = new matriz_paradas(lat, lon, conteudo);");
                 strb.AppendLine(" ");
             }
