@@ -113,14 +113,14 @@ namespace DradaDor.Mensagem
                  ThreadAnimacao.Abort();
 
             // Undo the inversion applied in CarregaFilmeAnimacao so the shared Painel screens
-            // return to their stored state. This always passes TamanhoPrefixo, while loading
-            // passed 0 for screens without FgPrefixo, and the prefix inversion here does not check
-            // FgPrefixo.
+            // return to their stored state. The start column and the FgPrefixo check match those
+            // used when loading.
             for (int c = 0; c < objetoPainel.NumeroTelasPainel; c++)
             {
                 if (objetoPainel.ListaTelas[c].ModoInvertido)
-                    objetoPainel.ListaTelas[c].InverterPontosTela(objetoPainel.TamanhoPrefixo);
-                if(objetoPainel.ListaTelas[c].ModoPrefixoInvertido)
+                    objetoPainel.ListaTelas[c].InverterPontosTela(
+                        objetoPainel.ListaTelas[c].FgPrefixo ? objetoPainel.TamanhoPrefixo : 0);
+                if(objetoPainel.ListaTelas[c].ModoPrefixoInvertido && objetoPainel.ListaTelas[c].FgPrefixo)
                     objetoPainel.ListaTelas[c].InverterPontosTelaPrefixo(objetoPainel.TamanhoPrefixo);
             }
             pararAnimacao = true;
