@@ -364,7 +364,7 @@ namespace DradaDor.Mensagem {
                     // Screens are renumbered 1..n in list order on every redraw, and the stored
                     // message ids follow them. This keeps listaMensagens[i] paired with
                     // ListaTelas[i] for SalvarTelas.
-                    if (listaMensagens.Count > 0) listaMensagens[i].IdMensagem = painel.ListaTelas[i].Numero = i + 1;
+                    if (listaMensagens.Count > i) listaMensagens[i].IdMensagem = painel.ListaTelas[i].Numero = i + 1;
                     SetaArrayTelaVisualizacao(i, panel);
                 }
                 graficoVisualizacao.Render();
