@@ -279,7 +279,8 @@ namespace DradaDor.Mensagem
             else if (pnl10.Visible)
                 pnl_Click(pnl10, null);
 
-            painel.SetarPrimeiraAcao(true);
+            if (painel != null)
+                painel.SetarPrimeiraAcao(true);
         }
 
         private void tempoCursor_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
