@@ -76,12 +76,25 @@ namespace DradaDor.Mensagem.Painel.Objeto
         #region Movimentos
 
         /// <summary>
-        /// Applies one step to every object; a limit check that fails returns from the whole loop,
-        /// so objects before the failing one have already moved and the rest stay put.
+        /// Applies one step to every object; limits are checked for all objects first, so if any
+        /// check fails no object moves.
         /// </summary>
         private void MoveObjetosSelecionados(ObjetoAgrupador.Acao acao, int alturaPainel, int larguraPainel, bool testaLimite, 
                                             int larguraOriginalPainel, int linhaLimite)
         {
+            if (testaLimite)
+            {
+                foreach (ObjetoBase obj in this)
+                {
+                    if ((acao == ObjetoAgrupador.Acao.ParaDireita || acao == ObjetoAgrupador.Acao.AumentarEspacamento) && obj.PontoDireito >= larguraOriginalPainel)
+                        return;
+                    if (acao == ObjetoAgrupador.Acao.ParaCima && (obj.PontoSuperior - 1) <= linhaLimite)
+                        return;
+                    if (acao == ObjetoAgrupador.Acao.ParaBaixo && (obj.PontoInferior + 1) > linhaLimite)
+                        return;
+                }
+            }
+
             foreach (ObjetoBase obj in this)
             {
                 if (acao == ObjetoAgrupador.Acao.ParaDireita)
@@ -216,7 +229,7 @@ namespace DradaDor.Mensagem.Painel.Objeto
         }
 
         /// <summary>
-        /// Lowest object; starts at 0, so when every bottom is 0 or less it returns null.
+        /// Lowest object; returns null only on an empty list.
         /// </summary>
         private ObjetoBase UltimoObjetoSelecionadoVertical()
         {
@@ -225,7 +238,7 @@ namespace DradaDor.Mensagem.Painel.Objeto
 
             foreach (ObjetoBase obj in this)
             {
-                if (obj.PontoInferior > i)
+                if (aux == null || obj.PontoInferior > i)
                 {
                     i = obj.PontoInferior;
                     aux = obj;
@@ -236,7 +249,7 @@ namespace DradaDor.Mensagem.Painel.Objeto
         }
 
         /// <summary>
-        /// Rightmost object; returns null when no right edge is above 0.
+        /// Rightmost object; returns null only on an empty list.
         /// </summary>
         public ObjetoBase UltimoObjetoSelecionadoHorizontal()
         {
@@ -245,7 +258,7 @@ namespace DradaDor.Mensagem.Painel.Objeto
 
             foreach (ObjetoBase obj in this)
             {
-                if (obj.PontoDireito > i)
+                if (aux == null || obj.PontoDireito > i)
                 {
                     i = obj.PontoDireito;
                     aux = obj;
