@@ -124,9 +124,8 @@ namespace DradaDor.Mensagem.Painel.Objeto
             xml.AppendFormat("<PontoSuperior>{0}</PontoSuperior>", this.PontoSuperior);
             xml.AppendFormat("<PontoDireito>{0}</PontoDireito>", this.PontoDireito);
             xml.AppendFormat("<PontoInferior>{0}</PontoInferior>", this.PontoInferior);
-            // The subclass fragment is passed as a format string, so braces in it would be read as
-            // format items.
-            xml.AppendFormat(this.AoObterXML());
+            // The subclass fragment is appended as is, so braces in it are kept as text.
+            xml.Append(this.AoObterXML());
 
             return xml.ToString();
         }
