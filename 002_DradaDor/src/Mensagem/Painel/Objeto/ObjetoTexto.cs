@@ -51,7 +51,7 @@ namespace DradaDor.Mensagem.Painel.Objeto
                 {
                     LinhaAtual = 0;
                 }
-                PosicaoCursor = PosicionaCursorUltimoCaracterLinha() - 1;
+                PosicaoCursor = Texto.Count > 0 ? PosicionaCursorUltimoCaracterLinha() - 1 : 0;
             }
 
             //Tecla Enter
@@ -93,7 +93,7 @@ namespace DradaDor.Mensagem.Painel.Objeto
             {
                 // Delete is applied only when the caller also passes the "Delete" name, since the
                 // raw key code alone is not enough to identify it.
-                if(PosicaoCursor < Texto[LinhaAtual].Length)
+                if(LinhaAtual < Texto.Count && PosicaoCursor < Texto[LinhaAtual].Length)
                     Texto[LinhaAtual] = Texto[LinhaAtual].Remove(PosicaoCursor, 1);
             }
             else if (Fonte.BuscaCaracterLista(chr) == null)
@@ -271,6 +271,8 @@ namespace DradaDor.Mensagem.Painel.Objeto
             else
             {
                 PosicaoCursor = 0;
+                if (Texto.Count == 0)
+                    Texto.Add("");
                 Texto.Add("");
             }
         }
@@ -299,7 +301,7 @@ namespace DradaDor.Mensagem.Painel.Objeto
             }
             if (tecla.Equals("direita"))
             {
-                if (PosicaoCursor == Texto[LinhaAtual].Length)
+                if (Texto.Count <= LinhaAtual || PosicaoCursor == Texto[LinhaAtual].Length)
                 {
                     if (LinhaAtual + 1 < Texto.Count)
                     {
@@ -341,8 +343,8 @@ namespace DradaDor.Mensagem.Painel.Objeto
 
             if(tecla.Equals("cursor"))
             {
-                LinhaAtual = Texto.Count-1;
-                PosicaoCursor = Texto[LinhaAtual].Length;
+                LinhaAtual = Math.Max(Texto.Count-1, 0);
+                PosicaoCursor = Texto.Count > 0 ? Texto[LinhaAtual].Length : 0;
             }
             return CalculaPosicaoCursor();
         }
