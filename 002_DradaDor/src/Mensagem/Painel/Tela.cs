@@ -330,7 +330,7 @@ namespace DradaDor.Mensagem.Painel
                     if (objIndex >= 0)
                     {
                         (Objetos[objIndex] as ObjetoTexto).Fonte = FonteSelecionada;
-                        (ObjetosSelecionados[0] as ObjetoTexto).Fonte = FonteSelecionada;
+                        (objeto as ObjetoTexto).Fonte = FonteSelecionada;
                         DesenhaObjetos();
                     }
                 }
