@@ -728,14 +728,13 @@ namespace DradaDor.PluginManager
         }
 
         /// <summary>
-        /// Sends one message per registered component, not one per add-on. An add-on with three
-        /// components receives it three times, and one with no components receives nothing.
+        /// Sends the message once to every loaded add-on, whether or not it has components.
         /// </summary>
         private void broadCastmessage(string msg, string rawparameters)
         {
-            for (int i = 0; i < pluginsComponents.Count; i++)
+            for (int i = 0; i < plugins.Count; i++)
             {
-                pluginsComponents[i].plugin.sendMessage(msg, rawparameters);
+                plugins[i].sendMessage(msg, rawparameters);
             }
         }
 
