@@ -166,7 +166,7 @@ namespace DevExpress.ExpressApp.Win.Editors {
         private void ColumnEditor_Enter(object sender, EventArgs e) {
             DevExpress.XtraEditors.BaseEdit edit = sender as DevExpress.XtraEditors.BaseEdit;
             if (edit != null && edit.Properties != null) {
-                edit.Properties.ReadOnly = true;
+                edit.Properties.ReadOnly = false;
             }
         }
     }
