@@ -548,12 +548,13 @@ namespace DevExpress.EasyTest.Framework {
             this.profileName = profileName;
             this.overrides = overrides;
             this.aliasesOverrides = new Dictionary<string, string>();
-            // Overrides use the form "name=value;name=value". A pair without '=' throws
-            // IndexOutOfRange, a repeated name throws on Add, and text after a second '=' is
-            // dropped.
+            // Overrides use the form "name=value;name=value". Empty entries are skipped. A pair
+            // without '=' throws IndexOutOfRange, a repeated name throws on Add, and text after a
+            // second '=' stays part of the value.
             if(overrides != null) {
-                foreach(string pair in overrides.Split(';')) {
-                    this.aliasesOverrides.Add(pair.Split('=')[0], pair.Split('=')[1]);
+                foreach(string pair in overrides.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries)) {
+                    string[] parts = pair.Split(new char[] { '=' }, 2);
+                    this.aliasesOverrides.Add(parts[0], parts[1]);
                 }
             }
         }
@@ -567,8 +568,8 @@ namespace DevExpress.EasyTest.Framework {
         }
 
         /// <summary>
-        /// Replaces every "[Name]" in the text with the alias value. Quotes are escaped as
-        /// &amp;quot; so a value can sit inside an XML attribute. Requires aliases to be set, so it
+        /// Replaces every "[Name]" in the text with the alias value. Ampersands, angle brackets and
+        /// quotes are escaped so a value can sit inside XML text or an attribute. Requires aliases to be set, so it
         /// runs only on an instance built with a list.
         /// </summary>
         public Stream ReplaceAliases(Stream stream) {
@@ -581,7 +582,7 @@ namespace DevExpress.EasyTest.Framework {
 
             foreach(TestAlias alias in aliases) {
 
-                result = result.Replace("[" + alias.Name + "]", alias.Value.Replace("\"", "&quot;"));
+                result = result.Replace("[" + alias.Name + "]", alias.Value.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\"", "&quot;"));
             }
             MemoryStream resultStream = new MemoryStream();
             StreamWriter writer = new StreamWriter(resultStream, reader.CurrentEncoding);

@@ -16,7 +16,7 @@ namespace Tests.EasyTest {
     <Alias Name='Bin' Value='/opt/bin' />
     <Alias Name='Bin' Value='/srv/bin' ProfileName='Server' />
     <Alias Name='Port' Value='80' />
-    <Alias Name='Url' Value='http://localhost:[Port]/' />
+    <Alias Name='Url' Value='http://localhost:[Port]/?a=1&amp;b=2' />
   </Aliases>
   <Applications>
     <Application Name='Win' FileName='[Bin]/Win.exe' AdapterFileName='WinAdapter.dll' />
@@ -38,7 +38,7 @@ namespace Tests.EasyTest {
             Assert.Equal(2, options.Applications.Count);
             Assert.Equal("/srv/bin/Win.exe", options.Applications["Win"].GetParamValue("filename"));
             Assert.Equal("WinAdapter.dll", options.Applications[0].AdapterFileName);
-            Assert.Equal("http://localhost:8080/", options.Applications["Web"].FindParamValue("url"));
+            Assert.Equal("http://localhost:8080/?a=1&b=2", options.Applications["Web"].FindParamValue("url"));
             Assert.True(options.Applications["Web"].Ignored);
             Assert.Equal("DevExpress.EasyTest.Framework.Commands.MSSQLDatabasesOperation", options.TestDatabases["Main"].Type);
             Assert.Equal("DevExpress.EasyTest.Framework.Commands.AccessDatabasesOperation", options.TestDatabases["Local"].Type);
