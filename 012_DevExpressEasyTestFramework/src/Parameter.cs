@@ -167,6 +167,7 @@ namespace DevExpress.EasyTest.Framework {
         public Parameter(string name, string paramValue, bool isEqual, PositionInScript position) {
             this.name = name;
             this.paramValue = paramValue;
+            this.initParamValue = paramValue;
             this.isEqual = isEqual;
             positionInScript = position;
         }
