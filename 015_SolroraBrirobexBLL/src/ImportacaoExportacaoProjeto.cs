@@ -4,6 +4,7 @@ using Solrora.Brirobex.DTL;
 using System.Xml;
 using System.Linq;
 using System.Text;
+using System.Globalization;
 
 namespace Solrora.Brirobex.BLL
 {
@@ -210,11 +211,11 @@ namespace Solrora.Brirobex.BLL
                                 }
                                 else
                                 {
-                                    // Dots are replaced by commas before conversion, so a version
-                                    // like "2.12" becomes 2.12 only when the current culture uses
-                                    // a comma as the decimal separator. An empty or blank version
+                                    // Commas are replaced by dots and the version is read with the
+                                    // invariant culture, so a version like "2.12" becomes 2.12
+                                    // whatever the current culture is. An empty or blank version
                                     // gives 0, so FgPrefixo defaults to "N".
-                                    versaoXML = String.IsNullOrWhiteSpace(versaoSistemaGeradorXML) ? 0 : Convert.ToDouble(versaoSistemaGeradorXML.Replace(".", ","));
+                                    versaoXML = String.IsNullOrWhiteSpace(versaoSistemaGeradorXML) ? 0 : Convert.ToDouble(versaoSistemaGeradorXML.Replace(",", "."), CultureInfo.InvariantCulture);
                                 }
 
                                 ItMensagem itMensagem = new ItMensagem
