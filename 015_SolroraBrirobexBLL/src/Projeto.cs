@@ -122,9 +122,8 @@ namespace Solrora.Brirobex.BLL
 
                 ItRoteiroLista roteiroLst = Aplicacao.Roteiro.BuscarRoteirosPorProjeto(projetoDTL.IdProjeto.Value);
 
-                // Messages for each route and panel setting go first, then the setting, then the
-                // route, and the project last. Settings are only deleted inside the route loop, so
-                // with no routes they remain.
+                // Messages for each route and panel setting go first, then the route, then each
+                // setting once, and the project last.
                 if (roteiroLst != null && roteiroLst.Count > 0)
                 {
                     foreach (ItRoteiro roteiro in roteiroLst)
@@ -135,12 +134,14 @@ namespace Solrora.Brirobex.BLL
                             {
                                 Aplicacao.Mensagem.ExcluirMensagem(mensagem.IdMensagem.Value, mensagem.IdRoteiro, mensagem.IdConfiguracao);
                             }
-                            // This runs once per route for the same setting, so with two or more
-                            // routes the same row is deleted again.
-                            Aplicacao.Configuracao.Excluir(config);
                         }
                         Aplicacao.Roteiro.Excluir(roteiro);
                     }
+                }
+
+                foreach (ItConfiguracao config in configuracaoLst)
+                {
+                    Aplicacao.Configuracao.Excluir(config);
                 }
 
                 Aplicacao.DAL.ItProjeto.Excluir(projetoDTL);

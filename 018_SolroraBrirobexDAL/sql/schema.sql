@@ -49,11 +49,10 @@ CREATE TABLE itProjeto (
     vlIdentificador INT NOT NULL
 );
 
--- A configuration's number counts within its project. The project's deletion takes its
--- configurations along (the BLL deletes them only while it deletes the project's routes).
+-- A configuration's number counts within its project.
 CREATE TABLE itConfiguracao (
     idConfiguracao INT NOT NULL,
-    idProjeto INT NOT NULL REFERENCES itProjeto (idProjeto) ON DELETE CASCADE,
+    idProjeto INT NOT NULL REFERENCES itProjeto (idProjeto),
     idPainel INT NOT NULL REFERENCES adPainel (idPainel),
     nmLocalizacao VARCHAR(50),
     nrPrefixo INT NOT NULL,

@@ -191,6 +191,13 @@ namespace Tests.Projects
             Assert.Empty(Negocio.Roteiro.BuscarRoteirosPorProjeto(3));
             Assert.Single(Negocio.Mensagem.BuscarTudo());
             Assert.Equal(original, Resumo(1));
+
+            // Linha 200 has a configuration and no routes.
+            projetos.FocusedRowHandle = 1;
+            Responder("Yes");
+            Botao(lista, "barButtonItemProjetoExcluir").PerformClick();
+            Assert.Equal(new[] { "1" }, Coluna(projetos, "IdProjeto"));
+            Assert.Empty(Negocio.Configuracao.BuscarTodasConfiguracoesPorProjeto(2));
         }
 
         [Fact]
