@@ -222,6 +222,7 @@ namespace Solrora.Brirobex.BLL
 
         public void VerificarRoteirosExtras()
         {
+            this.Aplicacao.DAL.ConexaoBD.AbrirTransacao();
             try
             {
                 //Pega a tabela de configurações e verifica se há registro de extras
@@ -256,11 +257,13 @@ namespace Solrora.Brirobex.BLL
                     this.Aplicacao.Funcionalidade.Incluir(new AdFuncionalidade() { DsFuncionalidade = Funcionalidade.FlagsFuncionalidade.ExtrasValidadas.Value });
                 }
 
+                this.Aplicacao.DAL.ConexaoBD.ConfirmarTransacao();
+
             }
             catch (Exception ex)
             {
-                // No transaction is opened in this method, yet a rollback is called here on
-                // failure before the exception is thrown again.
+                // On failure the transaction is rolled back before the exception is thrown
+                // again.
                 this.Aplicacao.DAL.ConexaoBD.DesfazerTransacao();
                 throw ex;
             }
