@@ -140,6 +140,7 @@ namespace Solrora.Brirobex.DAL
             scComando.Parameters.AddWithValue("@Operacao", "ALT");
             scComando.Parameters.AddWithValue("@Mensagem", "");
             scComando.Parameters["@Mensagem"].Direction = ParameterDirection.Output;
+            scComando.Parameters["@Mensagem"].Size = -1;
             try
             {
                 scComando.ExecuteNonQuery();
@@ -169,6 +170,7 @@ namespace Solrora.Brirobex.DAL
             scComando.Parameters.AddWithValue("@Operacao", "EXC");
             scComando.Parameters.AddWithValue("@Mensagem", "");
             scComando.Parameters["@Mensagem"].Direction = ParameterDirection.Output;
+            scComando.Parameters["@Mensagem"].Size = -1;
             try
             {
                 scComando.ExecuteNonQuery();
@@ -195,6 +197,7 @@ namespace Solrora.Brirobex.DAL
             scComando.Parameters.AddWithValue("@Operacao", "INC");
             scComando.Parameters.AddWithValue("@Mensagem", "");
             scComando.Parameters["@Mensagem"].Direction = ParameterDirection.Output;
+            scComando.Parameters["@Mensagem"].Size = -1;
             // This must run after MontarParametro, because it changes the key parameter that
             // method added. It turns the key into an output parameter so AposIncluir can read the
             // generated id.
