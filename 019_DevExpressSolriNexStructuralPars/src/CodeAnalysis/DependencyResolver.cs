@@ -93,9 +93,9 @@ namespace DevExpress.SolriNex.StructuralParser.CodeAnalysis
 				if (!result.Contains(member))
 				{
 					result.Add(member);
-					// The dependent side recurses into what the member references, not into its
-					// own dependents, so indirect users are never collected.
-					ResolveReferencedMembers(result, baseTypes, member, namespaces);
+					// The dependent side recurses into the member's own dependents, so indirect
+					// users are collected too.
+					ResolveDependentMembers(result, baseTypes, member, namespaces);
 				}
 				// The cap is checked after each reference, so the result can end up one member
 				// past 1000; the break only stops this level, and callers higher in the recursion
