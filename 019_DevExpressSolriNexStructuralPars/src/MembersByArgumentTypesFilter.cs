@@ -202,8 +202,9 @@ namespace DevExpress.SolriNex.StructuralParser {
           }
           // On failure the parameter gets a second chance through the overridden or interface
           // member, so a typed argument can match by its base declaration.
-          if (!ArgumentsHelper.HasParamConversion(_Resolver, parameter, argType, argument, CanUseMinMatch(argument, i), conversionMode))
-            return CompareParamFromBaseMember(conversionMode, parameter, argType, argument);
+          if (!ArgumentsHelper.HasParamConversion(_Resolver, parameter, argType, argument, CanUseMinMatch(argument, i), conversionMode)
+            && !CompareParamFromBaseMember(conversionMode, parameter, argType, argument))
+            return false;
         }
       }
       return true;
