@@ -905,8 +905,9 @@ namespace DevExpress.SolriNex.StructuralParser
 				members = LiteModelUtils.FindMembers(this, type, name, staticFilter, true);
 			}
 			IElementCollection result = new IElementCollection();
-			foreach (IElement member in members)
-				result.Add(member);
+			if (members != null)
+				foreach (IElement member in members)
+					result.Add(member);
 			return GenericElementActivator.ActivateGenericElements(this, result, expr);
 		}
 
@@ -1015,7 +1016,7 @@ namespace DevExpress.SolriNex.StructuralParser
 			{
 				IElement el = elements[i];
 				bool useTypeArguments = LiteModelUtils.HasGenericNameSeparator(name);
-				IElementCollection members = GetVisibleMembers(element, visibilityFilter);
+				IElementCollection members = GetVisibleMembers(el, visibilityFilter);
 				IElementCollection matchingMembers = LiteModelUtils.FindElements(members, name, isCaseSensitive, useTypeArguments);
 				if (matchingMembers != null && matchingMembers.Count > 0)
 				{
