@@ -259,7 +259,7 @@ namespace DevExpress.SolriNex.StructuralParser {
         return FindModuleMembersInternal(parent, name, caseSensitive);
       if (resolvingCache.ContainsModuleMembers(parent, name, caseSensitive)) return resolvingCache.GetModuleMembers(parent, name, caseSensitive);
       IElementCollection members = FindModuleMembersInternal(parent, name, caseSensitive);
-      resolvingCache.AddModuleMembers(parent, name, members);
+      resolvingCache.AddModuleMembers(parent, name, caseSensitive, members);
       return members;
     }
     

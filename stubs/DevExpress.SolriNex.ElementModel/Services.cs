@@ -136,7 +136,7 @@ namespace DevExpress.SolriNex.StructuralParser {
 		void AddElementModules(IElement parent, IElementCollection modules);
 		bool ContainsModuleMembers(IElement parent, string name, bool caseSensitive);
 		IElementCollection GetModuleMembers(IElement parent, string name, bool caseSensitive);
-		void AddModuleMembers(IElement parent, string name, IElementCollection members);
+		void AddModuleMembers(IElement parent, string name, bool caseSensitive, IElementCollection members);
 		SiblingHelper GetSiblingHelper(IElement start);
 	}
 	public class ResolvingCache : IResolvingCache {
@@ -169,7 +169,7 @@ namespace DevExpress.SolriNex.StructuralParser {
 		static string ModuleKey(IElement parent, string name, bool caseSensitive) { return parent.GetHashCode() + ":" + (caseSensitive ? name : name.ToLowerInvariant()); }
 		public bool ContainsModuleMembers(IElement parent, string name, bool caseSensitive) { return _ModuleMembers.ContainsKey(ModuleKey(parent, name, caseSensitive)); }
 		public IElementCollection GetModuleMembers(IElement parent, string name, bool caseSensitive) { IElementCollection result; _ModuleMembers.TryGetValue(ModuleKey(parent, name, caseSensitive), out result); return result; }
-		public void AddModuleMembers(IElement parent, string name, IElementCollection members) { _ModuleMembers[ModuleKey(parent, name, true)] = members; _ModuleMembers[ModuleKey(parent, name, false)] = members; }
+		public void AddModuleMembers(IElement parent, string name, bool caseSensitive, IElementCollection members) { _ModuleMembers[ModuleKey(parent, name, caseSensitive)] = members; }
 		public SiblingHelper GetSiblingHelper(IElement start) {
 			IElement key = start == null ? null : (IElement)start.ParentMember ?? start;
 			if (key == null)
