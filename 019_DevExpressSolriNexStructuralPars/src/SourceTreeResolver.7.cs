@@ -483,11 +483,12 @@ namespace DevExpress.SolriNex.StructuralParser
 					dominant = type;
 					continue;
 				}
-				// The candidate stays dominant while no narrowing conversion exists from it to the
-				// next type. Otherwise the next type takes over if converting it to the current
-				// candidate does not narrow. If both directions narrow there is no common type and
-				// the result is null.
-				if (!DevExpress.SolriNex.StructuralParser.CodeAnalysis.TypeComparer.HasNarrowingConversion(this, dominant, type))
+				// The candidate stays dominant when the next type is the same or converting the
+				// candidate to it narrows. Otherwise the next type takes over if converting it to
+				// the candidate narrows, so the wider type wins. If neither direction narrows there
+				// is no common type and the result is null.
+				if (!DevExpress.SolriNex.StructuralParser.CodeAnalysis.TypeComparer.HasNarrowingConversion(this, dominant, type)
+					&& !DevExpress.SolriNex.StructuralParser.CodeAnalysis.TypeComparer.TypesAreEqual(this, dominant, type))
 				{
 					if (DevExpress.SolriNex.StructuralParser.CodeAnalysis.TypeComparer.HasNarrowingConversion(this, type, dominant))
 					{
@@ -575,9 +576,9 @@ namespace DevExpress.SolriNex.StructuralParser
 		private bool IsBooleanBinaryOperatorExpression(IBinaryOperatorExpression expression, bool leftSideTypeIsBoolean, bool rightSideTypeIsBoolean)
 		{
 			if (expression.BinaryOperator == BinaryOperatorType.Equality)
-				return false;
+				return true;
 			if (expression.BinaryOperator == BinaryOperatorType.InEquality)
-				return false;
+				return true;
 			if (expression.BinaryOperator == BinaryOperatorType.LogicalAnd)
 				return (leftSideTypeIsBoolean || rightSideTypeIsBoolean);
 			return (expression is IRelationalOperationExpression || expression is ILogicalOperationExpression);

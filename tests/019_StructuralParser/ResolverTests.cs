@@ -18,9 +18,10 @@ namespace Tests.Analysis.StructuralParser {
             MethodCall number = Call("Send", Value(1)), text = Call("Send", Value("x"));
             BinaryOperatorExpression sum = Add(Ref("rate"), Value(2)), wide = Add(Ref("rate"), Ref("m")), joined = Add(Ref("rate"), Ref("label"));
             BinaryOperatorExpression product = new BinaryOperatorExpression(Ref("rate"), BinaryOperatorType.Multiply, Ref("d"));
+            BinaryOperatorExpression same = new BinaryOperatorExpression(Value("a"), BinaryOperatorType.Equality, Value("b"));
             Class type = LoadClass(new Field("m", new TypeReferenceExpression("long")), new Field("d", new TypeReferenceExpression("double")), new Field("label", new TypeReferenceExpression("string")),
-                sendText, sendNumber, Method("M", new string[0], text, number, new Return(sum), new Return(wide), new Return(product), new Return(joined)));
-            Assert.Equal(new[] { "System.Int32", "System.Int64", "System.Double", "System.String" }, new[] { sum, wide, product, joined }.Select(e => Resolver.ResolveExpression(e).FullName));
+                sendText, sendNumber, Method("M", new string[0], text, number, new Return(sum), new Return(wide), new Return(product), new Return(joined), new Return(same)));
+            Assert.Equal(new[] { "System.Int32", "System.Int64", "System.Double", "System.String", "System.Boolean" }, new[] { sum, wide, product, joined, same }.Select(e => Resolver.ResolveExpression(e).FullName));
             Assert.Same(sendNumber, Resolver.GetDeclaration(number));
             Assert.Same(sendText, Resolver.GetDeclaration(text));
             Assert.Equal(new[] { "System.Object" }, Resolver.ResolveAllBaseTypes(type).Select(t => t.FullName));
