@@ -667,14 +667,14 @@ namespace DevExpress.SolriNex.StructuralParser {
 			if (type == null)
 				return null;
 
-			// A result found directly in the current type is not returned; this method returns
-			// something only when the direct search fails and a base type holds the name.
+			// A result found directly in the current type is returned; when the direct search
+			// fails, the base types are searched for the name.
 			IElement result = LiteModelUtils.FindTypeOrNamespace(type, name, true, IsLanguageCaseSensitive(start));
 
 			if (result == null) {
 				return FindInBaseTypes(type, name);
 			}
-			return null;
+			return result;
 		}
 
 		private IElement FindInTheParentTypes(IElement element) {
@@ -708,16 +708,14 @@ namespace DevExpress.SolriNex.StructuralParser {
 				if (result != null) {
 					return result;
 				}
-				// The search moves to the enclosing type before its base types are searched. As a
-				// result, the base types of the starting type itself are never searched here, only
-				// those of each enclosing type. When the walk goes past the outermost type,
-				// FindInBaseTypes gets null and returns null, and the loop ends.
-				parentType = parentType.Parent as ITypeElement;
-
+				// The base types of each type are searched before the walk moves to the enclosing
+				// type. When the walk goes past the outermost type, the loop ends.
 				result = FindInBaseTypes(parentType, name);
 				if (result != null) {
 					return result;
 				}
+
+				parentType = parentType.Parent as ITypeElement;
 			}
 			return null;
 		}
