@@ -16,7 +16,7 @@ using Xunit;
 namespace Tests.Files
 {
     /// <summary>
-    /// Jobs 16 and 17 from the file form (FrmArquivo) as the main window opens it: the panel files
+    /// The file form (FrmArquivo) as the main window opens it: the panel files
     /// generated into a folder, and a project transferred to the card recorder's stand-in on
     /// /dev/ttyUSB91. Gerenciador's session is pointed at the test's fresh database; the working
     /// folder, where the program leaves isiconv_log.log, is the test's own.
