@@ -30,7 +30,7 @@ namespace DradaDor.GPS
 
             using (var stream = new FileStream(binario.FullName, FileMode.Open))
             {
-                var reader = new BinaryReader(stream, Encoding.GetEncoding(28591));
+                var reader = new BinaryReader(stream, Encoding.GetEncoding("iso-8859-1"));
 
                 // The whole file is read as chars; the offsets below count chars, so they match
                 // bytes only while the reader's encoding maps each byte to one char.
