@@ -1184,7 +1184,7 @@ namespace DradaDor
             AtualizarStatusRequisicao(0);
             try
             {
-                BloquearCamposBotoes(false);
+                HabilitarCamposBotoes(false);
                 wRequest = new WebClient();
 
                 wMediaPlayer.close();
@@ -1276,7 +1276,7 @@ namespace DradaDor
             if (e.Error != null || e.Cancelled)
             {
                 AtualizarStatusRequisicao(e.Error is WebException ? 3 : 2);
-                BloquearCamposBotoes(true);
+                HabilitarCamposBotoes(true);
                 return;
             }
             if (VerificarArquivoRecebido() == false)
@@ -1324,7 +1324,7 @@ namespace DradaDor
             txtVlArquivoAudio.Text = caminhoArquivoRecebido;
             txtVlArquivoAudio.Update();
             File.Delete(arquivoRecebido.ToString());
-            BloquearCamposBotoes(true);
+            HabilitarCamposBotoes(true);
             return true;
         }
 
@@ -2018,14 +2018,11 @@ namespace DradaDor
             }
         }
 
-        /// <summary>
-        /// true enables the controls and false disables them.
-        /// </summary>
-        private void BloquearCamposBotoes(bool bloquear)
+        private void HabilitarCamposBotoes(bool habilitar)
         {
-            txtDsMensagem.Enabled = bloquear;
-            txtDsMensagemAudio.Enabled = bloquear;
-            btnSintetizar.Enabled = btnProcurar.Enabled = btnOuvir.Enabled = bloquear;
+            txtDsMensagem.Enabled = habilitar;
+            txtDsMensagemAudio.Enabled = habilitar;
+            btnSintetizar.Enabled = btnProcurar.Enabled = btnOuvir.Enabled = habilitar;
         }
 
         /// <summary>
