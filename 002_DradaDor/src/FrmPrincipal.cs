@@ -19,7 +19,7 @@ namespace DradaDor
             
         }
 
-        private PluginsControl plugionCtrl;
+        private PluginsControl pluginsCtrl;
 
         //evento para chamar metodo de abrir form idiomas
         void barButtonItemIdioma_ItemClick(object sender, ItemClickEventArgs e)
@@ -346,11 +346,11 @@ namespace DradaDor
             frm.ShowDialog();
             // The exported directory is read from a static field on the export form after the
             // dialog closes. It is cleared before the dialog opens, so plugins are notified only
-            // when an export set it. plugionCtrl is assigned in the Shown handler, which runs
+            // when an export set it. pluginsCtrl is assigned in the Shown handler, which runs
             // before any ribbon click can happen.
             if (!string.IsNullOrEmpty(FrmExportacaoProjeto.diretorio))
             {
-                plugionCtrl.notifyBackup(FrmExportacaoProjeto.diretorio);
+                pluginsCtrl.notifyBackup(FrmExportacaoProjeto.diretorio);
             }
         }
 
@@ -360,7 +360,7 @@ namespace DradaDor
             frm.ShowDialog();
             if (!string.IsNullOrEmpty(frm.diretorio))
             {
-                plugionCtrl.notifyRestoreBackup(frm.diretorio);
+                pluginsCtrl.notifyRestoreBackup(frm.diretorio);
             }
 
         }
@@ -410,7 +410,7 @@ namespace DradaDor
             
             // This button is hidden in the designer, so this path runs only if something makes it
             // visible or calls it.
-            plugionCtrl = new PluginsControl(this,true);
+            pluginsCtrl = new PluginsControl(this,true);
 
         }
 
@@ -423,7 +423,7 @@ namespace DradaDor
             // The plugin controller is created in Shown, after Load. By then the labels,
             // permissions and the first child form are in place. It is created with false here,
             // while the hidden button creates it with true.
-            plugionCtrl = new PluginsControl(this, false);
+            pluginsCtrl = new PluginsControl(this, false);
         }
 
       
