@@ -86,10 +86,15 @@ namespace DradaDor.Mensagem.Painel.Objeto
             {
                 foreach (ObjetoBase obj in this)
                 {
+                    // Nothing moves right or widens once any object reaches the original panel
+                    // width.
                     if ((acao == ObjetoAgrupador.Acao.ParaDireita || acao == ObjetoAgrupador.Acao.AumentarEspacamento) && obj.PontoDireito >= larguraOriginalPainel)
                         return;
+                    // With the split active, an object may not move up to or above linhaLimite;
+                    // e.g. limit 8 and top 9 blocks the move.
                     if (acao == ObjetoAgrupador.Acao.ParaCima && (obj.PontoSuperior - 1) <= linhaLimite)
                         return;
+                    // Nor may its bottom pass linhaLimite, keeping the object in its half.
                     if (acao == ObjetoAgrupador.Acao.ParaBaixo && (obj.PontoInferior + 1) > linhaLimite)
                         return;
                 }
@@ -99,14 +104,6 @@ namespace DradaDor.Mensagem.Painel.Objeto
             {
                 if (acao == ObjetoAgrupador.Acao.ParaDireita)
                 {
-                    if (testaLimite)
-                    {
-                        // With testaLimite set, nothing moves once any object reaches the original
-                        // panel width.
-                        if (obj.PontoDireito >= larguraOriginalPainel)
-                            return;
-                    }
-
                     // Text objects only shift their origin; their right and bottom edges are
                     // derived from the text size, so there is nothing else to update.
                     if (obj is ObjetoTexto)
@@ -135,14 +132,6 @@ namespace DradaDor.Mensagem.Painel.Objeto
 
                 if (acao == ObjetoAgrupador.Acao.ParaCima)
                 {
-                    if (testaLimite)
-                    {
-                        // With the split active, an object may not move up to or above
-                        // linhaLimite; e.g. limit 8 and top 9 blocks the move.
-                        if ((obj.PontoSuperior - 1) <= linhaLimite)
-                            return;
-                    }
-
                     if (obj is ObjetoTexto)
                         obj.PontoSuperior -= 1;
                     else if (obj.PontoSuperior > 0)
@@ -155,14 +144,6 @@ namespace DradaDor.Mensagem.Painel.Objeto
 
                 if (acao == ObjetoAgrupador.Acao.ParaBaixo)
                 {
-                    if (testaLimite)
-                    {
-                        // Stops when the bottom would pass linhaLimite, keeping the object in its
-                        // half.
-                        if ((obj.PontoInferior + 1) > linhaLimite)
-                            return;
-                    }
-
                     if (obj is ObjetoTexto)
                         obj.PontoSuperior += 1;
                     else if (obj.PontoInferior < alturaPainel)
@@ -175,12 +156,6 @@ namespace DradaDor.Mensagem.Painel.Objeto
 
                 if (acao == ObjetoAgrupador.Acao.AumentarEspacamento)
                 {
-                    if (testaLimite)
-                    {
-                        if (obj.PontoDireito >= larguraOriginalPainel)
-                            return;
-                    }
-
                     if (obj is ObjetoTexto)
                         (obj as ObjetoTexto).EspacamentoHorizontal++;   
                 }
