@@ -44,7 +44,6 @@ namespace DradaDor
         /// cleared programmatically.
         /// </summary>
         private bool ValidarControles = true;
-        private bool paradaSalva;
         private string InputData = String.Empty;
         /// <summary>
         /// Milliseconds without a valid GPRMC fix before the GPS is treated as lost.
@@ -529,8 +528,7 @@ namespace DradaDor
             if (VerificarCamposLatitudeLongitude() == false)
             {
                 ImportarArquivoAudio();
-                SalvarParada();
-                if (!paradaSalva)
+                if (!SalvarParada())
                     return;
 
                 // After an insert the form stays open for the next stop. ValidarControles is off
@@ -1699,15 +1697,14 @@ namespace DradaDor
         
         /// <summary>
         /// Saving is refused while any coordinate label is red. Save errors are shown and
-        /// swallowed, and paradaSalva tells the caller whether the record was saved.
+        /// swallowed, and the result tells the caller whether the record was saved.
         /// </summary>
-        private void SalvarParada()
+        private bool SalvarParada()
         {
-            paradaSalva = false;
             if (VerificarRegistro())
             {
                 MontarAviso("*Existem campos obrigatórios não preenchidos ou inválidos. Favor verificar.");
-                return;
+                return false;
             }
             try
             {
@@ -1720,11 +1717,12 @@ namespace DradaDor
                 {
                     Gerenciador.Negocio.Parada.Atualizar(_paradaDTL);
                 }
-                paradaSalva = true;
+                return true;
             }
             catch (Exception ex)
             {
                 MessageBox.Show(Tradutor.BuscarTraducao(Tradutor.Rotulos.Erro_ao_salvar) + " " + Tradutor.BuscarTraducao(Tradutor.Rotulos.Roteiro) + "!\n" + Tradutor.BuscarTraducao(Tradutor.Rotulos.Mensagem_do_sistema) + ": " + ex.Message, Tradutor.BuscarTraducao(Tradutor.Rotulos.Erro), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
             }
         }
 
