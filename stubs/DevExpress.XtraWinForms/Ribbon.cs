@@ -119,9 +119,9 @@ namespace DevExpress.XtraBars.Ribbon
         {
             if (box == null) return;
             box.Height = Math.Max(60, pageHeight - box.Margin.Vertical);
-            var shown = strip.Items.Cast<ToolStripItem>().Where(i => i.Available).ToList();
-            int room = box.Height - 24, total = shown.Sum(i => i.GetPreferredSize(Size.Empty).Width + i.Margin.Horizontal);
-            int width = shown.Select(i => i.GetPreferredSize(Size.Empty).Width + i.Margin.Horizontal).DefaultIfEmpty(0).Max();
+            var widths = strip.Items.Cast<ToolStripItem>().Where(i => i.Available).Select(i => i.GetPreferredSize(Size.Empty).Width + i.Margin.Horizontal).ToList();
+            int room = box.Height - 24, total = widths.Sum();
+            int width = widths.DefaultIfEmpty(0).Max();
             while (StripLayout.FlowHeight(strip.Items, width) > room && width < total) width += 10;
             box.Width = Math.Max(width, TextRenderer.MeasureText(box.Text, box.Font).Width) + 12;
         }
