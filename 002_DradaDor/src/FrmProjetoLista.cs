@@ -103,9 +103,11 @@ namespace DradaDor
                     try
                     {
                         ItProjeto objeto = Gerenciador.Negocio.Projeto.BuscarProjetoPorCodigo((int) RetornaCodigoProjeto());
-                        // Stops are removed route by route before the project itself is deleted;
-                        // objeto is dereferenced here, so a project that cannot be found fails
-                        // inside this loop before the null check below is reached.
+                        // Stops are removed route by route before the project itself is deleted,
+                        // in one transaction with it, so a failed delete keeps them; objeto is
+                        // dereferenced here, so a project that cannot be found fails inside this
+                        // loop before the null check below is reached.
+                        Gerenciador.Negocio.DAL.ConexaoBD.AbrirTransacao();
                         foreach (
                             ItRoteiro objeto1 in
                                 Gerenciador.Negocio.Roteiro.BuscarRoteirosPorProjetoOrdenadosPorNrControle(
@@ -115,15 +117,17 @@ namespace DradaDor
                         }
 
                         // Only this branch reloads the grid, so when the project is not found the
-                        // stop deletions above remain and the grid is not refreshed.
+                        // grid is not refreshed.
                         if (objeto != null)
                         {
                             Gerenciador.Negocio.Projeto.Excluir(objeto);
+                            Gerenciador.Negocio.DAL.ConexaoBD.ConfirmarTransacao();
                             CarregaGridProjetos();
                         }
                     }
                     catch (SqlException)
                     {
+                        Gerenciador.Negocio.DAL.ConexaoBD.DesfazerTransacao();
                         MessageBox.Show(Tradutor.BuscarTraducao(Tradutor.Rotulos.Erro_ao_excluir) + " " +
                                         Tradutor.BuscarTraducao(Tradutor.Rotulos.Projeto) + "!\n" +
                                         Tradutor.BuscarTraducao(
@@ -133,6 +137,7 @@ namespace DradaDor
                     }
                     catch (Exception ex)
                     {
+                        Gerenciador.Negocio.DAL.ConexaoBD.DesfazerTransacao();
                         MessageBox.Show(Tradutor.BuscarTraducao(Tradutor.Rotulos.Erro_ao_excluir) + " " +
                                         Tradutor.BuscarTraducao(Tradutor.Rotulos.Projeto) + "!\n" +
                                         Tradutor.BuscarTraducao(Tradutor.Rotulos.Mensagem_do_sistema) + ": " +
