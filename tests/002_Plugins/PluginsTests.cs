@@ -81,6 +81,23 @@ namespace Tests.Plugins
         }
 
         [Fact]
+        public void AnInputTakesItsMultilineFlagAfterItsTextAndItsLeftFromItsOwnPlace()
+        {
+            Mostrar();
+            object controle = typeof(FrmPrincipal).GetField("pluginsCtrl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(principal);
+            MethodInfo aoReceber = controle.GetType().GetMethod("pluginOnMessage");
+            // A form (name, width, height, top, left, title), an input on it (name, parent, width,
+            // height, top, left, text, multiline), then the form shown in the main window.
+            aoReceber.Invoke(controle, new object[] { null, "message.components.form.create", new[] { "janela", "300", "200", "0", "0", "Janela" }, "" });
+            aoReceber.Invoke(controle, new object[] { null, "message.components.input.create", new[] { "notas", "janela", "120", "60", "10", "20", "texto", "true" }, "" });
+            aoReceber.Invoke(controle, new object[] { null, "message.components.form.showOnMainForm", new[] { "janela" }, "" });
+
+            TextBox entrada = principal.MdiChildren.Single(f => f.Text == "Janela").Controls.OfType<TextBox>().Single();
+            Assert.True(entrada.Multiline);
+            Assert.Equal(20, entrada.Left);
+        }
+
+        [Fact]
         public void ALibraryWithoutThePluginExportsThrowsAsTheDriverSaysAndAddsNothing()
         {
             // The stand-in for the Windows calls is a library that exports none of them. Mono raises

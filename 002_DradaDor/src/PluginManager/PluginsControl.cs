@@ -569,7 +569,7 @@ namespace DradaDor.PluginManager
                     pluginsComponents.Add(new pluginObjectContainer(parameters[0], tb, sender));
                     tb.Tag = pluginsComponents[pluginsComponents.Count - 1];
 
-                    if (parameters[5] == "1" || parameters[5].ToLower() == "true")
+                    if (parameters[7] == "1" || parameters[7].ToLower() == "true")
                         tb.Multiline = true;
 
                     tb.Width = Convert.ToInt32(parameters[2]);
