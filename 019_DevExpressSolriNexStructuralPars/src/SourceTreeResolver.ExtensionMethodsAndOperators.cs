@@ -715,7 +715,7 @@ namespace DevExpress.SolriNex.StructuralParser
 
 		private IElement ResolveUnaryOperatorExpression(IUnaryOperatorExpression expression)
 		{
-			IElement operatorType = ResolveExpression(expression);
+			IElement operatorType = ResolveExpression(expression.Expression);
 			IElement type = ResolveElementType(operatorType);
 			return ResolveUnaryOperatorExpression(expression, type);
 		}

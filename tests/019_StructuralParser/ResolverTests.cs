@@ -26,6 +26,19 @@ namespace Tests.Analysis.StructuralParser {
             Assert.Same(sendText, Resolver.GetDeclaration(text));
             Assert.Equal(new[] { "System.Object" }, Resolver.ResolveAllBaseTypes(type).Select(t => t.FullName));
         }
+        /// <summary>
+        /// "!x" as a parser gives it: a unary expression that the resolver resolves by its own overload.
+        /// </summary>
+        class LogicalInversion : UnaryOperatorExpression, ILogicalInversionExpression {
+            public LogicalInversion(Expression operand) : base(operand, UnaryOperatorType.None, false) { }
+            public override IElement Resolve(ISourceTreeResolver resolver) { return ((SourceTreeResolver)resolver).Resolve(this); }
+        }
+        [Fact]
+        public void ALogicalInversionResolvesThroughItsOperand() {
+            LogicalInversion inversion = new LogicalInversion(Ref("on"));
+            LoadClass(new Field("on", new TypeReferenceExpression("bool")), Method("M", new string[0], new Return(inversion)));
+            Assert.Equal("System.Boolean", Resolver.ResolveExpression(inversion).FullName);
+        }
         [Fact]
         public void ALocalIsFoundThroughNestedScopesButNotFromASiblingBlock() {
             // M(x) { var a = 1; { var b = a; { var c = b + x; } } { Send(b); } }
